@@ -1,0 +1,1652 @@
+internal partial class Module1
+{
+    /// <summary>
+    /// Reads the object pointer kept in the handle's first eight bytes and hands it to hmq only
+    /// when that pointer is non-zero. For an empty handle the method does nothing, so it is
+    /// harmless on a handle that was never assigned.
+    /// </summary>
+    internal static unsafe void geg(opencascade.tc* e)
+    {
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe td* geh(td* e, td* theOther)
+    {
+        // Forwards both operands to ggg and returns whatever pointer ggg yields, keeping e and
+        // theOther in the same argument positions.
+        td* f;
+        f = ggg(e, theOther);
+        return f;
+    }
+
+    internal static unsafe int gej(td* e)
+    {
+        int result;
+        // Returns the first four bytes of the object as an int. The value comes from offset zero,
+        // so moving fields in td would change what this returns.
+        result = *(int*)e;
+        return result;
+    }
+
+    /// <summary>
+    /// Same zero-guarded call to hmq as geg, applied to the tf handle kind.
+    /// </summary>
+    internal static unsafe void gel(opencascade.tf* e)
+    {
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe tg* gen(tg* e, tg* theOther)
+    {
+        // Delegates to ggh and returns its pointer unchanged.
+        tg* f;
+        f = ggh(e, theOther);
+        return f;
+    }
+
+    internal static unsafe int ger(tg* e)
+    {
+        int result;
+        // Reads the int stored at offset zero of the tg object.
+        result = *(int*)e;
+        return result;
+    }
+
+    internal static unsafe void geu(opencascade.th* e)
+    {
+        // An empty handle reads as zero here and skips hmq.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gev(opencascade.ti* e)
+    {
+        // Same zero test before hmq, for the ti handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gey(opencascade.tj* e)
+    {
+        // Same guard for the tj handle; only a stored non-zero pointer reaches hmq.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gfa(opencascade.tk* e)
+    {
+        // Zero-guarded hmq call for the tk handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gfb(opencascade.tl* e)
+    {
+        // Zero-guarded hmq call for the tl handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gfd(opencascade.tn* e)
+    {
+        // Zero-guarded hmq call for the tn handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gfe(opencascade.to* e)
+    {
+        // Zero-guarded hmq call for the to handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gff(opencascade.tp* e)
+    {
+        // Zero-guarded hmq call for the tp handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe tq* gfg(tq* e, tq* theOther)
+    {
+        tq* f;
+        // Delegates to ggj and returns the pointer it gives back.
+        f = ggj(e, theOther);
+        return f;
+    }
+
+    internal static unsafe int gfi(tq* e)
+    {
+        int result;
+        // Int read from offset zero of tq.
+        result = *(int*)e;
+        return result;
+    }
+
+    internal static unsafe opencascade.su* gfk(opencascade.su* e, opencascade.su* theHandle)
+    {
+        // Gives ggk the raw pointer taken out of theHandle rather than the handle itself, then
+        // returns e, so the call can be chained like an assignment.
+        ggk(e, *(long*)theHandle);
+        opencascade.su* f = e;
+        return f;
+    }
+
+    internal static unsafe opencascade.qy* gfl(opencascade.qy* e, opencascade.qy* theHandle)
+    {
+        // Same pattern through ggl: the raw pointer from theHandle is passed on, and e is
+        // returned.
+        ggl(e, *(long*)theHandle);
+        opencascade.qy* f = e;
+        return f;
+    }
+
+    internal static unsafe void gfn(opencascade.tr* e)
+    {
+        // Zero-guarded hmq call for the tr handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gfo(opencascade.ts* e)
+    {
+        // Zero-guarded hmq call for the ts handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gfp(opencascade.tt* e)
+    {
+        // Zero-guarded hmq call for the tt handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe opencascade.qz* gfs(opencascade.qz* e, opencascade.qz* theHandle)
+    {
+        // Same pattern through ggm; only the word stored in theHandle is passed on.
+        ggm(e, *(long*)theHandle);
+        opencascade.qz* f = e;
+        return f;
+    }
+
+    internal static unsafe void gfu(opencascade.tu* e)
+    {
+        // Zero-guarded hmq call for the tu handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gfw(opencascade.tv* e)
+    {
+        // Zero-guarded hmq call for the tv handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gfy(opencascade.tx* e)
+    {
+        // Zero-guarded hmq call for the tx handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe ty* gga(ty* e, ty* theOther)
+    {
+        ty* f;
+        // Delegates to ggn and returns its pointer.
+        f = ggn(e, theOther);
+        return f;
+    }
+
+    internal static unsafe int gge(ty* e)
+    {
+        int result;
+        // Int read from offset zero of ty.
+        result = *(int*)e;
+        return result;
+    }
+
+    internal static unsafe int ggi(tg* e)
+    {
+        int result;
+        // Multiplies the two counts from ggq and ggp, so values of 3 and 4 give 12. A zero from
+        // either call makes the result zero.
+        result = ggq(e) * ggp(e);
+        return result;
+    }
+
+    internal static unsafe int ggo(ty* e)
+    {
+        int result;
+        // Same product for ty, from ggt and ggs.
+        result = ggt(e) * ggs(e);
+        return result;
+    }
+
+    internal static unsafe void ggr(opencascade.su* e)
+    {
+        // Zero-guarded hmq call for the su handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe opencascade.bv* ggu(opencascade.th* e)
+    {
+        opencascade.bv* f;
+        // Reinterprets the th handle as a bv handle at the same address. There is no copy and no
+        // call to hmq, so the result aliases e and is only valid while e is.
+        f = (opencascade.bv*)e;
+        return f;
+    }
+
+    internal static unsafe opencascade.bv* ggv(opencascade.tv* e)
+    {
+        opencascade.bv* f;
+        // Same address reinterpretation, from tv to bv.
+        f = (opencascade.bv*)e;
+        return f;
+    }
+
+    internal static unsafe opencascade.bv* ggw(opencascade.tn* e)
+    {
+        opencascade.bv* f;
+        // Same address reinterpretation, from tn to bv.
+        f = (opencascade.bv*)e;
+        return f;
+    }
+
+    internal static unsafe opencascade.bv* ggx(opencascade.tk* e)
+    {
+        opencascade.bv* f;
+        // Same address reinterpretation, from tk to bv.
+        f = (opencascade.bv*)e;
+        return f;
+    }
+
+    internal static unsafe opencascade.bv* ggy(opencascade.tr* e)
+    {
+        opencascade.bv* f;
+        // Same address reinterpretation, from tr to bv.
+        f = (opencascade.bv*)e;
+        return f;
+    }
+
+    internal static unsafe bool ggz(opencascade.eo* e, opencascade.eo* theHandle)
+    {
+        // True when the two handles yield different type pointers through ghb. Two empty handles
+        // both read as zero and so count as equal, which gives false.
+        bool f = ghb(e) != ghb(theHandle);
+        return f;
+    }
+
+    internal static unsafe Standard_Type* ghb(opencascade.eo* e)
+    {
+        Standard_Type* result;
+        // Takes the first eight bytes of the handle as the Standard_Type pointer. Nothing is
+        // counted or checked, so an empty handle gives null.
+        result = (Standard_Type*)(*(long*)e);
+        return result;
+    }
+
+    internal static unsafe bool ght(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    {
+        bool f;
+        // When ejj reports true for S, the answer is false immediately, so ejq is only reached for
+        // shapes past that test. Otherwise the result is true exactly when ejq's kind differs from
+        // T; if ejq returns T itself, the result is false.
+        if (ejj(S))
+        {
+            f = false;
+            return f;
+        }
+        bool result = ejq(S) != T;
+        return result;
+    }
+
+    internal static unsafe TopoDS_Shape* ghu(hp* e)
+    {
+        TopoDS_Shape* f;
+        // Hands eyb the word stored at the start of the iterator and returns the shape pointer eyb
+        // produces.
+        f = eyb(*(long*)e);
+        return f;
+    }
+
+    internal static unsafe bool ghw(hp* e)
+    {
+        // True while the iterator's first word is non-zero; a zero word gives false.
+        bool result = *(long*)e != 0L;
+        return result;
+    }
+
+    internal static unsafe hp* ghx(hp* e, NCollection_BaseList* theList)
+    {
+        // Runs ghr on the same memory viewed as an NCollection_BaseList.Iterator over theList,
+        // then returns e for chaining.
+        ghr((NCollection_BaseList.Iterator*)e, theList);
+        return e;
+    }
+
+    internal static unsafe ulong gil(sbyte* _First)
+    {
+        // Tests the first character before calling strlen, so an empty string gives 0 without the
+        // call, while "abc" gives 3.
+        ulong result = (ulong)((*_First == 0) ? 0L : (long)strlen(_First));
+        return result;
+    }
+
+    internal static unsafe bool gim(sbyte* _Left, sbyte* _Right)
+    {
+        // Compares only the single characters the two pointers address, not whole strings.
+        bool result = *_Left == *_Right;
+        return result;
+    }
+
+    internal static unsafe sbyte gin(int* _Meta)
+    {
+        // Keeps only the low byte of the int: 65 stays 65, and 300 becomes 44.
+        sbyte result = (sbyte)(*_Meta);
+        return result;
+    }
+
+    internal static unsafe int gio(sbyte* _Ch)
+    {
+        // Going through byte keeps the result in 0..255, so a negative char such as -1 becomes 255
+        // rather than -1.
+        int result = (byte)(*_Ch);
+        return result;
+    }
+
+    internal static unsafe bool gip(int* _Left, int* _Right)
+    {
+        // Compares the two pointed-to ints by value.
+        bool result = *_Left == *_Right;
+        return result;
+    }
+
+    internal static unsafe int giq(int* _Meta)
+    {
+        int result;
+        // Returns *_Meta unchanged unless it equals gir()'s value of -1. In that case, because
+        // gir() is not 0, the result is 0. For example, 65 gives 65 and -1 gives 0.
+        result = (*_Meta != gir()) ? *_Meta : ((gir() == 0) ? 1 : 0);
+        return result;
+    }
+
+    internal static int gir()
+    {
+        // The marker value that giq checks against and replaces.
+        return unchecked(-1);
+    }
+
+    internal static unsafe gp_Vec2d* fqd(gp_Vec2d* e, double Xv, double Yv)
+    {
+        // Sets both coordinates through ehp on the gp_XY at the start of the vector, then returns
+        // e.
+        ehp((gp_XY*)e, Xv, Yv);
+        return e;
+    }
+
+    internal static unsafe gp_Vec2d* gis(gp_Vec2d* e, gp_Vec2d* f)
+    {
+        // Fills f from e, with fqf(e) as the first value and fqe(e) negated as the second. If fqe
+        // gives 2 and fqf gives 5, f becomes (5, -2). e is only read, and f is the pointer
+        // returned.
+        fqd(f, fqf(e), -1d * fqe(e));
+        gp_Vec2d* result = f;
+        return result;
+    }
+
+    internal static unsafe void* git(ulong theSize)
+    {
+        // Allocates through hlr. The block must later be released through hls, as giu does, and
+        // not through another allocator.
+        void* result = hlr(theSize);
+        return result;
+    }
+
+    internal static unsafe void giu(void* theAddress)
+    {
+        // Releases a block obtained through hlr, such as one from git.
+        hls(theAddress);
+        return;
+    }
+
+    internal static unsafe bool giv(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    {
+        // Same shape-kind test as ght: false when ejj holds for S, otherwise true when the kind
+        // differs from T.
+        bool f;
+        if (ejj(S))
+        {
+            f = false;
+            return f;
+        }
+        bool result = ejq(S) != T;
+        return result;
+    }
+
+    internal static unsafe gp_Lin2d* giw(gp_Lin2d* e, gp_Pnt2d* P, gp_Dir2d* V)
+    {
+        // Runs fqb on the gp_Ax2d at the start of the line, so P and V set its axis; the same
+        // address is returned as the line.
+        fqb((gp_Ax2d*)e, P, V);
+        gp_Lin2d* result = e;
+        return result;
+    }
+
+    internal static unsafe void gjc(BRepPrimAPI_MakeSweep* e)
+    {
+        // Forwards to enn on the BRepBuilderAPI_MakeShape view of the same address.
+        enn((BRepBuilderAPI_MakeShape*)e);
+        return;
+    }
+
+    internal static unsafe StdFail_NotDone* gjf(opencascade.sf* e)
+    {
+        StdFail_NotDone* result;
+        // Returns the raw pointer held in the handle, typed as StdFail_NotDone, with no count
+        // change.
+        result = (StdFail_NotDone*)(*(long*)e);
+        return result;
+    }
+
+    internal static unsafe void gjg(opencascade.sf* e)
+    {
+        // Forwards to gki.
+        gki(e);
+        return;
+    }
+
+    internal static unsafe opencascade.sf* frt(opencascade.sf* e, StdFail_NotDone* thePtr)
+    {
+        *(long*)e = (long)thePtr;
+        // The raw pointer is written first so that fsv sees the new value in e; reversing the two
+        // steps would make fsv work on the old contents.
+        fsv(e);
+        opencascade.sf* result = e;
+        return result;
+    }
+
+    internal static unsafe Geom2d_Line* gjh(opencascade.sb* e)
+    {
+        Geom2d_Line* result;
+        // Returns the stored word typed as a Geom2d_Line pointer.
+        result = (Geom2d_Line*)(*(long*)e);
+        return result;
+    }
+
+    internal static unsafe opencascade.vb* gji(opencascade.vb* e, opencascade.vb* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // The word is copied from theHandle into e before gkj runs, so gkj passes the newly shared
+        // pointer to hmq when it is non-zero.
+        gkj(e);
+        opencascade.vb* result = e;
+        return result;
+    }
+
+    internal static unsafe void gjj(opencascade.vc* e)
+    {
+        // Forwards to gkk.
+        gkk(e);
+        return;
+    }
+
+    internal static unsafe void gjl(opencascade.ve* e)
+    {
+        // Forwards to gkm.
+        gkm(e);
+        return;
+    }
+
+    internal static unsafe opencascade.ve* gjm(opencascade.ve* e, opencascade.ve* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // Copy-then-guard pattern: e takes theHandle's word first, then gkn calls hmq on it if it
+        // is non-zero.
+        gkn(e);
+        opencascade.ve* result = e;
+        return result;
+    }
+
+    internal static unsafe opencascade.vg* gjo(opencascade.vg* e, opencascade.vg* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // Same copy-then-guard pattern through gku.
+        gku(e);
+        opencascade.vg* result = e;
+        return result;
+    }
+
+    internal static unsafe opencascade.vi* gjp(opencascade.vi* e, opencascade.vi* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // Same copy-then-guard pattern through gkv.
+        gkv(e);
+        opencascade.vi* result = e;
+        return result;
+    }
+
+    internal static unsafe opencascade.vj* gjq(opencascade.vj* e, opencascade.vj* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // Same copy-then-guard pattern through gkw.
+        gkw(e);
+        opencascade.vj* result = e;
+        return result;
+    }
+
+    internal static unsafe opencascade.um* gjr(opencascade.um* e, opencascade.um* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // Same copy-then-guard pattern through gkx.
+        gkx(e);
+        opencascade.um* result = e;
+        return result;
+    }
+
+    internal static unsafe opencascade.vk* gjs(opencascade.vk* e, opencascade.vk* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // Same copy-then-guard pattern through gky.
+        gky(e);
+        opencascade.vk* result = e;
+        return result;
+    }
+
+    internal static unsafe opencascade.vp* gjt(opencascade.vp* e, opencascade.vp* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // Same copy-then-guard pattern through gkz.
+        gkz(e);
+        opencascade.vp* result = e;
+        return result;
+    }
+
+    internal static unsafe opencascade.wc* gju(opencascade.wc* e, opencascade.wc* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // Same copy-then-guard pattern through gla.
+        gla(e);
+        opencascade.wc* result = e;
+        return result;
+    }
+
+    internal static unsafe sbyte* gjv(std.ee* e)
+    {
+        sbyte* f;
+        // Views the object as std.km and returns the character pointer that ezg gives.
+        f = ezg((std.km*)e);
+        sbyte* result = f;
+        return result;
+    }
+
+    internal static unsafe void gkj(opencascade.vb* e)
+    {
+        // Zero-guarded hmq call, used by gji after the word is copied in.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gkn(opencascade.ve* e)
+    {
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe vf* gkp(vf* e, vf* theOther)
+    {
+        vf* f;
+        // Delegates to gli and returns its pointer.
+        f = gli(e, theOther);
+        return f;
+    }
+
+    internal static unsafe int gkt(vf* e)
+    {
+        int result;
+        // Int read from offset zero of vf.
+        result = *(int*)e;
+        return result;
+    }
+
+    internal static unsafe void gku(opencascade.vg* e)
+    {
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gkv(opencascade.vi* e)
+    {
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gkw(opencascade.vj* e)
+    {
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gkx(opencascade.um* e)
+    {
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gky(opencascade.vk* e)
+    {
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gkz(opencascade.vp* e)
+    {
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void gla(opencascade.wc* e)
+    {
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe ulong glc(std.ee* e)
+    {
+        // Reads the 64-bit value at the address ezd returns and gives it back as unsigned.
+        ulong result = (ulong)(*(long*)ezd((std.km*)e));
+        return result;
+    }
+
+    internal static unsafe int glj(vf* e)
+    {
+        int result;
+        // Product of glu and glt, computed the same way as ggi.
+        result = glu(e) * glt(e);
+        return result;
+    }
+
+    internal static unsafe void gll(wp* e)
+    {
+        // Forwards to glv.
+        glv(e);
+        return;
+    }
+
+    internal static unsafe int glo(std.jl* e, int _Mode)
+    {
+        // Builds the result bit by bit from _Mode, and e is not read. Bit 1 clear adds 4, bit 2
+        // clear adds 2, bit 8 passes through as 8, and bit 4 becomes 16. For example, _Mode 1
+        // gives 2, 3 gives 0, 9 gives 10, and 4 gives 4|2|16 = 22.
+        int f = 0;
+        if ((_Mode & 1) == 0)
+        {
+            f = f | 4;
+        }
+        if ((_Mode & 2) == 0)
+        {
+            f = f | 2;
+        }
+        if ((_Mode & 8) != 0)
+        {
+            f = f | 8;
+        }
+        if ((_Mode & 4) != 0)
+        {
+            f = f | 16;
+        }
+        int result = f;
+        return result;
+    }
+
+    internal static unsafe std.kn* fdu(std.kn* e)
+    {
+        // Returns its argument untouched.
+        return e;
+    }
+
+    internal static unsafe void* glq(vd.DataMapNode* e, uint A_0)
+    {
+        // Always runs glr first. Memory is freed only when bits 1 and 4 of A_0 are both set, with
+        // a size of 40: A_0 = 5 deletes the node, while A_0 = 1 frees nothing here. The returned
+        // pointer is e even after delete, so it must not be dereferenced then.
+        glr(e);
+        if ((A_0 & 1) != 0)
+        {
+            if ((A_0 & 4) != 0)
+            {
+                delete((void*)e, 40UL);
+            }
+        }
+        void* result = (void*)e;
+        return result;
+    }
+
+    internal static unsafe std.kr* gmc(std.kr* e, std._Zero_then_variadic_args_t A_0)
+    {
+        // Runs fho, then ffv, both on the same address and in that order, and returns e.
+        fho((std.kj*)e);
+        ffv((std.kv*)e);
+        std.kr* result = e;
+        return result;
+    }
+
+    internal static unsafe void gme(int** thePtr)
+    {
+        // Frees through hls, then clears the caller's slot, so a repeat call passes null rather
+        // than the old address.
+        hls(*thePtr);
+        *thePtr = null;
+        return;
+    }
+
+    internal static unsafe opencascade.sb* frp(opencascade.sb* e, Geom2d_Line* thePtr)
+    {
+        *(long*)e = (long)thePtr;
+        // Stores the raw pointer, then runs fsr on the updated handle.
+        fsr(e);
+        opencascade.sb* result = e;
+        return result;
+    }
+
+    internal static unsafe Geom2d_Curve* gmf(opencascade.bt* e)
+    {
+        Geom2d_Curve* result;
+        // Returns the stored word typed as a Geom2d_Curve pointer.
+        result = (Geom2d_Curve*)(*(long*)e);
+        return result;
+    }
+
+    internal static unsafe std.kj* fho(std.kj* e)
+    {
+        // fdu hands back its argument unchanged, so this returns e.
+        fdu((std.kn*)e);
+        std.kj* result = e;
+        return result;
+    }
+
+    internal static unsafe void gnb(std.ee* e, std.ee* _Right)
+    {
+        // Moves _Right into e. When the value read through fbh on _Right is below 16, ees copies
+        // the bytes directly, using the value through jqp plus one as the count; a count of 5
+        // copies 6 bytes.
+        if ((ulong)(*(long*)fbh((std.km*)_Right)) < 16UL)
+        {
+            ees((sbyte*)fbi((std.km*)e), (sbyte*)fbi((std.km*)_Right), (ulong)(*(long*)jqp((std.km*)_Right) + 1L));
+        }
+        else
+        {
+            // Otherwise the pointer held at _Right's fbi slot is passed over through ffj and that
+            // slot is zeroed, so afterwards only e refers to it.
+            ffj(jqq((std.km*)e), ffg((sbyte**)fbi((std.km*)e)), (sbyte**)fbi((std.km*)_Right));
+            *(long*)fbi((std.km*)_Right) = 0L;
+        }
+        *(long*)jqp((std.km*)e) = *(long*)jqp((std.km*)_Right);
+        *(long*)fbh((std.km*)e) = *(long*)fbh((std.km*)_Right);
+        // ezj resets _Right with false and 0. It runs last because the two copies above still read
+        // _Right's fields.
+        ezj(_Right, false, 0UL);
+        return;
+    }
+
+    internal static unsafe std.ee* gnd(std.ee* _Arg)
+    {
+        // Returns _Arg unchanged.
+        std.ee* result = _Arg;
+        return result;
+    }
+
+    internal static unsafe void* gnq(ulong theSize)
+    {
+        // Allocation that pairs with gnr; both go through hlr and hls.
+        void* result = hlr(theSize);
+        return result;
+    }
+
+    internal static unsafe void gnr(void* theAddress)
+    {
+        // Releases memory from hlr.
+        hls(theAddress);
+        return;
+    }
+
+    internal static unsafe bool gnv(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    {
+        // Same shape-kind test as ght.
+        bool f;
+        if (ejj(S))
+        {
+            f = false;
+            return f;
+        }
+        bool result = ejq(S) != T;
+        return result;
+    }
+
+    internal static unsafe void* gnw(ulong theSize)
+    {
+        // hlr allocation that pairs with gnx.
+        void* result = hlr(theSize);
+        return result;
+    }
+
+    internal static unsafe void gnx(void* theAddress)
+    {
+        hls(theAddress);
+        return;
+    }
+
+    internal static unsafe void* gny(ulong theSize)
+    {
+        // hlr allocation that pairs with gnz.
+        void* result = hlr(theSize);
+        return result;
+    }
+
+    internal static unsafe void gnz(void* theAddress)
+    {
+        hls(theAddress);
+        return;
+    }
+
+    internal static unsafe void* goa(ulong theSize)
+    {
+        // hlr allocation that pairs with gob.
+        void* result = hlr(theSize);
+        return result;
+    }
+
+    internal static unsafe void gob(void* theAddress)
+    {
+        hls(theAddress);
+        return;
+    }
+
+    internal static unsafe void* goc(ulong theSize)
+    {
+        // hlr allocation that pairs with god.
+        void* result = hlr(theSize);
+        return result;
+    }
+
+    internal static unsafe void god(void* theAddress)
+    {
+        hls(theAddress);
+        return;
+    }
+
+    internal static unsafe TopoDS_Compound* jqj(TopoDS_Compound* e, TopoDS_Compound* A_0)
+    {
+        // Runs jqb on the shape views of e and A_0, then returns e.
+        jqb((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
+        TopoDS_Compound* result = e;
+        return result;
+    }
+
+    internal static unsafe XbimProgressIndicator* goe(opencascade.xs* e)
+    {
+        XbimProgressIndicator* result;
+        // Returns the stored word typed as XbimProgressIndicator, with no count change.
+        result = (XbimProgressIndicator*)(*(long*)e);
+        return result;
+    }
+
+    internal static unsafe void gof(opencascade.xs* e)
+    {
+        // Forwards to gol.
+        gol(e);
+        return;
+    }
+
+    internal static unsafe opencascade.xs* gog(opencascade.xs* e, XbimProgressIndicator* thePtr)
+    {
+        *(long*)e = (long)thePtr;
+        // Stores the raw pointer, then gom passes it to hmq. A null thePtr is stored as zero and
+        // hmq is not called.
+        gom(e);
+        opencascade.xs* result = e;
+        return result;
+    }
+
+    internal static unsafe Bnd_Box* goi(qu* e, int theIndex)
+    {
+        Bnd_Box* f;
+        // Passes theIndex straight to gon; there is no range check here, so the index must already
+        // be valid for gon.
+        f = gon(e, theIndex);
+        Bnd_Box* result = f;
+        return result;
+    }
+
+    internal static unsafe void gom(opencascade.xs* e)
+    {
+        // Zero-guarded hmq call, used by gog after the store.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe opencascade.hi* goo(opencascade.xs* e)
+    {
+        opencascade.hi* result;
+        // Reinterprets the xs handle as hi at the same address.
+        result = (opencascade.hi*)e;
+        return result;
+    }
+
+    internal static unsafe void gpf(gp_Vec2d* e, double X)
+    {
+        // Sets the first coordinate of the vector through fpu on its gp_XY.
+        fpu((gp_XY*)e, X);
+        return;
+    }
+
+    internal static unsafe void gpg(gp_Vec2d* e, double Y)
+    {
+        // Sets the second coordinate through fpv.
+        fpv((gp_XY*)e, Y);
+        return;
+    }
+
+    internal static unsafe void gpi(gp_Vec* e, double X)
+    {
+        // Sets X of the 3D vector through fid on its gp_XYZ.
+        fid((gp_XYZ*)e, X);
+        return;
+    }
+
+    internal static unsafe void gpj(gp_Vec* e, double Y)
+    {
+        // Sets Y through fie.
+        fie((gp_XYZ*)e, Y);
+        return;
+    }
+
+    internal static unsafe void gpk(gp_Vec* e, double Z)
+    {
+        // Sets Z through fif.
+        fif((gp_XYZ*)e, Z);
+        return;
+    }
+
+    internal static unsafe gp_Vec* gpu(gp_Vec* e, gp_Vec* f, gp_Vec* Other)
+    {
+        // gpv writes its result into f, which is returned; e and Other are inputs.
+        gpv(e, f, Other);
+        gp_Vec* result = f;
+        return result;
+    }
+
+    internal static unsafe bool gpw(XbimProgressIndicator* e, bool force)
+    {
+        bool f;
+        // Returns true whatever force is, without reading e.
+        f = true;
+        return f;
+    }
+
+    internal static unsafe bool gqa(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    {
+        // Same shape-kind test as ght.
+        bool f;
+        if (ejj(S))
+        {
+            f = false;
+            return f;
+        }
+        bool result = ejq(S) != T;
+        return result;
+    }
+
+    internal static unsafe void gqg(OSD_Timer* e)
+    {
+        // Forwards to hvf on the OSD_Chronometer view of the timer.
+        hvf((OSD_Chronometer*)e);
+        return;
+    }
+
+    internal static unsafe Poly_Triangulation* gqj(opencascade.gu* e)
+    {
+        Poly_Triangulation* result;
+        // Returns the stored word typed as Poly_Triangulation.
+        result = (Poly_Triangulation*)(*(long*)e);
+        return result;
+    }
+
+    internal static unsafe bool gqk(opencascade.gu* e)
+    {
+        // True only when no object is stored, the opposite sense to ghw.
+        bool result = *(long*)e == 0L;
+        return result;
+    }
+
+    internal static unsafe Poly_Triangle* gqm(xt* e, int theIndex)
+    {
+        Poly_Triangle* f;
+        // Passes theIndex to gqr unchecked and returns the triangle pointer.
+        f = gqr(e, theIndex);
+        Poly_Triangle* result = f;
+        return result;
+    }
+
+    internal static unsafe void gqp(opencascade.eq* e)
+    {
+        // Forwards to gqt.
+        gqt(e);
+        return;
+    }
+
+    internal static unsafe void* gqv(hj.Node* e, uint A_0)
+    {
+        // Same flag handling as glq, but the node size passed to delete is 72.
+        gqw(e);
+        if ((A_0 & 1) != 0)
+        {
+            if ((A_0 & 4) != 0)
+            {
+                delete((void*)e, 72UL);
+            }
+        }
+        void* result = (void*)e;
+        return result;
+    }
+
+    internal static unsafe void gqx(Message_ProgressScale* e)
+    {
+        // Forwards to gqp on the eq view.
+        gqp((opencascade.eq*)e);
+        return;
+    }
+
+    internal static unsafe bool gso(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    {
+        // Same shape-kind test as ght.
+        bool f;
+        if (ejj(S))
+        {
+            f = false;
+            return f;
+        }
+        bool result = ejq(S) != T;
+        return result;
+    }
+
+    internal static unsafe void* gsp(ulong theSize)
+    {
+        // hlr allocation that pairs with gsq.
+        void* result = hlr(theSize);
+        return result;
+    }
+
+    internal static unsafe void gsq(void* theAddress)
+    {
+        hls(theAddress);
+        return;
+    }
+
+    internal static unsafe void gss(BRepClass3d_SClassifier* e)
+    {
+        emx((TopoDS_Face*)e);
+        return;
+    }
+
+    internal static unsafe void* gst(ulong theSize)
+    {
+        void* result = hlr(theSize);
+        return result;
+    }
+
+    internal static unsafe void gsu(void* theAddress)
+    {
+        hls(theAddress);
+        return;
+    }
+
+    internal static unsafe void gsv(void* theAddress)
+    {
+        hls(theAddress);
+        return;
+    }
+
+    internal static unsafe void gsx(TopTools_HSequenceOfShape* e, TopoDS_Shape* theItem)
+    {
+        // Passes theItem to fxq with the sequence viewed as fy.
+        fxq((fy*)e, theItem);
+        return;
+    }
+
+    internal static unsafe opencascade.eo* gsz()
+    {
+        opencascade.eo* result;
+        // Delegates through the chain guc, then gud.
+        result = guc();
+        return result;
+    }
+
+    internal static unsafe opencascade.eo* gta(TopTools_HSequenceOfShape* e)
+    {
+        opencascade.eo* f;
+        // Ignores e and returns gsz(), so every sequence gets the same value.
+        f = gsz();
+        opencascade.eo* result = f;
+        return result;
+    }
+
+    internal static unsafe void* gtd(TopoDS_Shell* e, uint A_0)
+    {
+        // Runs enz first. When bit 1 of A_0 is set, bit 4 chooses how to release: clear frees
+        // through gsq and hls, set deletes with size 24. So A_0 = 1 uses gsq, 5 uses delete, and 0
+        // frees nothing.
+        enz(e);
+        if ((A_0 & 1) != 0)
+        {
+            if ((A_0 & 4) == 0)
+            {
+                gsq((void*)e);
+            }
+            else
+            {
+                delete((void*)e, 24UL);
+            }
+        }
+        void* result = (void*)e;
+        return result;
+    }
+
+    internal static unsafe TopoDS_Shell* gte(TopoDS_Shell* e, TopoDS_Shell* A_0)
+    {
+        // Runs enq on the shape views of e and A_0, then returns e.
+        enq((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
+        TopoDS_Shell* result = e;
+        return result;
+    }
+
+    internal static unsafe void gtg(BRepSweep_Prism* e)
+    {
+        // Goes through gth to gti, so the prism and translation paths reach the same
+        // BRepSweep_Trsf routine.
+        gth((BRepSweep_Translation*)e);
+        return;
+    }
+
+    internal static unsafe void gth(BRepSweep_Translation* e)
+    {
+        gti((BRepSweep_Trsf*)e);
+        return;
+    }
+
+    internal static unsafe TopTools_HSequenceOfShape* gtm(opencascade.ff* e)
+    {
+        long l;
+        // Subtracts 48 from a non-zero stored pointer to reach the sequence address, so 0x1030
+        // becomes 0x1000. A zero pointer stays zero instead of becoming an invalid address.
+        if (*(long*)e != 0L)
+        {
+            l = *(long*)e - 48L;
+        }
+        else
+        {
+            l = 0L;
+        }
+        TopTools_HSequenceOfShape* result = (TopTools_HSequenceOfShape*)l;
+        return result;
+    }
+
+    internal static unsafe void gtn(opencascade.ff* e)
+    {
+        // Forwards to gtt.
+        gtt(e);
+        return;
+    }
+
+    internal static unsafe opencascade.xx* gto(opencascade.xx* e, opencascade.xx* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // e takes theHandle's word, then gtu calls hmq on it if it is non-zero.
+        gtu(e);
+        opencascade.xx* result = e;
+        return result;
+    }
+
+    internal static unsafe void gtu(opencascade.xx* e)
+    {
+        // Zero-guarded hmq call for the xx handle.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe void* gtz(fb.DataMapNode* e, uint A_0)
+    {
+        // Same flag handling as glq, with a node size of 72.
+        gua(e);
+        if ((A_0 & 1) != 0)
+        {
+            if ((A_0 & 4) != 0)
+            {
+                delete((void*)e, 72UL);
+            }
+        }
+        void* result = (void*)e;
+        return result;
+    }
+
+    internal static unsafe opencascade.eo* guc()
+    {
+        opencascade.eo* result;
+        // Returns whatever gud yields.
+        result = gud();
+        return result;
+    }
+
+    internal static unsafe bool guw(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    {
+        // Same shape-kind test as ght.
+        bool f;
+        if (ejj(S))
+        {
+            f = false;
+            return f;
+        }
+        bool result = ejq(S) != T;
+        return result;
+    }
+
+    internal static unsafe gp_Trsf* gvk(gp_Trsf* e, gp_Trsf* f, gp_Trsf* T)
+    {
+        // gvo writes into f, which is returned; e and T are read.
+        gvo(e, f, T);
+        gp_Trsf* result = f;
+        return result;
+    }
+
+    internal static unsafe gp_Dir* gvl(gp_Dir* e, gp_Dir* f)
+    {
+        // gvm writes into f, which is returned.
+        gvm(e, f);
+        gp_Dir* result = f;
+        return result;
+    }
+
+    internal static unsafe bool gvp(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    {
+        bool f;
+        if (ejj(S))
+        {
+            f = false;
+            return f;
+        }
+        bool result = ejq(S) != T;
+        return result;
+    }
+
+    internal static unsafe void* gvq(ulong theSize)
+    {
+        // hlr allocation that pairs with gvr, which gwb also uses.
+        void* result = hlr(theSize);
+        return result;
+    }
+
+    internal static unsafe void gvr(void* theAddress)
+    {
+        hls(theAddress);
+        return;
+    }
+
+    internal static unsafe TopoDS_Solid* gvs(TopoDS_Solid* e)
+    {
+        // Runs eji on the shape view of the solid, then returns it.
+        eji((TopoDS_Shape*)e);
+        TopoDS_Solid* result = e;
+        return result;
+    }
+
+    internal static unsafe gp_Ax1* gvt(gp_Ax3* e)
+    {
+        gp_Ax1* result;
+        // Reinterprets the gp_Ax3 address as the gp_Ax1 at its start, with no copy.
+        result = (gp_Ax1*)e;
+        return result;
+    }
+
+    internal static unsafe gp_Pnt* gvu(gp_Ax3* e)
+    {
+        gp_Pnt* f;
+        // Applies fjn to that leading gp_Ax1 and returns its point pointer.
+        f = fjn((gp_Ax1*)e);
+        gp_Pnt* result = f;
+        return result;
+    }
+
+    internal static unsafe gp_Ax1* gvv(gp_Pln* e)
+    {
+        gp_Ax1* f;
+        // Views the plane as a gp_Ax3 at the same address, then takes its leading axis through
+        // gvt.
+        f = gvt((gp_Ax3*)e);
+        gp_Ax1* result = f;
+        return result;
+    }
+
+    internal static unsafe gp_Pnt* gvw(gp_Pln* e)
+    {
+        gp_Pnt* f;
+        // Reaches the point through gvu on the plane's gp_Ax3 view.
+        f = gvu((gp_Ax3*)e);
+        gp_Pnt* result = f;
+        return result;
+    }
+
+    internal static unsafe void gvz(TopoDS_TSolid* e)
+    {
+        // Forwards to ejf on the TShape view.
+        ejf((TopoDS_TShape*)e);
+        return;
+    }
+
+    internal static unsafe void* gwb(TopoDS_Solid* e, uint A_0)
+    {
+        // Same flag handling as gtd, but cleanup runs through gwc and the plain release goes
+        // through gvr.
+        gwc(e);
+        if ((A_0 & 1) != 0)
+        {
+            if ((A_0 & 4) == 0)
+            {
+                gvr((void*)e);
+            }
+            else
+            {
+                delete((void*)e, 24UL);
+            }
+        }
+        void* result = (void*)e;
+        return result;
+    }
+
+    internal static unsafe void gwc(TopoDS_Solid* e)
+    {
+        // Forwards to ejm on the shape view.
+        ejm((TopoDS_Shape*)e);
+        return;
+    }
+
+    internal static unsafe TopoDS_Solid* gwd(TopoDS_Solid* e, TopoDS_Solid* A_0)
+    {
+        // Runs enq on the shape views of e and A_0, as gte does for shells.
+        enq((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
+        TopoDS_Solid* result = e;
+        return result;
+    }
+
+    internal static unsafe void gwj(xy* e)
+    {
+        // Leads through gxp to gyc.
+        gxp((opencascade.wf*)e);
+        return;
+    }
+
+    internal static unsafe void gwl(math_FunctionSetWithDerivatives* e)
+    {
+        // Forwards to hwl on the math_FunctionSet view.
+        hwl((math_FunctionSet*)e);
+        return;
+    }
+
+    internal static unsafe void gwo(BRepSweep_Revol* e)
+    {
+        // Goes through gwp to the same gti that the prism path reaches.
+        gwp((BRepSweep_Rotation*)e);
+        return;
+    }
+
+    internal static unsafe void gwp(BRepSweep_Rotation* e)
+    {
+        gti((BRepSweep_Trsf*)e);
+        return;
+    }
+
+    internal static unsafe void gwr(BRepPrim_Wedge* e)
+    {
+        // Forwards to gws on the BRepPrim_GWedge view.
+        gws((BRepPrim_GWedge*)e);
+        return;
+    }
+
+    internal static unsafe void gwv(BRepPrimAPI_MakeOneAxis* e)
+    {
+        // Same enn call that gjc makes.
+        enn((BRepBuilderAPI_MakeShape*)e);
+        return;
+    }
+
+    internal static unsafe void gww(BRepPrim_Sphere* e)
+    {
+        // Sphere, cylinder and cone all forward to gwx on their BRepPrim_Revolution view.
+        gwx((BRepPrim_Revolution*)e);
+        return;
+    }
+
+    internal static unsafe void gwz(BRepPrim_Cylinder* e)
+    {
+        gwx((BRepPrim_Revolution*)e);
+        return;
+    }
+
+    internal static unsafe void gxb(BRepPrim_Cone* e)
+    {
+        gwx((BRepPrim_Revolution*)e);
+        return;
+    }
+
+    internal static unsafe TopoDS_Solid* jrm(TopoDS_Solid* e, TopoDS_Solid* A_0)
+    {
+        // Runs jqk on the shape views of e and A_0, then returns e.
+        jqk((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
+        TopoDS_Solid* result = e;
+        return result;
+    }
+
+    internal static unsafe void gxe(opencascade.tp* e)
+    {
+        // Forwards to gxr.
+        gxr(e);
+        return;
+    }
+
+    internal static unsafe void gxf(opencascade.xz* e)
+    {
+        // Forwards to gxs.
+        gxs(e);
+        return;
+    }
+
+    internal static unsafe void gxg(opencascade.ya* e)
+    {
+        // Forwards to gxt.
+        gxt(e);
+        return;
+    }
+
+    internal static unsafe void gxi(opencascade.tc* e)
+    {
+        // Forwards to gxv.
+        gxv(e);
+        return;
+    }
+
+    internal static unsafe void gxj(opencascade.tf* e)
+    {
+        // Forwards to gxw.
+        gxw(e);
+        return;
+    }
+
+    internal static unsafe opencascade.yb* gxk(opencascade.yb* e, opencascade.yb* theHandle)
+    {
+        *(long*)e = *(long*)theHandle;
+        // e takes theHandle's word, then gxx calls hmq on it if it is non-zero.
+        gxx(e);
+        opencascade.yb* result = e;
+        return result;
+    }
+
+    internal static unsafe void gxl(opencascade.es* e)
+    {
+        // Forwards to gxy.
+        gxy(e);
+        return;
+    }
+
+    internal static unsafe void gxm(opencascade.yc* e)
+    {
+        // Forwards to gxz.
+        gxz(e);
+        return;
+    }
+
+    internal static unsafe void gxn(opencascade.gj* e)
+    {
+        // Forwards to gya.
+        gya(e);
+        return;
+    }
+
+    internal static unsafe opencascade.gj* eqg(opencascade.gj* e, TopoDS_TSolid* thePtr)
+    {
+        *(long*)e = (long)thePtr;
+        // Stores the raw TopoDS_TSolid pointer, then runs evz on the updated handle.
+        evz(e);
+        opencascade.gj* result = e;
+        return result;
+    }
+
+    internal static unsafe void gxo(opencascade.gs* e)
+    {
+        // Forwards to gyb.
+        gyb(e);
+        return;
+    }
+
+    internal static unsafe opencascade.bv* ern(opencascade.bv* e, Geom_Surface* thePtr)
+    {
+        *(long*)e = (long)thePtr;
+        // Stores the raw Geom_Surface pointer, then runs exo on the updated handle.
+        exo(e);
+        opencascade.bv* result = e;
+        return result;
+    }
+
+    internal static unsafe void gxp(opencascade.wf* e)
+    {
+        // Forwards to gyc.
+        gyc(e);
+        return;
+    }
+
+    internal static unsafe void gxx(opencascade.yb* e)
+    {
+        // Zero-guarded hmq call, used by gxk after the copy.
+        if (*(long*)e != 0L)
+        {
+            hmq(*(long*)e);
+        }
+        return;
+    }
+
+    internal static unsafe opencascade.ht* gye(opencascade.gj* e)
+    {
+        opencascade.ht* result;
+        // Reinterprets the gj handle as ht at the same address.
+        result = (opencascade.ht*)e;
+        return result;
+    }
+}
