@@ -1408,4 +1408,256 @@ internal partial class Module1
     {
         return (delegate*<void*>)GetThisModuleHandle().ResolveMethodHandle((int)((long)methodToken)).GetFunctionPointer().ToPointer();
     }
+
+    /// <summary>Live module instances: InitializeLanguageSupport adds one, an unload takes it back.</summary>
+    internal static int eao;
+
+    /// <summary>Nonzero once OnDomainUnload has run, until ResetUninitializedFlag.</summary>
+    internal static int eag;
+
+    /// <summary>Set to 1 by hji when start-up finished; OnDomainUnload works only while it is set.</summary>
+    internal static int eap;
+
+    /// <summary>True once start-up finished.</summary>
+    internal static bool eal;
+
+    /// <summary>True while the process exit list is set up.</summary>
+    internal static bool ean;
+
+    /// <summary>True while the per-process start-up is done.</summary>
+    internal static bool eat;
+
+    /// <summary>True when hiu moved the native start-up state from 0, so _cexit is owed.</summary>
+    internal static bool eaq;
+
+    internal static bool ear;
+
+    internal static int eas;
+
+    internal static int eai;
+
+    internal static int eau;
+
+    internal static int eak;
+
+    /// <summary>References to the exit-list lock.</summary>
+    internal static int eda;
+
+    /// <summary>Raw GCHandle value of the lock object; 0 when there is no lock.</summary>
+    internal static long ecz;
+
+    /// <summary>Encoded begin and end of the process exit list, and its capacity in entries.</summary>
+    internal static unsafe delegate*<void>* ecx;
+
+    internal static unsafe delegate*<void>* edb;
+
+    internal static ulong ecy;
+
+    /// <summary>Encoded begin and end of the app-domain exit list, and its capacity in entries.</summary>
+    internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+
+    internal static unsafe delegate*<void>* __onexitend_app_domain;
+
+    internal static ulong __exit_list_size_app_domain;
+
+    /// <summary>uint.MaxValue while no native DLL entry call is in progress; 0 or 1 while one is.</summary>
+    internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
+
+    /// <summary>The native start-up state: 0 uninitialized, 2 initialized.</summary>
+    internal static int __scrt_current_native_startup_state;
+
+    /// <summary>
+    /// The runtime calls this when the module loads: the root lives on the stack for the whole
+    /// start-up and is freed whether or not the start-up throws.
+    /// </summary>
+    [ModuleInitializer]
+    internal static unsafe void StartModule()
+    {
+        LanguageSupport languageSupport;
+        ConstructLanguageSupport(&languageSupport);
+        try
+        {
+            InitializeLanguageSupport(&languageSupport);
+        }
+        finally
+        {
+            DestroyLanguageSupport(&languageSupport);
+        }
+    }
+
+    /// <summary>
+    /// The start-up stages in order: the default domain's native start-up when it is needed, the
+    /// app-domain exit list, the unload handler. Each stage that sets a message leaves it in the
+    /// root for InitializeLanguageSupport's handlers. eap and eal are set only when all ran.
+    /// </summary>
+    [SecurityCritical]
+    internal static unsafe void hji(LanguageSupport* languageSupport)
+    {
+        if (IsNativeInitializationNeeded())
+        {
+            InitializeDefaultAppDomain(languageSupport);
+        }
+        _initatexit_app_domain();
+        InitializeUninitializer(languageSupport);
+        eap = 1;
+        eal = true;
+    }
+
+    /// <summary>
+    /// This module has native state to set up in the default domain: its process exit list.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool hiq()
+    {
+        bool result = true;
+        return result;
+    }
+
+    /// <summary>
+    /// This module has per-process state to set up: the same exit list.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool hir()
+    {
+        bool result = true;
+        return result;
+    }
+
+    /// <summary>
+    /// The default domain's native start-up: the process exit list, then the flags that
+    /// IsNativeInitializationNeeded reads. Moving the native start-up state from 0 to 2 makes
+    /// UninitializeDefaultDomain owe a _cexit.
+    /// </summary>
+    [SecurityCritical]
+    internal static void hiu()
+    {
+        _initatexit_m();
+        ean = true;
+        eat = true;
+        if (__scrt_current_native_startup_state == 0)
+        {
+            __scrt_current_native_startup_state = 2;
+            eaq = true;
+        }
+    }
+
+    /// <summary>
+    /// The default domain's uninitialization; this process has the one domain.
+    /// </summary>
+    [SecurityCritical]
+    internal static unsafe void hjl()
+    {
+        UninitializeDefaultDomain(null);
+    }
+
+    /// <summary>
+    /// Allocates a GCHandle for the lock object and stores its raw value in ecz.
+    /// </summary>
+    [SecurityCritical]
+    internal static void hjy(object value)
+    {
+        ecz = (long)GCHandle.ToIntPtr(GCHandle.Alloc(value));
+    }
+
+    /// <summary>
+    /// The lock object, or null when ecz holds no handle.
+    /// </summary>
+    [SecurityCritical]
+    internal static object hjz()
+    {
+        object result = null;
+        ValueType handle = GetLockHandle();
+        if (handle != null)
+        {
+            result = ((GCHandle)handle).Target;
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Frees the lock object's handle and zeroes ecz.
+    /// </summary>
+    [SecurityCritical]
+    internal static void hka()
+    {
+        ((GCHandle)GetLockHandle()).Free();
+        ecz = 0L;
+    }
+
+    /// <summary>
+    /// Runs and frees the process exit list, then gives back its lock reference.
+    /// </summary>
+    [SecurityCritical]
+    internal static unsafe void _exit_callback()
+    {
+        RunExitList(ref ecx, ref edb, ref ecy);
+    }
+
+    /// <summary>
+    /// Runs and frees the app-domain exit list, then gives back its lock reference.
+    /// </summary>
+    [SecurityCritical]
+    internal static unsafe void _app_exit_callback()
+    {
+        RunExitList(ref __onexitbegin_app_domain, ref __onexitend_app_domain, ref __exit_list_size_app_domain);
+    }
+
+    /// <summary>
+    /// When the list exists, calls its entries last to first, each decoded through DecodePointer,
+    /// frees the block, clears begin, end and size, and calls ReleaseLock. A list that was never
+    /// set up is left alone.
+    /// </summary>
+    internal static unsafe void RunExitList(ref delegate*<void>* begin, ref delegate*<void>* end, ref ulong size)
+    {
+        if (begin != null)
+        {
+            delegate*<void>* first = (delegate*<void>*)DecodePointer(begin);
+            delegate*<void>* entry = (delegate*<void>*)DecodePointer(end);
+            while (entry > first)
+            {
+                entry--;
+                ((delegate*<void>)DecodePointer(*entry))();
+            }
+            Marshal.FreeHGlobal((IntPtr)first);
+            begin = null;
+            end = null;
+            size = 0UL;
+            ReleaseLock();
+        }
+    }
+
+    /// <summary>
+    /// Constructs count elements of size bytes in order. When a constructor throws, the elements
+    /// already built are destroyed, last first, and the exception goes on to the caller.
+    /// </summary>
+    internal static unsafe void __ehvec_ctor(void* ptr, ulong size, ulong count, delegate*<void*, void> constructor, delegate*<void*, void> destructor)
+    {
+        ulong built = 0UL;
+        try
+        {
+            while (built < count)
+            {
+                constructor((byte*)ptr + built * size);
+                built++;
+            }
+        }
+        catch
+        {
+            __ehvec_dtor(ptr, size, built, destructor);
+            throw;
+        }
+    }
+
+    /// <summary>
+    /// Destroys count elements of size bytes, last first.
+    /// </summary>
+    internal static unsafe void __ehvec_dtor(void* ptr, ulong size, ulong count, delegate*<void*, void> destructor)
+    {
+        byte* element = (byte*)ptr + count * size;
+        while (element > (byte*)ptr)
+        {
+            element -= size;
+            destructor(element);
+        }
+    }
 }

@@ -376,9 +376,9 @@ internal partial class Module1
 
     internal static unsafe hp* ghx(hp* e, NCollection_BaseList* theList)
     {
-        // Runs ghr on the same memory viewed as an NCollection_BaseList.Iterator over theList,
-        // then returns e for chaining.
-        ghr((NCollection_BaseList.Iterator*)e, theList);
+        // Runs InitIterator on the same memory viewed as an NCollection_BaseList.Iterator over
+        // theList, then returns e for chaining.
+        InitIterator((NCollection_BaseList.Iterator*)e, theList);
         return e;
     }
 
