@@ -628,10 +628,11 @@ internal partial class Module1
 
     /// <summary>
     /// Appends a copy of the shape, whose handles gain a count; a full items block is replaced
-    /// by one twice as large.
+    /// by one twice as large. The copy is taken first, as the shape may lie in the old block.
     /// </summary>
     internal static unsafe void fxq(fy* sequence, TopoDS_Shape* item)
     {
+        TopoDS_Shape value = *item;
         int* length = (int*)((long*)sequence + 1);
         int* capacity = length + 1;
         if (*length == *capacity)
@@ -645,7 +646,7 @@ internal partial class Module1
         }
         (*length)++;
         TopoDS_Shape* slot = hfg(sequence, *length);
-        *slot = *item;
+        *slot = value;
         BeginHandle(slot);
         BeginHandle((long*)slot + 1);
     }

@@ -290,6 +290,13 @@ public unsafe class GeometryHelperTests
         Module1.gsx(sequence, &item);
         Assert.True(Module1.IsSameShape(Module1.ShapeAt((fy*)sequence, 1), &item));
         Assert.Equal(2, Count(tshape));
+        Module1.gsx(sequence, &item);
+        Module1.gsx(sequence, &item);
+        Module1.gsx(sequence, &item);
+        // A full sequence grows while it appends one of its own items.
+        Module1.gsx(sequence, Module1.ShapeAt((fy*)sequence, 1));
+        Assert.True(Module1.IsSameShape(Module1.ShapeAt((fy*)sequence, 5), &item));
+        Assert.Equal(6, Count(tshape));
         TopTools_HSequenceOfShape other;
         Assert.True(Module1.gta(sequence) == Module1.gta(&other));
 
