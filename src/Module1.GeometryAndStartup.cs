@@ -146,7 +146,7 @@ internal partial class Module1
     /// Passes both pointers to hav and returns output, so the caller gets back the buffer it
     /// supplied and can chain the call.
     /// </summary>
-    internal static unsafe gp_Vec* ComputeVector(gp_Vec* vector, gp_Vec* output)
+    internal static unsafe gp_Vec* ReversedVector(gp_Vec* vector, gp_Vec* output)
     {
         hav(vector, output);
         gp_Vec* result = output;
@@ -756,14 +756,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Two handles count as equal when ghb returns the same value for both. The raw stored values
+    /// Two handles count as equal when HandlePointer returns the same value for both. The raw stored values
     /// are not compared directly.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HandlesEqual(opencascade.eo* handle, opencascade.eo* theHandle)
     {
         bool result;
-        if (ghb(handle) == ghb(theHandle))
+        if (HandlePointer(handle) == HandlePointer(theHandle))
         {
             result = true;
         }

@@ -5,7 +5,7 @@ internal partial class Module1
     /// when that pointer is non-zero. For an empty handle the method does nothing, so it is
     /// harmless on a handle that was never assigned.
     /// </summary>
-    internal static unsafe void geg(opencascade.tc* e)
+    internal static unsafe void AddReference(opencascade.tc* e)
     {
         if (*(long*)e != 0L)
         {
@@ -14,7 +14,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe td* geh(td* e, td* theOther)
+    internal static unsafe td* Assign(td* e, td* theOther)
     {
         // Forwards both operands to ggg and returns whatever pointer ggg yields, keeping e and
         // theOther in the same argument positions.
@@ -23,7 +23,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe int gej(td* e)
+    internal static unsafe int FirstValue(td* e)
     {
         int result;
         // Returns the first four bytes of the object as an int. The value comes from offset zero,
@@ -33,9 +33,9 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same zero-guarded call to hmq as geg, applied to the tf handle kind.
+    /// Same zero-guarded call to hmq as AddReference, applied to the tf handle kind.
     /// </summary>
-    internal static unsafe void gel(opencascade.tf* e)
+    internal static unsafe void AddReference(opencascade.tf* e)
     {
         if (*(long*)e != 0L)
         {
@@ -44,7 +44,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe tg* gen(tg* e, tg* theOther)
+    internal static unsafe tg* Assign(tg* e, tg* theOther)
     {
         // Delegates to ggh and returns its pointer unchanged.
         tg* f;
@@ -52,7 +52,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe int ger(tg* e)
+    internal static unsafe int FirstValue(tg* e)
     {
         int result;
         // Reads the int stored at offset zero of the tg object.
@@ -60,7 +60,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void geu(opencascade.th* e)
+    internal static unsafe void AddReference(opencascade.th* e)
     {
         // An empty handle reads as zero here and skips hmq.
         if (*(long*)e != 0L)
@@ -70,7 +70,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gev(opencascade.ti* e)
+    internal static unsafe void AddReference(opencascade.ti* e)
     {
         // Same zero test before hmq, for the ti handle.
         if (*(long*)e != 0L)
@@ -80,7 +80,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gey(opencascade.tj* e)
+    internal static unsafe void AddReference(opencascade.tj* e)
     {
         // Same guard for the tj handle; only a stored non-zero pointer reaches hmq.
         if (*(long*)e != 0L)
@@ -90,7 +90,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gfa(opencascade.tk* e)
+    internal static unsafe void AddReference(opencascade.tk* e)
     {
         // Zero-guarded hmq call for the tk handle.
         if (*(long*)e != 0L)
@@ -100,7 +100,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gfb(opencascade.tl* e)
+    internal static unsafe void AddReference(opencascade.tl* e)
     {
         // Zero-guarded hmq call for the tl handle.
         if (*(long*)e != 0L)
@@ -110,7 +110,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gfd(opencascade.tn* e)
+    internal static unsafe void AddReference(opencascade.tn* e)
     {
         // Zero-guarded hmq call for the tn handle.
         if (*(long*)e != 0L)
@@ -120,7 +120,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gfe(opencascade.to* e)
+    internal static unsafe void AddReference(opencascade.to* e)
     {
         // Zero-guarded hmq call for the to handle.
         if (*(long*)e != 0L)
@@ -130,7 +130,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gff(opencascade.tp* e)
+    internal static unsafe void AddReference(opencascade.tp* e)
     {
         // Zero-guarded hmq call for the tp handle.
         if (*(long*)e != 0L)
@@ -140,7 +140,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe tq* gfg(tq* e, tq* theOther)
+    internal static unsafe tq* Assign(tq* e, tq* theOther)
     {
         tq* f;
         // Delegates to ggj and returns the pointer it gives back.
@@ -148,7 +148,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe int gfi(tq* e)
+    internal static unsafe int FirstValue(tq* e)
     {
         int result;
         // Int read from offset zero of tq.
@@ -156,7 +156,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe opencascade.su* gfk(opencascade.su* e, opencascade.su* theHandle)
+    internal static unsafe opencascade.su* AssignHandle(opencascade.su* e, opencascade.su* theHandle)
     {
         // Gives ggk the raw pointer taken out of theHandle rather than the handle itself, then
         // returns e, so the call can be chained like an assignment.
@@ -165,7 +165,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe opencascade.qy* gfl(opencascade.qy* e, opencascade.qy* theHandle)
+    internal static unsafe opencascade.qy* AssignHandle(opencascade.qy* e, opencascade.qy* theHandle)
     {
         // Same pattern through ggl: the raw pointer from theHandle is passed on, and e is
         // returned.
@@ -174,7 +174,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe void gfn(opencascade.tr* e)
+    internal static unsafe void AddReference(opencascade.tr* e)
     {
         // Zero-guarded hmq call for the tr handle.
         if (*(long*)e != 0L)
@@ -184,7 +184,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gfo(opencascade.ts* e)
+    internal static unsafe void AddReference(opencascade.ts* e)
     {
         // Zero-guarded hmq call for the ts handle.
         if (*(long*)e != 0L)
@@ -194,7 +194,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gfp(opencascade.tt* e)
+    internal static unsafe void AddReference(opencascade.tt* e)
     {
         // Zero-guarded hmq call for the tt handle.
         if (*(long*)e != 0L)
@@ -204,7 +204,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe opencascade.qz* gfs(opencascade.qz* e, opencascade.qz* theHandle)
+    internal static unsafe opencascade.qz* AssignHandle(opencascade.qz* e, opencascade.qz* theHandle)
     {
         // Same pattern through ggm; only the word stored in theHandle is passed on.
         ggm(e, *(long*)theHandle);
@@ -212,7 +212,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe void gfu(opencascade.tu* e)
+    internal static unsafe void AddReference(opencascade.tu* e)
     {
         // Zero-guarded hmq call for the tu handle.
         if (*(long*)e != 0L)
@@ -222,7 +222,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gfw(opencascade.tv* e)
+    internal static unsafe void AddReference(opencascade.tv* e)
     {
         // Zero-guarded hmq call for the tv handle.
         if (*(long*)e != 0L)
@@ -232,7 +232,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gfy(opencascade.tx* e)
+    internal static unsafe void AddReference(opencascade.tx* e)
     {
         // Zero-guarded hmq call for the tx handle.
         if (*(long*)e != 0L)
@@ -242,7 +242,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe ty* gga(ty* e, ty* theOther)
+    internal static unsafe ty* Assign(ty* e, ty* theOther)
     {
         ty* f;
         // Delegates to ggn and returns its pointer.
@@ -250,7 +250,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe int gge(ty* e)
+    internal static unsafe int FirstValue(ty* e)
     {
         int result;
         // Int read from offset zero of ty.
@@ -258,7 +258,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int ggi(tg* e)
+    internal static unsafe int ArraySize(tg* e)
     {
         int result;
         // Multiplies the two counts from ggq and ggp, so values of 3 and 4 give 12. A zero from
@@ -267,7 +267,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int ggo(ty* e)
+    internal static unsafe int ArraySize(ty* e)
     {
         int result;
         // Same product for ty, from ggt and ggs.
@@ -275,7 +275,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ggr(opencascade.su* e)
+    internal static unsafe void AddReference(opencascade.su* e)
     {
         // Zero-guarded hmq call for the su handle.
         if (*(long*)e != 0L)
@@ -285,7 +285,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe opencascade.bv* ggu(opencascade.th* e)
+    internal static unsafe opencascade.bv* AsBaseHandle(opencascade.th* e)
     {
         opencascade.bv* f;
         // Reinterprets the th handle as a bv handle at the same address. There is no copy and no
@@ -294,7 +294,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe opencascade.bv* ggv(opencascade.tv* e)
+    internal static unsafe opencascade.bv* AsBaseHandle(opencascade.tv* e)
     {
         opencascade.bv* f;
         // Same address reinterpretation, from tv to bv.
@@ -302,7 +302,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe opencascade.bv* ggw(opencascade.tn* e)
+    internal static unsafe opencascade.bv* AsBaseHandle(opencascade.tn* e)
     {
         opencascade.bv* f;
         // Same address reinterpretation, from tn to bv.
@@ -310,7 +310,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe opencascade.bv* ggx(opencascade.tk* e)
+    internal static unsafe opencascade.bv* AsBaseHandle(opencascade.tk* e)
     {
         opencascade.bv* f;
         // Same address reinterpretation, from tk to bv.
@@ -318,7 +318,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe opencascade.bv* ggy(opencascade.tr* e)
+    internal static unsafe opencascade.bv* AsBaseHandle(opencascade.tr* e)
     {
         opencascade.bv* f;
         // Same address reinterpretation, from tr to bv.
@@ -326,15 +326,15 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe bool ggz(opencascade.eo* e, opencascade.eo* theHandle)
+    internal static unsafe bool HandlesDiffer(opencascade.eo* e, opencascade.eo* theHandle)
     {
-        // True when the two handles yield different type pointers through ghb. Two empty handles
+        // True when the two handles yield different type pointers through HandlePointer. Two empty handles
         // both read as zero and so count as equal, which gives false.
-        bool f = ghb(e) != ghb(theHandle);
+        bool f = HandlePointer(e) != HandlePointer(theHandle);
         return f;
     }
 
-    internal static unsafe Standard_Type* ghb(opencascade.eo* e)
+    internal static unsafe Standard_Type* HandlePointer(opencascade.eo* e)
     {
         Standard_Type* result;
         // Takes the first eight bytes of the handle as the Standard_Type pointer. Nothing is
@@ -343,7 +343,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool ght(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    internal static unsafe bool IsShapeTypeMismatch6(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
         bool f;
         // When ejj reports true for S, the answer is false immediately, so ejq is only reached for
@@ -358,7 +358,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe TopoDS_Shape* ghu(hp* e)
+    internal static unsafe TopoDS_Shape* IteratorValue(hp* e)
     {
         TopoDS_Shape* f;
         // Hands eyb the word stored at the start of the iterator and returns the shape pointer eyb
@@ -367,14 +367,14 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe bool ghw(hp* e)
+    internal static unsafe bool IteratorMore(hp* e)
     {
         // True while the iterator's first word is non-zero; a zero word gives false.
         bool result = *(long*)e != 0L;
         return result;
     }
 
-    internal static unsafe hp* ghx(hp* e, NCollection_BaseList* theList)
+    internal static unsafe hp* InitIterator(hp* e, NCollection_BaseList* theList)
     {
         // Runs InitIterator on the same memory viewed as an NCollection_BaseList.Iterator over
         // theList, then returns e for chaining.
@@ -382,7 +382,7 @@ internal partial class Module1
         return e;
     }
 
-    internal static unsafe ulong gil(sbyte* _First)
+    internal static unsafe ulong StringLength(sbyte* _First)
     {
         // Tests the first character before calling strlen, so an empty string gives 0 without the
         // call, while "abc" gives 3.
@@ -390,21 +390,21 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool gim(sbyte* _Left, sbyte* _Right)
+    internal static unsafe bool CharsEqual(sbyte* _Left, sbyte* _Right)
     {
         // Compares only the single characters the two pointers address, not whole strings.
         bool result = *_Left == *_Right;
         return result;
     }
 
-    internal static unsafe sbyte gin(int* _Meta)
+    internal static unsafe sbyte ToCharType(int* _Meta)
     {
         // Keeps only the low byte of the int: 65 stays 65, and 300 becomes 44.
         sbyte result = (sbyte)(*_Meta);
         return result;
     }
 
-    internal static unsafe int gio(sbyte* _Ch)
+    internal static unsafe int ToIntType(sbyte* _Ch)
     {
         // Going through byte keeps the result in 0..255, so a negative char such as -1 becomes 255
         // rather than -1.
@@ -412,29 +412,29 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool gip(int* _Left, int* _Right)
+    internal static unsafe bool IntTypesEqual(int* _Left, int* _Right)
     {
         // Compares the two pointed-to ints by value.
         bool result = *_Left == *_Right;
         return result;
     }
 
-    internal static unsafe int giq(int* _Meta)
+    internal static unsafe int NotEof(int* _Meta)
     {
         int result;
-        // Returns *_Meta unchanged unless it equals gir()'s value of -1. In that case, because
-        // gir() is not 0, the result is 0. For example, 65 gives 65 and -1 gives 0.
-        result = (*_Meta != gir()) ? *_Meta : ((gir() == 0) ? 1 : 0);
+        // Returns *_Meta unchanged unless it equals Eof()'s value of -1. In that case, because
+        // Eof() is not 0, the result is 0. For example, 65 gives 65 and -1 gives 0.
+        result = (*_Meta != Eof()) ? *_Meta : ((Eof() == 0) ? 1 : 0);
         return result;
     }
 
-    internal static int gir()
+    internal static int Eof()
     {
-        // The marker value that giq checks against and replaces.
+        // The marker value that NotEof checks against and replaces.
         return unchecked(-1);
     }
 
-    internal static unsafe gp_Vec2d* fqd(gp_Vec2d* e, double Xv, double Yv)
+    internal static unsafe gp_Vec2d* InitVector(gp_Vec2d* e, double Xv, double Yv)
     {
         // Sets both coordinates through ehp on the gp_XY at the start of the vector, then returns
         // e.
@@ -442,34 +442,34 @@ internal partial class Module1
         return e;
     }
 
-    internal static unsafe gp_Vec2d* gis(gp_Vec2d* e, gp_Vec2d* f)
+    internal static unsafe gp_Vec2d* VectorNormal(gp_Vec2d* e, gp_Vec2d* f)
     {
         // Fills f from e, with fqf(e) as the first value and fqe(e) negated as the second. If fqe
         // gives 2 and fqf gives 5, f becomes (5, -2). e is only read, and f is the pointer
         // returned.
-        fqd(f, fqf(e), -1d * fqe(e));
+        InitVector(f, fqf(e), -1d * fqe(e));
         gp_Vec2d* result = f;
         return result;
     }
 
-    internal static unsafe void* git(ulong theSize)
+    internal static unsafe void* AllocateMemory4(ulong theSize)
     {
-        // Allocates through hlr. The block must later be released through hls, as giu does, and
+        // Allocates through hlr. The block must later be released through hls, as FreeMemory5 does, and
         // not through another allocator.
         void* result = hlr(theSize);
         return result;
     }
 
-    internal static unsafe void giu(void* theAddress)
+    internal static unsafe void FreeMemory5(void* theAddress)
     {
-        // Releases a block obtained through hlr, such as one from git.
+        // Releases a block obtained through hlr, such as one from AllocateMemory4.
         hls(theAddress);
         return;
     }
 
-    internal static unsafe bool giv(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    internal static unsafe bool IsShapeTypeMismatch7(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
-        // Same shape-kind test as ght: false when ejj holds for S, otherwise true when the kind
+        // Same shape-kind test as IsShapeTypeMismatch6: false when ejj holds for S, otherwise true when the kind
         // differs from T.
         bool f;
         if (ejj(S))
@@ -481,7 +481,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe gp_Lin2d* giw(gp_Lin2d* e, gp_Pnt2d* P, gp_Dir2d* V)
+    internal static unsafe gp_Lin2d* InitLine(gp_Lin2d* e, gp_Pnt2d* P, gp_Dir2d* V)
     {
         // Runs fqb on the gp_Ax2d at the start of the line, so P and V set its axis; the same
         // address is returned as the line.
@@ -490,14 +490,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gjc(BRepPrimAPI_MakeSweep* e)
+    internal static unsafe void Destroy(BRepPrimAPI_MakeSweep* e)
     {
         // Forwards to enn on the BRepBuilderAPI_MakeShape view of the same address.
         enn((BRepBuilderAPI_MakeShape*)e);
         return;
     }
 
-    internal static unsafe StdFail_NotDone* gjf(opencascade.sf* e)
+    internal static unsafe StdFail_NotDone* HandlePointer(opencascade.sf* e)
     {
         StdFail_NotDone* result;
         // Returns the raw pointer held in the handle, typed as StdFail_NotDone, with no count
@@ -506,14 +506,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gjg(opencascade.sf* e)
+    internal static unsafe void Destroy(opencascade.sf* e)
     {
         // Forwards to gki.
         gki(e);
         return;
     }
 
-    internal static unsafe opencascade.sf* frt(opencascade.sf* e, StdFail_NotDone* thePtr)
+    internal static unsafe opencascade.sf* InitHandle(opencascade.sf* e, StdFail_NotDone* thePtr)
     {
         *(long*)e = (long)thePtr;
         // The raw pointer is written first so that fsv sees the new value in e; reversing the two
@@ -523,7 +523,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe Geom2d_Line* gjh(opencascade.sb* e)
+    internal static unsafe Geom2d_Line* HandlePointer(opencascade.sb* e)
     {
         Geom2d_Line* result;
         // Returns the stored word typed as a Geom2d_Line pointer.
@@ -531,104 +531,104 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe opencascade.vb* gji(opencascade.vb* e, opencascade.vb* theHandle)
+    internal static unsafe opencascade.vb* CopyHandle(opencascade.vb* e, opencascade.vb* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // The word is copied from theHandle into e before gkj runs, so gkj passes the newly shared
+        // The word is copied from theHandle into e before AddReference runs, so AddReference passes the newly shared
         // pointer to hmq when it is non-zero.
-        gkj(e);
+        AddReference(e);
         opencascade.vb* result = e;
         return result;
     }
 
-    internal static unsafe void gjj(opencascade.vc* e)
+    internal static unsafe void Destroy(opencascade.vc* e)
     {
         // Forwards to gkk.
         gkk(e);
         return;
     }
 
-    internal static unsafe void gjl(opencascade.ve* e)
+    internal static unsafe void Destroy(opencascade.ve* e)
     {
         // Forwards to gkm.
         gkm(e);
         return;
     }
 
-    internal static unsafe opencascade.ve* gjm(opencascade.ve* e, opencascade.ve* theHandle)
+    internal static unsafe opencascade.ve* CopyHandle(opencascade.ve* e, opencascade.ve* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // Copy-then-guard pattern: e takes theHandle's word first, then gkn calls hmq on it if it
+        // Copy-then-guard pattern: e takes theHandle's word first, then AddReference calls hmq on it if it
         // is non-zero.
-        gkn(e);
+        AddReference(e);
         opencascade.ve* result = e;
         return result;
     }
 
-    internal static unsafe opencascade.vg* gjo(opencascade.vg* e, opencascade.vg* theHandle)
+    internal static unsafe opencascade.vg* CopyHandle(opencascade.vg* e, opencascade.vg* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // Same copy-then-guard pattern through gku.
-        gku(e);
+        // Same copy-then-guard pattern through AddReference.
+        AddReference(e);
         opencascade.vg* result = e;
         return result;
     }
 
-    internal static unsafe opencascade.vi* gjp(opencascade.vi* e, opencascade.vi* theHandle)
+    internal static unsafe opencascade.vi* CopyHandle(opencascade.vi* e, opencascade.vi* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // Same copy-then-guard pattern through gkv.
-        gkv(e);
+        // Same copy-then-guard pattern through AddReference.
+        AddReference(e);
         opencascade.vi* result = e;
         return result;
     }
 
-    internal static unsafe opencascade.vj* gjq(opencascade.vj* e, opencascade.vj* theHandle)
+    internal static unsafe opencascade.vj* CopyHandle(opencascade.vj* e, opencascade.vj* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // Same copy-then-guard pattern through gkw.
-        gkw(e);
+        // Same copy-then-guard pattern through AddReference.
+        AddReference(e);
         opencascade.vj* result = e;
         return result;
     }
 
-    internal static unsafe opencascade.um* gjr(opencascade.um* e, opencascade.um* theHandle)
+    internal static unsafe opencascade.um* CopyHandle(opencascade.um* e, opencascade.um* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // Same copy-then-guard pattern through gkx.
-        gkx(e);
+        // Same copy-then-guard pattern through AddReference.
+        AddReference(e);
         opencascade.um* result = e;
         return result;
     }
 
-    internal static unsafe opencascade.vk* gjs(opencascade.vk* e, opencascade.vk* theHandle)
+    internal static unsafe opencascade.vk* CopyHandle(opencascade.vk* e, opencascade.vk* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // Same copy-then-guard pattern through gky.
-        gky(e);
+        // Same copy-then-guard pattern through AddReference.
+        AddReference(e);
         opencascade.vk* result = e;
         return result;
     }
 
-    internal static unsafe opencascade.vp* gjt(opencascade.vp* e, opencascade.vp* theHandle)
+    internal static unsafe opencascade.vp* CopyHandle(opencascade.vp* e, opencascade.vp* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // Same copy-then-guard pattern through gkz.
-        gkz(e);
+        // Same copy-then-guard pattern through AddReference.
+        AddReference(e);
         opencascade.vp* result = e;
         return result;
     }
 
-    internal static unsafe opencascade.wc* gju(opencascade.wc* e, opencascade.wc* theHandle)
+    internal static unsafe opencascade.wc* CopyHandle(opencascade.wc* e, opencascade.wc* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // Same copy-then-guard pattern through gla.
-        gla(e);
+        // Same copy-then-guard pattern through AddReference.
+        AddReference(e);
         opencascade.wc* result = e;
         return result;
     }
 
-    internal static unsafe sbyte* gjv(std.ee* e)
+    internal static unsafe sbyte* CString(std.ee* e)
     {
         sbyte* f;
         // Views the object as std.km and returns the character pointer that ezg gives.
@@ -637,9 +637,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gkj(opencascade.vb* e)
+    internal static unsafe void AddReference(opencascade.vb* e)
     {
-        // Zero-guarded hmq call, used by gji after the word is copied in.
+        // Zero-guarded hmq call, used by CopyHandle after the word is copied in.
         if (*(long*)e != 0L)
         {
             hmq(*(long*)e);
@@ -647,7 +647,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gkn(opencascade.ve* e)
+    internal static unsafe void AddReference(opencascade.ve* e)
     {
         if (*(long*)e != 0L)
         {
@@ -656,7 +656,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe vf* gkp(vf* e, vf* theOther)
+    internal static unsafe vf* Assign(vf* e, vf* theOther)
     {
         vf* f;
         // Delegates to gli and returns its pointer.
@@ -664,7 +664,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe int gkt(vf* e)
+    internal static unsafe int FirstValue(vf* e)
     {
         int result;
         // Int read from offset zero of vf.
@@ -672,7 +672,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gku(opencascade.vg* e)
+    internal static unsafe void AddReference(opencascade.vg* e)
     {
         if (*(long*)e != 0L)
         {
@@ -681,7 +681,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gkv(opencascade.vi* e)
+    internal static unsafe void AddReference(opencascade.vi* e)
     {
         if (*(long*)e != 0L)
         {
@@ -690,7 +690,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gkw(opencascade.vj* e)
+    internal static unsafe void AddReference(opencascade.vj* e)
     {
         if (*(long*)e != 0L)
         {
@@ -699,7 +699,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gkx(opencascade.um* e)
+    internal static unsafe void AddReference(opencascade.um* e)
     {
         if (*(long*)e != 0L)
         {
@@ -708,7 +708,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gky(opencascade.vk* e)
+    internal static unsafe void AddReference(opencascade.vk* e)
     {
         if (*(long*)e != 0L)
         {
@@ -717,7 +717,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gkz(opencascade.vp* e)
+    internal static unsafe void AddReference(opencascade.vp* e)
     {
         if (*(long*)e != 0L)
         {
@@ -726,7 +726,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void gla(opencascade.wc* e)
+    internal static unsafe void AddReference(opencascade.wc* e)
     {
         if (*(long*)e != 0L)
         {
@@ -735,29 +735,29 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe ulong glc(std.ee* e)
+    internal static unsafe ulong StringSize(std.ee* e)
     {
         // Reads the 64-bit value at the address ezd returns and gives it back as unsigned.
         ulong result = (ulong)(*(long*)ezd((std.km*)e));
         return result;
     }
 
-    internal static unsafe int glj(vf* e)
+    internal static unsafe int ArraySize(vf* e)
     {
         int result;
-        // Product of glu and glt, computed the same way as ggi.
+        // Product of glu and glt, computed the same way as ArraySize.
         result = glu(e) * glt(e);
         return result;
     }
 
-    internal static unsafe void gll(wp* e)
+    internal static unsafe void Destroy(wp* e)
     {
         // Forwards to glv.
         glv(e);
         return;
     }
 
-    internal static unsafe int glo(std.jl* e, int _Mode)
+    internal static unsafe int OpenModeState(std.jl* e, int _Mode)
     {
         // Builds the result bit by bit from _Mode, and e is not read. Bit 1 clear adds 4, bit 2
         // clear adds 2, bit 8 passes through as 8, and bit 4 becomes 16. For example, _Mode 1
@@ -783,13 +783,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.kn* fdu(std.kn* e)
+    internal static unsafe std.kn* InitAllocatorBase(std.kn* e)
     {
         // Returns its argument untouched.
         return e;
     }
 
-    internal static unsafe void* glq(vd.DataMapNode* e, uint A_0)
+    internal static unsafe void* ScalarDelete(vd.DataMapNode* e, uint A_0)
     {
         // Always runs glr first. Memory is freed only when bits 1 and 4 of A_0 are both set, with
         // a size of 40: A_0 = 5 deletes the node, while A_0 = 1 frees nothing here. The returned
@@ -806,16 +806,16 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.kr* gmc(std.kr* e, std._Zero_then_variadic_args_t A_0)
+    internal static unsafe std.kr* InitStringPair(std.kr* e, std._Zero_then_variadic_args_t A_0)
     {
-        // Runs fho, then ffv, both on the same address and in that order, and returns e.
-        fho((std.kj*)e);
+        // Runs InitAllocator, then ffv, both on the same address and in that order, and returns e.
+        InitAllocator((std.kj*)e);
         ffv((std.kv*)e);
         std.kr* result = e;
         return result;
     }
 
-    internal static unsafe void gme(int** thePtr)
+    internal static unsafe void FreeAndClear(int** thePtr)
     {
         // Frees through hls, then clears the caller's slot, so a repeat call passes null rather
         // than the old address.
@@ -824,7 +824,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe opencascade.sb* frp(opencascade.sb* e, Geom2d_Line* thePtr)
+    internal static unsafe opencascade.sb* InitHandle(opencascade.sb* e, Geom2d_Line* thePtr)
     {
         *(long*)e = (long)thePtr;
         // Stores the raw pointer, then runs fsr on the updated handle.
@@ -833,7 +833,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe Geom2d_Curve* gmf(opencascade.bt* e)
+    internal static unsafe Geom2d_Curve* HandlePointer(opencascade.bt* e)
     {
         Geom2d_Curve* result;
         // Returns the stored word typed as a Geom2d_Curve pointer.
@@ -841,15 +841,15 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe std.kj* fho(std.kj* e)
+    internal static unsafe std.kj* InitAllocator(std.kj* e)
     {
-        // fdu hands back its argument unchanged, so this returns e.
-        fdu((std.kn*)e);
+        // InitAllocatorBase hands back its argument unchanged, so this returns e.
+        InitAllocatorBase((std.kn*)e);
         std.kj* result = e;
         return result;
     }
 
-    internal static unsafe void gnb(std.ee* e, std.ee* _Right)
+    internal static unsafe void MoveString(std.ee* e, std.ee* _Right)
     {
         // Moves _Right into e. When the value read through fbh on _Right is below 16, ees copies
         // the bytes directly, using the value through jqp plus one as the count; a count of 5
@@ -873,30 +873,30 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe std.ee* gnd(std.ee* _Arg)
+    internal static unsafe std.ee* Move(std.ee* _Arg)
     {
         // Returns _Arg unchanged.
         std.ee* result = _Arg;
         return result;
     }
 
-    internal static unsafe void* gnq(ulong theSize)
+    internal static unsafe void* AllocateMemory5(ulong theSize)
     {
-        // Allocation that pairs with gnr; both go through hlr and hls.
+        // Allocation that pairs with FreeMemory6; both go through hlr and hls.
         void* result = hlr(theSize);
         return result;
     }
 
-    internal static unsafe void gnr(void* theAddress)
+    internal static unsafe void FreeMemory6(void* theAddress)
     {
         // Releases memory from hlr.
         hls(theAddress);
         return;
     }
 
-    internal static unsafe bool gnv(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    internal static unsafe bool IsShapeTypeMismatch8(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
-        // Same shape-kind test as ght.
+        // Same shape-kind test as IsShapeTypeMismatch6.
         bool f;
         if (ejj(S))
         {
@@ -907,59 +907,59 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void* gnw(ulong theSize)
+    internal static unsafe void* AllocateMemory6(ulong theSize)
     {
-        // hlr allocation that pairs with gnx.
+        // hlr allocation that pairs with FreeMemory7.
         void* result = hlr(theSize);
         return result;
     }
 
-    internal static unsafe void gnx(void* theAddress)
+    internal static unsafe void FreeMemory7(void* theAddress)
     {
         hls(theAddress);
         return;
     }
 
-    internal static unsafe void* gny(ulong theSize)
+    internal static unsafe void* AllocateMemory7(ulong theSize)
     {
-        // hlr allocation that pairs with gnz.
+        // hlr allocation that pairs with FreeMemory8.
         void* result = hlr(theSize);
         return result;
     }
 
-    internal static unsafe void gnz(void* theAddress)
+    internal static unsafe void FreeMemory8(void* theAddress)
     {
         hls(theAddress);
         return;
     }
 
-    internal static unsafe void* goa(ulong theSize)
+    internal static unsafe void* AllocateMemory8(ulong theSize)
     {
-        // hlr allocation that pairs with gob.
+        // hlr allocation that pairs with FreeMemory9.
         void* result = hlr(theSize);
         return result;
     }
 
-    internal static unsafe void gob(void* theAddress)
+    internal static unsafe void FreeMemory9(void* theAddress)
     {
         hls(theAddress);
         return;
     }
 
-    internal static unsafe void* goc(ulong theSize)
+    internal static unsafe void* AllocateMemory9(ulong theSize)
     {
-        // hlr allocation that pairs with god.
+        // hlr allocation that pairs with FreeMemory10.
         void* result = hlr(theSize);
         return result;
     }
 
-    internal static unsafe void god(void* theAddress)
+    internal static unsafe void FreeMemory10(void* theAddress)
     {
         hls(theAddress);
         return;
     }
 
-    internal static unsafe TopoDS_Compound* jqj(TopoDS_Compound* e, TopoDS_Compound* A_0)
+    internal static unsafe TopoDS_Compound* AssignCompound(TopoDS_Compound* e, TopoDS_Compound* A_0)
     {
         // Runs jqb on the shape views of e and A_0, then returns e.
         jqb((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
@@ -967,7 +967,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe XbimProgressIndicator* goe(opencascade.xs* e)
+    internal static unsafe XbimProgressIndicator* HandlePointer(opencascade.xs* e)
     {
         XbimProgressIndicator* result;
         // Returns the stored word typed as XbimProgressIndicator, with no count change.
@@ -975,24 +975,24 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gof(opencascade.xs* e)
+    internal static unsafe void Destroy(opencascade.xs* e)
     {
         // Forwards to gol.
         gol(e);
         return;
     }
 
-    internal static unsafe opencascade.xs* gog(opencascade.xs* e, XbimProgressIndicator* thePtr)
+    internal static unsafe opencascade.xs* InitHandle(opencascade.xs* e, XbimProgressIndicator* thePtr)
     {
         *(long*)e = (long)thePtr;
-        // Stores the raw pointer, then gom passes it to hmq. A null thePtr is stored as zero and
+        // Stores the raw pointer, then AddReference passes it to hmq. A null thePtr is stored as zero and
         // hmq is not called.
-        gom(e);
+        AddReference(e);
         opencascade.xs* result = e;
         return result;
     }
 
-    internal static unsafe Bnd_Box* goi(qu* e, int theIndex)
+    internal static unsafe Bnd_Box* ElementAt(qu* e, int theIndex)
     {
         Bnd_Box* f;
         // Passes theIndex straight to gon; there is no range check here, so the index must already
@@ -1002,9 +1002,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gom(opencascade.xs* e)
+    internal static unsafe void AddReference(opencascade.xs* e)
     {
-        // Zero-guarded hmq call, used by gog after the store.
+        // Zero-guarded hmq call, used by InitHandle after the store.
         if (*(long*)e != 0L)
         {
             hmq(*(long*)e);
@@ -1012,7 +1012,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe opencascade.hi* goo(opencascade.xs* e)
+    internal static unsafe opencascade.hi* AsBaseHandle(opencascade.xs* e)
     {
         opencascade.hi* result;
         // Reinterprets the xs handle as hi at the same address.
@@ -1020,42 +1020,42 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gpf(gp_Vec2d* e, double X)
+    internal static unsafe void SetVectorX(gp_Vec2d* e, double X)
     {
         // Sets the first coordinate of the vector through fpu on its gp_XY.
         fpu((gp_XY*)e, X);
         return;
     }
 
-    internal static unsafe void gpg(gp_Vec2d* e, double Y)
+    internal static unsafe void SetVectorY(gp_Vec2d* e, double Y)
     {
         // Sets the second coordinate through fpv.
         fpv((gp_XY*)e, Y);
         return;
     }
 
-    internal static unsafe void gpi(gp_Vec* e, double X)
+    internal static unsafe void SetVectorX(gp_Vec* e, double X)
     {
         // Sets X of the 3D vector through fid on its gp_XYZ.
         fid((gp_XYZ*)e, X);
         return;
     }
 
-    internal static unsafe void gpj(gp_Vec* e, double Y)
+    internal static unsafe void SetVectorY(gp_Vec* e, double Y)
     {
         // Sets Y through fie.
         fie((gp_XYZ*)e, Y);
         return;
     }
 
-    internal static unsafe void gpk(gp_Vec* e, double Z)
+    internal static unsafe void SetVectorZ(gp_Vec* e, double Z)
     {
         // Sets Z through fif.
         fif((gp_XYZ*)e, Z);
         return;
     }
 
-    internal static unsafe gp_Vec* gpu(gp_Vec* e, gp_Vec* f, gp_Vec* Other)
+    internal static unsafe gp_Vec* CrossedVector(gp_Vec* e, gp_Vec* f, gp_Vec* Other)
     {
         // gpv writes its result into f, which is returned; e and Other are inputs.
         gpv(e, f, Other);
@@ -1063,7 +1063,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool gpw(XbimProgressIndicator* e, bool force)
+    internal static unsafe bool Show(XbimProgressIndicator* e, bool force)
     {
         bool f;
         // Returns true whatever force is, without reading e.
@@ -1071,9 +1071,9 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe bool gqa(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    internal static unsafe bool IsShapeTypeMismatch9(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
-        // Same shape-kind test as ght.
+        // Same shape-kind test as IsShapeTypeMismatch6.
         bool f;
         if (ejj(S))
         {
@@ -1084,14 +1084,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gqg(OSD_Timer* e)
+    internal static unsafe void Destroy(OSD_Timer* e)
     {
         // Forwards to hvf on the OSD_Chronometer view of the timer.
         hvf((OSD_Chronometer*)e);
         return;
     }
 
-    internal static unsafe Poly_Triangulation* gqj(opencascade.gu* e)
+    internal static unsafe Poly_Triangulation* HandlePointer(opencascade.gu* e)
     {
         Poly_Triangulation* result;
         // Returns the stored word typed as Poly_Triangulation.
@@ -1099,14 +1099,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool gqk(opencascade.gu* e)
+    internal static unsafe bool IsNull(opencascade.gu* e)
     {
-        // True only when no object is stored, the opposite sense to ghw.
+        // True only when no object is stored, the opposite sense to IteratorMore.
         bool result = *(long*)e == 0L;
         return result;
     }
 
-    internal static unsafe Poly_Triangle* gqm(xt* e, int theIndex)
+    internal static unsafe Poly_Triangle* ElementAt(xt* e, int theIndex)
     {
         Poly_Triangle* f;
         // Passes theIndex to gqr unchecked and returns the triangle pointer.
@@ -1115,16 +1115,16 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gqp(opencascade.eq* e)
+    internal static unsafe void Destroy(opencascade.eq* e)
     {
         // Forwards to gqt.
         gqt(e);
         return;
     }
 
-    internal static unsafe void* gqv(hj.Node* e, uint A_0)
+    internal static unsafe void* ScalarDelete(hj.Node* e, uint A_0)
     {
-        // Same flag handling as glq, but the node size passed to delete is 72.
+        // Same flag handling as ScalarDelete, but the node size passed to delete is 72.
         gqw(e);
         if ((A_0 & 1) != 0)
         {
@@ -1137,16 +1137,16 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gqx(Message_ProgressScale* e)
+    internal static unsafe void Destroy(Message_ProgressScale* e)
     {
-        // Forwards to gqp on the eq view.
-        gqp((opencascade.eq*)e);
+        // Forwards to Destroy on the eq view.
+        Destroy((opencascade.eq*)e);
         return;
     }
 
-    internal static unsafe bool gso(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    internal static unsafe bool IsShapeTypeMismatch10(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
-        // Same shape-kind test as ght.
+        // Same shape-kind test as IsShapeTypeMismatch6.
         bool f;
         if (ejj(S))
         {
@@ -1157,78 +1157,78 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void* gsp(ulong theSize)
+    internal static unsafe void* AllocateMemory10(ulong theSize)
     {
-        // hlr allocation that pairs with gsq.
+        // hlr allocation that pairs with FreeMemory11.
         void* result = hlr(theSize);
         return result;
     }
 
-    internal static unsafe void gsq(void* theAddress)
+    internal static unsafe void FreeMemory11(void* theAddress)
     {
         hls(theAddress);
         return;
     }
 
-    internal static unsafe void gss(BRepClass3d_SClassifier* e)
+    internal static unsafe void Destroy(BRepClass3d_SClassifier* e)
     {
         emx((TopoDS_Face*)e);
         return;
     }
 
-    internal static unsafe void* gst(ulong theSize)
+    internal static unsafe void* AllocateMemory11(ulong theSize)
     {
         void* result = hlr(theSize);
         return result;
     }
 
-    internal static unsafe void gsu(void* theAddress)
+    internal static unsafe void FreeMemory12(void* theAddress)
     {
         hls(theAddress);
         return;
     }
 
-    internal static unsafe void gsv(void* theAddress)
+    internal static unsafe void FreeMemory13(void* theAddress)
     {
         hls(theAddress);
         return;
     }
 
-    internal static unsafe void gsx(TopTools_HSequenceOfShape* e, TopoDS_Shape* theItem)
+    internal static unsafe void Append(TopTools_HSequenceOfShape* e, TopoDS_Shape* theItem)
     {
         // Passes theItem to fxq with the sequence viewed as fy.
         fxq((fy*)e, theItem);
         return;
     }
 
-    internal static unsafe opencascade.eo* gsz()
+    internal static unsafe opencascade.eo* TypeDescriptor()
     {
         opencascade.eo* result;
-        // Delegates through the chain guc, then gud.
-        result = guc();
+        // Delegates through the chain TypeInstance, then gud.
+        result = TypeInstance();
         return result;
     }
 
-    internal static unsafe opencascade.eo* gta(TopTools_HSequenceOfShape* e)
+    internal static unsafe opencascade.eo* DynamicType(TopTools_HSequenceOfShape* e)
     {
         opencascade.eo* f;
-        // Ignores e and returns gsz(), so every sequence gets the same value.
-        f = gsz();
+        // Ignores e and returns TypeDescriptor(), so every sequence gets the same value.
+        f = TypeDescriptor();
         opencascade.eo* result = f;
         return result;
     }
 
-    internal static unsafe void* gtd(TopoDS_Shell* e, uint A_0)
+    internal static unsafe void* ScalarDelete(TopoDS_Shell* e, uint A_0)
     {
         // Runs enz first. When bit 1 of A_0 is set, bit 4 chooses how to release: clear frees
-        // through gsq and hls, set deletes with size 24. So A_0 = 1 uses gsq, 5 uses delete, and 0
+        // through FreeMemory11 and hls, set deletes with size 24. So A_0 = 1 uses FreeMemory11, 5 uses delete, and 0
         // frees nothing.
         enz(e);
         if ((A_0 & 1) != 0)
         {
             if ((A_0 & 4) == 0)
             {
-                gsq((void*)e);
+                FreeMemory11((void*)e);
             }
             else
             {
@@ -1239,7 +1239,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe TopoDS_Shell* gte(TopoDS_Shell* e, TopoDS_Shell* A_0)
+    internal static unsafe TopoDS_Shell* AssignShell(TopoDS_Shell* e, TopoDS_Shell* A_0)
     {
         // Runs enq on the shape views of e and A_0, then returns e.
         enq((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
@@ -1247,21 +1247,21 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gtg(BRepSweep_Prism* e)
+    internal static unsafe void Destroy(BRepSweep_Prism* e)
     {
-        // Goes through gth to gti, so the prism and translation paths reach the same
+        // Goes through Destroy to gti, so the prism and translation paths reach the same
         // BRepSweep_Trsf routine.
-        gth((BRepSweep_Translation*)e);
+        Destroy((BRepSweep_Translation*)e);
         return;
     }
 
-    internal static unsafe void gth(BRepSweep_Translation* e)
+    internal static unsafe void Destroy(BRepSweep_Translation* e)
     {
         gti((BRepSweep_Trsf*)e);
         return;
     }
 
-    internal static unsafe TopTools_HSequenceOfShape* gtm(opencascade.ff* e)
+    internal static unsafe TopTools_HSequenceOfShape* HandlePointer(opencascade.ff* e)
     {
         long l;
         // Subtracts 48 from a non-zero stored pointer to reach the sequence address, so 0x1030
@@ -1278,23 +1278,23 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gtn(opencascade.ff* e)
+    internal static unsafe void Destroy(opencascade.ff* e)
     {
         // Forwards to gtt.
         gtt(e);
         return;
     }
 
-    internal static unsafe opencascade.xx* gto(opencascade.xx* e, opencascade.xx* theHandle)
+    internal static unsafe opencascade.xx* CopyHandle(opencascade.xx* e, opencascade.xx* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // e takes theHandle's word, then gtu calls hmq on it if it is non-zero.
-        gtu(e);
+        // e takes theHandle's word, then AddReference calls hmq on it if it is non-zero.
+        AddReference(e);
         opencascade.xx* result = e;
         return result;
     }
 
-    internal static unsafe void gtu(opencascade.xx* e)
+    internal static unsafe void AddReference(opencascade.xx* e)
     {
         // Zero-guarded hmq call for the xx handle.
         if (*(long*)e != 0L)
@@ -1304,9 +1304,9 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void* gtz(fb.DataMapNode* e, uint A_0)
+    internal static unsafe void* ScalarDelete(fb.DataMapNode* e, uint A_0)
     {
-        // Same flag handling as glq, with a node size of 72.
+        // Same flag handling as ScalarDelete, with a node size of 72.
         gua(e);
         if ((A_0 & 1) != 0)
         {
@@ -1319,7 +1319,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe opencascade.eo* guc()
+    internal static unsafe opencascade.eo* TypeInstance()
     {
         opencascade.eo* result;
         // Returns whatever gud yields.
@@ -1327,9 +1327,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool guw(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    internal static unsafe bool IsShapeTypeMismatch11(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
-        // Same shape-kind test as ght.
+        // Same shape-kind test as IsShapeTypeMismatch6.
         bool f;
         if (ejj(S))
         {
@@ -1340,7 +1340,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe gp_Trsf* gvk(gp_Trsf* e, gp_Trsf* f, gp_Trsf* T)
+    internal static unsafe gp_Trsf* MultipliedTransformation(gp_Trsf* e, gp_Trsf* f, gp_Trsf* T)
     {
         // gvo writes into f, which is returned; e and T are read.
         gvo(e, f, T);
@@ -1348,7 +1348,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe gp_Dir* gvl(gp_Dir* e, gp_Dir* f)
+    internal static unsafe gp_Dir* ReversedDirection(gp_Dir* e, gp_Dir* f)
     {
         // gvm writes into f, which is returned.
         gvm(e, f);
@@ -1356,7 +1356,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool gvp(TopoDS_Shape* S, TopAbs_ShapeEnum T)
+    internal static unsafe bool IsShapeTypeMismatch12(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
         bool f;
         if (ejj(S))
@@ -1368,20 +1368,20 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void* gvq(ulong theSize)
+    internal static unsafe void* AllocateMemory12(ulong theSize)
     {
-        // hlr allocation that pairs with gvr, which gwb also uses.
+        // hlr allocation that pairs with FreeMemory14, which ScalarDelete also uses.
         void* result = hlr(theSize);
         return result;
     }
 
-    internal static unsafe void gvr(void* theAddress)
+    internal static unsafe void FreeMemory14(void* theAddress)
     {
         hls(theAddress);
         return;
     }
 
-    internal static unsafe TopoDS_Solid* gvs(TopoDS_Solid* e)
+    internal static unsafe TopoDS_Solid* InitSolid(TopoDS_Solid* e)
     {
         // Runs eji on the shape view of the solid, then returns it.
         eji((TopoDS_Shape*)e);
@@ -1389,7 +1389,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe gp_Ax1* gvt(gp_Ax3* e)
+    internal static unsafe gp_Ax1* Axis(gp_Ax3* e)
     {
         gp_Ax1* result;
         // Reinterprets the gp_Ax3 address as the gp_Ax1 at its start, with no copy.
@@ -1397,7 +1397,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe gp_Pnt* gvu(gp_Ax3* e)
+    internal static unsafe gp_Pnt* Location(gp_Ax3* e)
     {
         gp_Pnt* f;
         // Applies fjn to that leading gp_Ax1 and returns its point pointer.
@@ -1406,42 +1406,42 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe gp_Ax1* gvv(gp_Pln* e)
+    internal static unsafe gp_Ax1* Axis(gp_Pln* e)
     {
         gp_Ax1* f;
         // Views the plane as a gp_Ax3 at the same address, then takes its leading axis through
-        // gvt.
-        f = gvt((gp_Ax3*)e);
+        // Axis.
+        f = Axis((gp_Ax3*)e);
         gp_Ax1* result = f;
         return result;
     }
 
-    internal static unsafe gp_Pnt* gvw(gp_Pln* e)
+    internal static unsafe gp_Pnt* Location(gp_Pln* e)
     {
         gp_Pnt* f;
-        // Reaches the point through gvu on the plane's gp_Ax3 view.
-        f = gvu((gp_Ax3*)e);
+        // Reaches the point through Location on the plane's gp_Ax3 view.
+        f = Location((gp_Ax3*)e);
         gp_Pnt* result = f;
         return result;
     }
 
-    internal static unsafe void gvz(TopoDS_TSolid* e)
+    internal static unsafe void Destroy(TopoDS_TSolid* e)
     {
         // Forwards to ejf on the TShape view.
         ejf((TopoDS_TShape*)e);
         return;
     }
 
-    internal static unsafe void* gwb(TopoDS_Solid* e, uint A_0)
+    internal static unsafe void* ScalarDelete(TopoDS_Solid* e, uint A_0)
     {
-        // Same flag handling as gtd, but cleanup runs through gwc and the plain release goes
-        // through gvr.
-        gwc(e);
+        // Same flag handling as ScalarDelete, but cleanup runs through Destroy and the plain release goes
+        // through FreeMemory14.
+        Destroy(e);
         if ((A_0 & 1) != 0)
         {
             if ((A_0 & 4) == 0)
             {
-                gvr((void*)e);
+                FreeMemory14((void*)e);
             }
             else
             {
@@ -1452,82 +1452,82 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gwc(TopoDS_Solid* e)
+    internal static unsafe void Destroy(TopoDS_Solid* e)
     {
         // Forwards to ejm on the shape view.
         ejm((TopoDS_Shape*)e);
         return;
     }
 
-    internal static unsafe TopoDS_Solid* gwd(TopoDS_Solid* e, TopoDS_Solid* A_0)
+    internal static unsafe TopoDS_Solid* AssignSolid(TopoDS_Solid* e, TopoDS_Solid* A_0)
     {
-        // Runs enq on the shape views of e and A_0, as gte does for shells.
+        // Runs enq on the shape views of e and A_0, as AssignShell does for shells.
         enq((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
         TopoDS_Solid* result = e;
         return result;
     }
 
-    internal static unsafe void gwj(xy* e)
+    internal static unsafe void Destroy(xy* e)
     {
-        // Leads through gxp to gyc.
-        gxp((opencascade.wf*)e);
+        // Leads through Destroy to gyc.
+        Destroy((opencascade.wf*)e);
         return;
     }
 
-    internal static unsafe void gwl(math_FunctionSetWithDerivatives* e)
+    internal static unsafe void Destroy(math_FunctionSetWithDerivatives* e)
     {
         // Forwards to hwl on the math_FunctionSet view.
         hwl((math_FunctionSet*)e);
         return;
     }
 
-    internal static unsafe void gwo(BRepSweep_Revol* e)
+    internal static unsafe void Destroy(BRepSweep_Revol* e)
     {
-        // Goes through gwp to the same gti that the prism path reaches.
-        gwp((BRepSweep_Rotation*)e);
+        // Goes through Destroy to the same gti that the prism path reaches.
+        Destroy((BRepSweep_Rotation*)e);
         return;
     }
 
-    internal static unsafe void gwp(BRepSweep_Rotation* e)
+    internal static unsafe void Destroy(BRepSweep_Rotation* e)
     {
         gti((BRepSweep_Trsf*)e);
         return;
     }
 
-    internal static unsafe void gwr(BRepPrim_Wedge* e)
+    internal static unsafe void Destroy(BRepPrim_Wedge* e)
     {
         // Forwards to gws on the BRepPrim_GWedge view.
         gws((BRepPrim_GWedge*)e);
         return;
     }
 
-    internal static unsafe void gwv(BRepPrimAPI_MakeOneAxis* e)
+    internal static unsafe void Destroy(BRepPrimAPI_MakeOneAxis* e)
     {
-        // Same enn call that gjc makes.
+        // Same enn call that Destroy makes.
         enn((BRepBuilderAPI_MakeShape*)e);
         return;
     }
 
-    internal static unsafe void gww(BRepPrim_Sphere* e)
+    internal static unsafe void Destroy(BRepPrim_Sphere* e)
     {
         // Sphere, cylinder and cone all forward to gwx on their BRepPrim_Revolution view.
         gwx((BRepPrim_Revolution*)e);
         return;
     }
 
-    internal static unsafe void gwz(BRepPrim_Cylinder* e)
+    internal static unsafe void Destroy(BRepPrim_Cylinder* e)
     {
         gwx((BRepPrim_Revolution*)e);
         return;
     }
 
-    internal static unsafe void gxb(BRepPrim_Cone* e)
+    internal static unsafe void Destroy(BRepPrim_Cone* e)
     {
         gwx((BRepPrim_Revolution*)e);
         return;
     }
 
-    internal static unsafe TopoDS_Solid* jrm(TopoDS_Solid* e, TopoDS_Solid* A_0)
+    internal static unsafe TopoDS_Solid* AssignSolid2(TopoDS_Solid* e, TopoDS_Solid* A_0)
     {
         // Runs jqk on the shape views of e and A_0, then returns e.
         jqk((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
@@ -1535,72 +1535,72 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gxe(opencascade.tp* e)
+    internal static unsafe void Destroy(opencascade.tp* e)
     {
         // Forwards to gxr.
         gxr(e);
         return;
     }
 
-    internal static unsafe void gxf(opencascade.xz* e)
+    internal static unsafe void Destroy(opencascade.xz* e)
     {
         // Forwards to gxs.
         gxs(e);
         return;
     }
 
-    internal static unsafe void gxg(opencascade.ya* e)
+    internal static unsafe void Destroy(opencascade.ya* e)
     {
         // Forwards to gxt.
         gxt(e);
         return;
     }
 
-    internal static unsafe void gxi(opencascade.tc* e)
+    internal static unsafe void Destroy(opencascade.tc* e)
     {
         // Forwards to gxv.
         gxv(e);
         return;
     }
 
-    internal static unsafe void gxj(opencascade.tf* e)
+    internal static unsafe void Destroy(opencascade.tf* e)
     {
         // Forwards to gxw.
         gxw(e);
         return;
     }
 
-    internal static unsafe opencascade.yb* gxk(opencascade.yb* e, opencascade.yb* theHandle)
+    internal static unsafe opencascade.yb* CopyHandle(opencascade.yb* e, opencascade.yb* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // e takes theHandle's word, then gxx calls hmq on it if it is non-zero.
-        gxx(e);
+        // e takes theHandle's word, then AddReference calls hmq on it if it is non-zero.
+        AddReference(e);
         opencascade.yb* result = e;
         return result;
     }
 
-    internal static unsafe void gxl(opencascade.es* e)
+    internal static unsafe void Destroy(opencascade.es* e)
     {
         // Forwards to gxy.
         gxy(e);
         return;
     }
 
-    internal static unsafe void gxm(opencascade.yc* e)
+    internal static unsafe void Destroy(opencascade.yc* e)
     {
         // Forwards to gxz.
         gxz(e);
         return;
     }
 
-    internal static unsafe void gxn(opencascade.gj* e)
+    internal static unsafe void Destroy(opencascade.gj* e)
     {
         // Forwards to gya.
         gya(e);
         return;
     }
 
-    internal static unsafe opencascade.gj* eqg(opencascade.gj* e, TopoDS_TSolid* thePtr)
+    internal static unsafe opencascade.gj* InitHandle(opencascade.gj* e, TopoDS_TSolid* thePtr)
     {
         *(long*)e = (long)thePtr;
         // Stores the raw TopoDS_TSolid pointer, then runs evz on the updated handle.
@@ -1609,14 +1609,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gxo(opencascade.gs* e)
+    internal static unsafe void Destroy(opencascade.gs* e)
     {
         // Forwards to gyb.
         gyb(e);
         return;
     }
 
-    internal static unsafe opencascade.bv* ern(opencascade.bv* e, Geom_Surface* thePtr)
+    internal static unsafe opencascade.bv* InitHandle(opencascade.bv* e, Geom_Surface* thePtr)
     {
         *(long*)e = (long)thePtr;
         // Stores the raw Geom_Surface pointer, then runs exo on the updated handle.
@@ -1625,16 +1625,16 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void gxp(opencascade.wf* e)
+    internal static unsafe void Destroy(opencascade.wf* e)
     {
         // Forwards to gyc.
         gyc(e);
         return;
     }
 
-    internal static unsafe void gxx(opencascade.yb* e)
+    internal static unsafe void AddReference(opencascade.yb* e)
     {
-        // Zero-guarded hmq call, used by gxk after the copy.
+        // Zero-guarded hmq call, used by CopyHandle after the copy.
         if (*(long*)e != 0L)
         {
             hmq(*(long*)e);
@@ -1642,7 +1642,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe opencascade.ht* gye(opencascade.gj* e)
+    internal static unsafe opencascade.ht* AsBaseHandle(opencascade.gj* e)
     {
         opencascade.ht* result;
         // Reinterprets the gj handle as ht at the same address.

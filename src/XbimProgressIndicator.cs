@@ -1,5 +1,5 @@
 /*
- * The library's own native progress indicator. Module1 only points at it (goe, gog, gpw), so it
+ * The library's own native progress indicator. Module1 only points at it (HandlePointer, InitHandle, Show), so it
  * stays opaque here.
  */
 internal struct XbimProgressIndicator

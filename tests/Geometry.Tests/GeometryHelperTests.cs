@@ -57,8 +57,8 @@ public unsafe class GeometryHelperTests
         delegate*<TopoDS_Shape*, TopAbs_ShapeEnum, bool>[] tests =
         {
             &Module1.IsShapeTypeMismatch, &Module1.IsShapeTypeMismatch2, &Module1.IsShapeTypeMismatch3,
-            &Module1.IsShapeTypeMismatch4, &Module1.IsShapeTypeMismatch5, &Module1.ght, &Module1.giv,
-            &Module1.gnv, &Module1.gqa, &Module1.gso, &Module1.guw, &Module1.gvp
+            &Module1.IsShapeTypeMismatch4, &Module1.IsShapeTypeMismatch5, &Module1.IsShapeTypeMismatch6, &Module1.IsShapeTypeMismatch7,
+            &Module1.IsShapeTypeMismatch8, &Module1.IsShapeTypeMismatch9, &Module1.IsShapeTypeMismatch10, &Module1.IsShapeTypeMismatch11, &Module1.IsShapeTypeMismatch12
         };
         TopoDS_Shape none = Shape(0L);
         TopoDS_Shape vertex = Shape(Counted(1, TopAbs_VERTEX));
@@ -76,10 +76,10 @@ public unsafe class GeometryHelperTests
         Func<long, long, long>[] assignments =
         {
             (t, s) => (long)Module1.AssignWire((TopoDS_Wire*)t, (TopoDS_Wire*)s),
-            (t, s) => (long)Module1.gte((TopoDS_Shell*)t, (TopoDS_Shell*)s),
-            (t, s) => (long)Module1.gwd((TopoDS_Solid*)t, (TopoDS_Solid*)s),
-            (t, s) => (long)Module1.jrm((TopoDS_Solid*)t, (TopoDS_Solid*)s),
-            (t, s) => (long)Module1.jqj((TopoDS_Compound*)t, (TopoDS_Compound*)s)
+            (t, s) => (long)Module1.AssignShell((TopoDS_Shell*)t, (TopoDS_Shell*)s),
+            (t, s) => (long)Module1.AssignSolid((TopoDS_Solid*)t, (TopoDS_Solid*)s),
+            (t, s) => (long)Module1.AssignSolid2((TopoDS_Solid*)t, (TopoDS_Solid*)s),
+            (t, s) => (long)Module1.AssignCompound((TopoDS_Compound*)t, (TopoDS_Compound*)s)
         };
         foreach (Func<long, long, long> assign in assignments)
         {
@@ -96,7 +96,7 @@ public unsafe class GeometryHelperTests
         }
 
         TopoDS_Shape solid = Shape(Counted(2));
-        Module1.gvs((TopoDS_Solid*)&solid);
+        Module1.InitSolid((TopoDS_Solid*)&solid);
         Assert.Equal(0L, *(long*)&solid);
     }
 
@@ -108,9 +108,9 @@ public unsafe class GeometryHelperTests
             (e, f) => (long)Module1.ScalarDelete((TopoDS_Vertex*)e, f),
             (e, f) => (long)Module1.ScalarDelete((TopoDS_Wire*)e, f),
             (e, f) => (long)Module1.ScalarDelete((yn.Node*)e, f),
-            (e, f) => (long)Module1.gtd((TopoDS_Shell*)e, f),
-            (e, f) => (long)Module1.gwb((TopoDS_Solid*)e, f),
-            (e, f) => (long)Module1.glq((vd.DataMapNode*)e, f)
+            (e, f) => (long)Module1.ScalarDelete((TopoDS_Shell*)e, f),
+            (e, f) => (long)Module1.ScalarDelete((TopoDS_Solid*)e, f),
+            (e, f) => (long)Module1.ScalarDelete((vd.DataMapNode*)e, f)
         };
         foreach (Func<long, uint, long> delete in deletes)
         {
@@ -134,7 +134,7 @@ public unsafe class GeometryHelperTests
         Module1.FreeMemory(block);
 
         int* slot = (int*)Module1.AllocateMemory(4UL);
-        Module1.gme(&slot);
+        Module1.FreeAndClear(&slot);
         Assert.True(slot == null);
     }
 
@@ -189,20 +189,20 @@ public unsafe class GeometryHelperTests
         *(long*)&noType = 0L;
         Assert.True(Module1.HandlesEqual(&type, &sameType));
         Assert.False(Module1.HandlesEqual(&type, &noType));
-        Assert.False(Module1.ggz(&type, &sameType));
-        Assert.True(Module1.ggz(&type, &noType));
+        Assert.False(Module1.HandlesDiffer(&type, &sameType));
+        Assert.True(Module1.HandlesDiffer(&type, &noType));
 
         opencascade.gu triangulation;
         *(long*)&triangulation = 0L;
-        Assert.True(Module1.gqk(&triangulation));
+        Assert.True(Module1.IsNull(&triangulation));
         *(long*)&triangulation = circle;
-        Assert.False(Module1.gqk(&triangulation));
+        Assert.False(Module1.IsNull(&triangulation));
 
         opencascade.ff sequence;
         *(long*)&sequence = 0x1030L;
-        Assert.Equal(0x1000L, (long)Module1.gtm(&sequence));
+        Assert.Equal(0x1000L, (long)Module1.HandlePointer(&sequence));
         *(long*)&sequence = 0L;
-        Assert.True(Module1.gtm(&sequence) == null);
+        Assert.True(Module1.HandlePointer(&sequence) == null);
     }
 
     [Fact]
@@ -210,11 +210,11 @@ public unsafe class GeometryHelperTests
     {
         Action<long>[] destructors =
         {
-            e => Module1.gtg((BRepSweep_Prism*)e),
-            e => Module1.gwo((BRepSweep_Revol*)e),
-            e => Module1.gww((BRepPrim_Sphere*)e),
-            e => Module1.gwz((BRepPrim_Cylinder*)e),
-            e => Module1.gxb((BRepPrim_Cone*)e),
+            e => Module1.Destroy((BRepSweep_Prism*)e),
+            e => Module1.Destroy((BRepSweep_Revol*)e),
+            e => Module1.Destroy((BRepPrim_Sphere*)e),
+            e => Module1.Destroy((BRepPrim_Cylinder*)e),
+            e => Module1.Destroy((BRepPrim_Cone*)e),
             e => Module1.Destroy((BRepBuilderAPI_FindPlane*)e)
         };
         foreach (Action<long> destroy in destructors)
@@ -234,7 +234,7 @@ public unsafe class GeometryHelperTests
         node1[1] = first;
         long* tsolid = (long*)Counted(1);
         tsolid[1] = (long)node1;
-        Module1.gvz((TopoDS_TSolid*)tsolid);
+        Module1.Destroy((TopoDS_TSolid*)tsolid);
         Assert.Equal(0L, tsolid[1]);
         Assert.Equal(1, Count(first));
         Assert.Equal(1, Count(second));
@@ -250,15 +250,15 @@ public unsafe class GeometryHelperTests
         Assert.Equal(new[] { 7.0, 8.0, 3.0 }, new[] { p[0], p[1], p[2] });
 
         double* v2 = stackalloc double[] { 2, 5, 0, 0 };
-        Assert.True(Module1.gis((gp_Vec2d*)v2, (gp_Vec2d*)(v2 + 2)) == v2 + 2);
+        Assert.True(Module1.VectorNormal((gp_Vec2d*)v2, (gp_Vec2d*)(v2 + 2)) == v2 + 2);
         Assert.Equal(new[] { 5.0, -2.0 }, new[] { v2[2], v2[3] });
 
         double* v = stackalloc double[] { 1, 0, 0, 0, 1, 0, 9, 9, 9 };
-        Assert.True(Module1.ComputeVector((gp_Vec*)v, (gp_Vec*)(v + 6)) == v + 6);
+        Assert.True(Module1.ReversedVector((gp_Vec*)v, (gp_Vec*)(v + 6)) == v + 6);
         Assert.Equal(-1.0, v[6]);
-        Assert.True(Module1.gpu((gp_Vec*)v, (gp_Vec*)(v + 6), (gp_Vec*)(v + 3)) == v + 6);
+        Assert.True(Module1.CrossedVector((gp_Vec*)v, (gp_Vec*)(v + 6), (gp_Vec*)(v + 3)) == v + 6);
         Assert.Equal(new[] { 0.0, 0.0, 1.0 }, new[] { v[6], v[7], v[8] });
-        Assert.True(Module1.gvl((gp_Dir*)(v + 3), (gp_Dir*)(v + 6)) == v + 6);
+        Assert.True(Module1.ReversedDirection((gp_Dir*)(v + 3), (gp_Dir*)(v + 6)) == v + 6);
         Assert.Equal(-1.0, v[7]);
 
         // Two translations, by (1, 0, 0) and then by (0, 2, 0), compose to (1, 2, 0).
@@ -269,16 +269,16 @@ public unsafe class GeometryHelperTests
         }
         t[9] = 1;
         t[22] = 2;
-        Assert.True(Module1.gvk((gp_Trsf*)t, (gp_Trsf*)(t + 24), (gp_Trsf*)(t + 12)) == t + 24);
+        Assert.True(Module1.MultipliedTransformation((gp_Trsf*)t, (gp_Trsf*)(t + 24), (gp_Trsf*)(t + 12)) == t + 24);
         Assert.Equal(new[] { 1.0, 2.0, 0.0 }, new[] { t[33], t[34], t[35] });
 
         double* line = stackalloc double[] { 0, 0, 0, 0, 3, 4, 0, 1 };
-        Assert.True(Module1.giw((gp_Lin2d*)line, (gp_Pnt2d*)(line + 4), (gp_Dir2d*)(line + 6)) == line);
+        Assert.True(Module1.InitLine((gp_Lin2d*)line, (gp_Pnt2d*)(line + 4), (gp_Dir2d*)(line + 6)) == line);
         Assert.Equal(new[] { 3.0, 4.0, 0.0, 1.0 }, new[] { line[0], line[1], line[2], line[3] });
 
         gp_Pln plane;
-        Assert.True(Module1.gvv(&plane) == &plane);
-        Assert.True(Module1.gvw(&plane) == &plane);
+        Assert.True(Module1.Axis(&plane) == &plane);
+        Assert.True(Module1.Location(&plane) == &plane);
     }
 
     [Fact]
@@ -287,18 +287,18 @@ public unsafe class GeometryHelperTests
         TopTools_HSequenceOfShape* sequence = (TopTools_HSequenceOfShape*)Module1.AllocateMemory(56UL);
         long tshape = Counted(1);
         TopoDS_Shape item = Shape(tshape);
-        Module1.gsx(sequence, &item);
+        Module1.Append(sequence, &item);
         Assert.True(Module1.IsSameShape(Module1.ShapeAt((fy*)sequence, 1), &item));
         Assert.Equal(2, Count(tshape));
-        Module1.gsx(sequence, &item);
-        Module1.gsx(sequence, &item);
-        Module1.gsx(sequence, &item);
+        Module1.Append(sequence, &item);
+        Module1.Append(sequence, &item);
+        Module1.Append(sequence, &item);
         // A full sequence grows while it appends one of its own items.
-        Module1.gsx(sequence, Module1.ShapeAt((fy*)sequence, 1));
+        Module1.Append(sequence, Module1.ShapeAt((fy*)sequence, 1));
         Assert.True(Module1.IsSameShape(Module1.ShapeAt((fy*)sequence, 5), &item));
         Assert.Equal(6, Count(tshape));
         TopTools_HSequenceOfShape other;
-        Assert.True(Module1.gta(sequence) == Module1.gta(&other));
+        Assert.True(Module1.DynamicType(sequence) == Module1.DynamicType(&other));
 
         TopoDS_Shape* keys = stackalloc TopoDS_Shape[2];
         long* map = stackalloc long[] { (long)keys, 2L };
@@ -311,21 +311,21 @@ public unsafe class GeometryHelperTests
         Poly_Triangle* triangles = stackalloc Poly_Triangle[3];
         long* boxArray = stackalloc long[] { 1L | (3L << 32), (long)boxes };
         long* triangleArray = stackalloc long[] { 1L | (3L << 32), (long)triangles };
-        Assert.True(Module1.goi((qu*)boxArray, 2) == boxes + 1);
-        Assert.True(Module1.gqm((xt*)triangleArray, 3) == triangles + 2);
+        Assert.True(Module1.ElementAt((qu*)boxArray, 2) == boxes + 1);
+        Assert.True(Module1.ElementAt((xt*)triangleArray, 3) == triangles + 2);
 
         long* node2 = stackalloc long[4];
         long* node1 = stackalloc long[] { (long)node2, 0L, 0L, 0L };
         NCollection_BaseList list;
         *(long*)&list = (long)node1;
         hp iterator;
-        Assert.True(Module1.ghx(&iterator, &list) == &iterator);
-        Assert.True(Module1.ghw(&iterator));
-        Assert.True(Module1.ghu(&iterator) == node1 + 1);
+        Assert.True(Module1.InitIterator(&iterator, &list) == &iterator);
+        Assert.True(Module1.IteratorMore(&iterator));
+        Assert.True(Module1.IteratorValue(&iterator) == node1 + 1);
         *(long*)&iterator = node1[0];
-        Assert.True(Module1.ghu(&iterator) == node2 + 1);
+        Assert.True(Module1.IteratorValue(&iterator) == node2 + 1);
         *(long*)&iterator = node2[0];
-        Assert.False(Module1.ghw(&iterator));
+        Assert.False(Module1.IteratorMore(&iterator));
     }
 
     [Fact]
@@ -333,19 +333,19 @@ public unsafe class GeometryHelperTests
     {
         int* bounds = stackalloc int[] { 2, 5, 0, 0 };
         int* target = stackalloc int[6];
-        Assert.True(Module1.geh((td*)target, (td*)bounds) == target);
-        Assert.Equal(2, Module1.gej((td*)target));
-        Assert.True(Module1.gfg((tq*)target, (tq*)bounds) == target);
+        Assert.True(Module1.Assign((td*)target, (td*)bounds) == target);
+        Assert.Equal(2, Module1.FirstValue((td*)target));
+        Assert.True(Module1.Assign((tq*)target, (tq*)bounds) == target);
         Assert.True(Module1.Assign((yg*)target, (yg*)bounds) == target);
         Assert.Equal(2, Module1.FirstValue((yg*)target));
 
         int* grid = stackalloc int[] { 1, 3, 0, 3, 0, 0 };
-        Assert.True(Module1.gen((tg*)target, (tg*)grid) == target);
-        Assert.Equal(12, Module1.ggi((tg*)target));
-        Assert.True(Module1.gga((ty*)target, (ty*)grid) == target);
-        Assert.Equal(12, Module1.ggo((ty*)target));
-        Assert.True(Module1.gkp((vf*)target, (vf*)grid) == target);
-        Assert.Equal(12, Module1.glj((vf*)target));
+        Assert.True(Module1.Assign((tg*)target, (tg*)grid) == target);
+        Assert.Equal(12, Module1.ArraySize((tg*)target));
+        Assert.True(Module1.Assign((ty*)target, (ty*)grid) == target);
+        Assert.Equal(12, Module1.ArraySize((ty*)target));
+        Assert.True(Module1.Assign((vf*)target, (vf*)grid) == target);
+        Assert.Equal(12, Module1.ArraySize((vf*)target));
     }
 
     [Fact]
@@ -362,35 +362,35 @@ public unsafe class GeometryHelperTests
     {
         long indicator = Counted(1);
         opencascade.xs handle;
-        Assert.True(Module1.gog(&handle, (XbimProgressIndicator*)indicator) == &handle);
+        Assert.True(Module1.InitHandle(&handle, (XbimProgressIndicator*)indicator) == &handle);
         Assert.Equal(2, Count(indicator));
-        Assert.Equal(indicator, (long)Module1.goe(&handle));
-        Module1.gof(&handle);
+        Assert.Equal(indicator, (long)Module1.HandlePointer(&handle));
+        Module1.Destroy(&handle);
         Assert.Equal(1, Count(indicator));
         Assert.Equal(0L, *(long*)&handle);
-        Assert.True(Module1.gpw((XbimProgressIndicator*)indicator, false));
+        Assert.True(Module1.Show((XbimProgressIndicator*)indicator, false));
     }
 
     [Fact]
     public void CharacterTraitsReadSingleCharacters()
     {
         sbyte* abc = stackalloc sbyte[] { 97, 98, 99, 0 };
-        Assert.Equal(3UL, Module1.gil(abc));
-        Assert.Equal(0UL, Module1.gil(abc + 3));
-        Assert.True(Module1.gim(abc, abc));
-        Assert.False(Module1.gim(abc, abc + 1));
+        Assert.Equal(3UL, Module1.StringLength(abc));
+        Assert.Equal(0UL, Module1.StringLength(abc + 3));
+        Assert.True(Module1.CharsEqual(abc, abc));
+        Assert.False(Module1.CharsEqual(abc, abc + 1));
 
         int* values = stackalloc int[] { 300, -1, 65 };
-        Assert.Equal(44, Module1.gin(values));
+        Assert.Equal(44, Module1.ToCharType(values));
         sbyte minusOne = -1;
-        Assert.Equal(255, Module1.gio(&minusOne));
-        Assert.True(Module1.gip(values + 1, values + 1));
-        Assert.False(Module1.gip(values, values + 2));
-        Assert.Equal(0, Module1.giq(values + 1));
-        Assert.Equal(65, Module1.giq(values + 2));
-        Assert.Equal(-1, Module1.gir());
+        Assert.Equal(255, Module1.ToIntType(&minusOne));
+        Assert.True(Module1.IntTypesEqual(values + 1, values + 1));
+        Assert.False(Module1.IntTypesEqual(values, values + 2));
+        Assert.Equal(0, Module1.NotEof(values + 1));
+        Assert.Equal(65, Module1.NotEof(values + 2));
+        Assert.Equal(-1, Module1.Eof());
 
-        Assert.Equal(new[] { 2, 0, 10, 22 }, new[] { Module1.glo(null, 1), Module1.glo(null, 3), Module1.glo(null, 9), Module1.glo(null, 4) });
+        Assert.Equal(new[] { 2, 0, 10, 22 }, new[] { Module1.OpenModeState(null, 1), Module1.OpenModeState(null, 3), Module1.OpenModeState(null, 9), Module1.OpenModeState(null, 4) });
     }
 
     [Fact]
@@ -399,19 +399,19 @@ public unsafe class GeometryHelperTests
         // {16-byte buffer or heap pointer, size, capacity}
         long* small = stackalloc long[] { 0x6968L, 0L, 2L, 15L };
         long* moved = stackalloc long[4];
-        Module1.gnb((std.ee*)moved, (std.ee*)small);
-        Assert.Equal(2UL, Module1.glc((std.ee*)moved));
-        Assert.Equal("hi", new string(Module1.gjv((std.ee*)moved)));
-        Assert.Equal(0UL, Module1.glc((std.ee*)small));
-        Assert.Equal(0, *Module1.gjv((std.ee*)small));
+        Module1.MoveString((std.ee*)moved, (std.ee*)small);
+        Assert.Equal(2UL, Module1.StringSize((std.ee*)moved));
+        Assert.Equal("hi", new string(Module1.CString((std.ee*)moved)));
+        Assert.Equal(0UL, Module1.StringSize((std.ee*)small));
+        Assert.Equal(0, *Module1.CString((std.ee*)small));
 
         sbyte* heap = (sbyte*)Module1.AllocateMemory(32UL);
         "a string of twenty!!"u8.CopyTo(new Span<byte>(heap, 20));
         long* large = stackalloc long[] { (long)heap, 0L, 20L, 31L };
-        Module1.gnb((std.ee*)moved, (std.ee*)large);
-        Assert.True(Module1.gjv((std.ee*)moved) == heap);
-        Assert.Equal(20UL, Module1.glc((std.ee*)moved));
-        Assert.Equal(0UL, Module1.glc((std.ee*)large));
+        Module1.MoveString((std.ee*)moved, (std.ee*)large);
+        Assert.True(Module1.CString((std.ee*)moved) == heap);
+        Assert.Equal(20UL, Module1.StringSize((std.ee*)moved));
+        Assert.Equal(0UL, Module1.StringSize((std.ee*)large));
         Assert.Equal(0L, large[0]);
         Module1.FreeMemory(heap);
     }
