@@ -1,6 +1,6 @@
 /*
  * Static helpers that connect managed code to native geometry objects. They check shape types,
- * allocate and free raw memory through hlr and hls, and copy reference-counted handles. Per-type
+ * allocate and free raw memory through AllocateBlock and FreeBlock, and copy reference-counted handles. Per-type
  * destructors run a cleanup call and then release storage according to flag bits. The second half
  * runs module startup and shutdown. A GCHandle-backed root string records which startup stage is
  * running, so a failure message can name it, and the counter eao tracks live module instances. A
@@ -21,22 +21,22 @@ using b;
 internal partial class Module1
 {
     /// <summary>
-    /// Returns true only when ejj reports false for the shape and ejq yields a type other than the
-    /// requested one. When ejj reports true the answer is false whatever the type, so such a shape
+    /// Returns true only when IsNull reports false for the shape and ShapeType yields a type other than the
+    /// requested one. When IsNull reports true the answer is false whatever the type, so such a shape
     /// never counts as a mismatch.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsShapeTypeMismatch(TopoDS_Shape* shape, TopAbs_ShapeEnum type)
     {
         bool result;
-        if (ejj(shape))
+        if (IsNull(shape))
         {
             result = false;
         }
         else
         {
             bool result2;
-            if (ejq(shape) != type)
+            if (ShapeType(shape) != type)
             {
                 result2 = true;
             }
@@ -50,36 +50,36 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Forwards the byte count to hlr and returns its pointer unchanged. Every FreeMemory variant
-    /// passes its address to hls, so any of them pairs with any AllocateMemory variant.
+    /// Forwards the byte count to AllocateBlock and returns its pointer unchanged. Every FreeMemory variant
+    /// passes its address to FreeBlock, so any of them pairs with any AllocateMemory variant.
     /// </summary>
     internal static unsafe void* AllocateMemory(ulong theSize)
     {
-        void* result = hlr(theSize);
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
     }
 
     /// <summary>
-    /// Same logic as IsShapeTypeMismatch: false when ejj reports true, otherwise true only if ejq
+    /// Same logic as IsShapeTypeMismatch: false when IsNull reports true, otherwise true only if ShapeType
     /// differs from type.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsShapeTypeMismatch2(TopoDS_Shape* shape, TopAbs_ShapeEnum type)
     {
         bool result;
-        if (ejj(shape))
+        if (IsNull(shape))
         {
             result = false;
         }
         else
         {
             bool result2;
-            if (ejq(shape) != type)
+            if (ShapeType(shape) != type)
             {
                 result2 = true;
             }
@@ -93,14 +93,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs emw on the vertex first, then releases storage only if bit 0 of flags is set. With bit
+    /// Runs Destruct on the vertex first, then releases storage only if bit 0 of flags is set. With bit
     /// 2 also set it calls delete with a fixed 24-byte size; otherwise it calls FreeMemory. For
     /// example, flags 1 frees through FreeMemory, flags 5 through delete, and flags 0 or 4 leave
     /// the storage in place. The pointer is returned in every case.
     /// </summary>
     internal static unsafe void* ScalarDelete(TopoDS_Vertex* vertex, uint flags)
     {
-        emw(vertex);
+        Destruct(vertex);
         if ((flags & 1U) != 0U)
         {
             if ((flags & 4U) != 0U)
@@ -122,14 +122,14 @@ internal partial class Module1
     internal static unsafe bool IsShapeTypeMismatch3(TopoDS_Shape* shape, TopAbs_ShapeEnum type)
     {
         bool result;
-        if (ejj(shape))
+        if (IsNull(shape))
         {
             result = false;
         }
         else
         {
             bool result2;
-            if (ejq(shape) != type)
+            if (ShapeType(shape) != type)
             {
                 result2 = true;
             }
@@ -143,12 +143,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Passes both pointers to hav and returns output, so the caller gets back the buffer it
+    /// Passes both pointers to Reversed and returns output, so the caller gets back the buffer it
     /// supplied and can chain the call.
     /// </summary>
     internal static unsafe gp_Vec* ReversedVector(gp_Vec* vector, gp_Vec* output)
     {
-        hav(vector, output);
+        Reversed(vector, output);
         gp_Vec* result = output;
         return result;
     }
@@ -159,32 +159,32 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void SetPointX(gp_Pnt* point, double X)
     {
-        fid((gp_XYZ*)point, X);
+        SetX((gp_XYZ*)point, X);
     }
 
     internal static unsafe void SetPointY(gp_Pnt* point, double Y)
     {
-        fie((gp_XYZ*)point, Y);
+        SetY((gp_XYZ*)point, Y);
     }
 
     /// <summary>
-    /// Sums the squared differences of the three values read by fig, fih and fii from each point,
+    /// Sums the squared differences of the three values read by X, Y and Z from each point,
     /// with no square root. For example, differences of 1, 2 and 2 give 1 + 4 + 4 = 9.
     /// </summary>
     internal static unsafe double SquareDistance(gp_Pnt* point, gp_Pnt* other)
     {
         double sum = 0.0;
         gp_XYZ* otherCoord = (gp_XYZ*)other;
-        double delta = fig((gp_XYZ*)point);
-        delta -= fig(otherCoord);
+        double delta = X((gp_XYZ*)point);
+        delta -= X(otherCoord);
         delta *= delta;
         sum += delta;
-        delta = fih((gp_XYZ*)point);
-        delta -= fih(otherCoord);
+        delta = Y((gp_XYZ*)point);
+        delta -= Y(otherCoord);
         delta *= delta;
         sum += delta;
-        delta = fii((gp_XYZ*)point);
-        delta -= fii(otherCoord);
+        delta = Z((gp_XYZ*)point);
+        delta -= Z(otherCoord);
         delta *= delta;
         sum += delta;
         double result = sum;
@@ -193,34 +193,34 @@ internal partial class Module1
 
     internal static unsafe void InitIterator(NCollection_BaseList.Iterator* iterator, NCollection_BaseList* theList)
     {
-        haw(iterator, theList);
+        Init(iterator, theList);
     }
 
     internal static unsafe int ShapeHashCode(TopoDS_Shape* shape, int upper)
     {
-        int result = hqs(shape, upper);
+        int result = HashCode(shape, upper);
         return result;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsSameShape(TopoDS_Shape* shape1, TopoDS_Shape* shape2)
     {
-        bool result = fum(shape1, shape2);
+        bool result = IsSame(shape1, shape2);
         return result;
     }
 
     /// <summary>
-    /// Identical to AllocateMemory; both forward to hlr.
+    /// Identical to AllocateMemory; both forward to AllocateBlock.
     /// </summary>
     internal static unsafe void* AllocateMemory2(ulong theSize)
     {
-        void* result = hlr(theSize);
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory2(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
     }
 
     /// <summary>
@@ -230,14 +230,14 @@ internal partial class Module1
     internal static unsafe bool IsShapeTypeMismatch4(TopoDS_Shape* shape, TopAbs_ShapeEnum type)
     {
         bool result;
-        if (ejj(shape))
+        if (IsNull(shape))
         {
             result = false;
         }
         else
         {
             bool result2;
-            if (ejq(shape) != type)
+            if (ShapeType(shape) != type)
             {
                 result2 = true;
             }
@@ -252,39 +252,39 @@ internal partial class Module1
 
     internal static unsafe opencascade.rk* EllipseValue(GC_MakeEllipse* maker)
     {
-        opencascade.rk* result = hon(maker);
+        opencascade.rk* result = Value(maker);
         return result;
     }
 
     internal static unsafe void FreeMemory3(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
     }
 
     internal static unsafe void* AllocateMemory3(ulong theSize)
     {
-        void* result = hlr(theSize);
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory4(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
     }
 
     internal static unsafe opencascade.ri* SegmentValue(GC_MakeSegment* maker)
     {
-        opencascade.ri* result = hxn(maker);
+        opencascade.ri* result = Value(maker);
         return result;
     }
 
     /// <summary>
-    /// Same flag handling as the vertex overload: emy runs first, then bit 0 decides whether
+    /// Same flag handling as the vertex overload: Destruct runs first, then bit 0 decides whether
     /// storage is released. Bit 2 chooses delete with 24 bytes; otherwise FreeMemory2 is used.
     /// </summary>
     internal static unsafe void* ScalarDelete(TopoDS_Wire* wire, uint flags)
     {
-        emy(wire);
+        Destruct(wire);
         if ((flags & 1U) != 0U)
         {
             if ((flags & 4U) != 0U)
@@ -300,18 +300,18 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Both wires are cast to TopoDS_Shape so jqk assigns through the base type. Target is returned
+    /// Both wires are cast to TopoDS_Shape so AssignShape assigns through the base type. Target is returned
     /// for chaining.
     /// </summary>
     internal static unsafe TopoDS_Wire* AssignWire(TopoDS_Wire* target, TopoDS_Wire* source)
     {
-        jqk((TopoDS_Shape*)target, (TopoDS_Shape*)source);
+        AssignShape((TopoDS_Shape*)target, (TopoDS_Shape*)source);
         TopoDS_Wire* result = target;
         return result;
     }
 
     /// <summary>
-    /// The cast to opencascade.vb selects the Destroy overload that calls hey.
+    /// The cast to opencascade.vb selects the Destroy overload that calls EndScope.
     /// </summary>
     internal static unsafe void Destroy(BRepBuilderAPI_FindPlane* finder)
     {
@@ -320,7 +320,7 @@ internal partial class Module1
 
     /// <summary>
     /// Copies the 8-byte pointer stored in theHandle into target, then calls AddReference so the
-    /// copied pointer goes to hmq when it is nonzero. Whatever target held before is overwritten
+    /// copied pointer goes to IncrementRefCounter when it is nonzero. Whatever target held before is overwritten
     /// with no release call, so target must not hold a reference that still has to be dropped.
     /// </summary>
     [SpecialName]
@@ -349,11 +349,11 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.yo* handle)
     {
-        hel(handle);
+        EndScope(handle);
     }
 
     /// <summary>
-    /// Same copy-then-AddReference steps as the yf overload. Destroy for this type goes through hel
+    /// Same copy-then-AddReference steps as the yf overload. Destroy for this type goes through EndScope
     /// instead.
     /// </summary>
     [SpecialName]
@@ -376,7 +376,7 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.yu* handle)
     {
-        heq(handle);
+        EndScope(handle);
     }
 
     [SpecialName]
@@ -397,7 +397,7 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.vb* handle)
     {
-        hey(handle);
+        EndScope(handle);
     }
 
     [SpecialName]
@@ -426,7 +426,7 @@ internal partial class Module1
 
     internal static unsafe TopoDS_Shape* ShapeAt(zd* map, int theIndex)
     {
-        TopoDS_Shape* result = hfc(map, theIndex);
+        TopoDS_Shape* result = FindKey(map, theIndex);
         return result;
     }
 
@@ -448,28 +448,28 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.rm* handle)
     {
-        hfe(handle);
+        EndScope(handle);
     }
 
     internal static unsafe void Destroy(opencascade.ev* handle)
     {
-        hff(handle);
+        EndScope(handle);
     }
 
     internal static unsafe TopoDS_Shape* ShapeAt(fy* sequence, int theIndex)
     {
-        TopoDS_Shape* result = hfg(sequence, theIndex);
+        TopoDS_Shape* result = Value(sequence, theIndex);
         return result;
     }
 
     /// <summary>
-    /// Takes the 8-byte value at hdz's result minus the one at hea's result and divides by 24,
+    /// Takes the 8-byte value at LastSlot's result minus the one at FirstSlot's result and divides by 24,
     /// giving a count of 24-byte elements. For example, values 72 bytes apart give 3. The vector
     /// pointer is reinterpreted as std.ze before both calls.
     /// </summary>
     internal static unsafe ulong VectorSize(std.qt* vector)
     {
-        ulong result = (ulong)((*(long*)hdz((std.ze*)vector) - *(long*)hea((std.ze*)vector)) / 24L);
+        ulong result = (ulong)((*(long*)LastSlot((std.ze*)vector) - *(long*)FirstSlot((std.ze*)vector)) / 24L);
         return result;
     }
 
@@ -481,22 +481,22 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.hu* handle)
     {
-        hfi(handle);
+        EndScope(handle);
     }
 
     /// <summary>
-    /// Stores the raw pointer in the handle's first 8 bytes and then hands the handle to eyo. The
+    /// Stores the raw pointer in the handle's first 8 bytes and then hands the handle to BeginScope. The
     /// pointer is stored even when it is null.
     /// </summary>
     internal static unsafe opencascade.hu* InitHandle(opencascade.hu* handle, gp_VectorWithNullMagnitude* thePtr)
     {
         *(long*)handle = (long)thePtr;
-        eyo(handle);
+        BeginScope(handle);
         return handle;
     }
 
     /// <summary>
-    /// Calls hmq with the stored pointer only when it is nonzero, so copying an empty handle
+    /// Calls IncrementRefCounter with the stored pointer only when it is nonzero, so copying an empty handle
     /// through CopyHandle leaves everything as is. The other AddReference overloads follow the same
     /// rule.
     /// </summary>
@@ -504,13 +504,13 @@ internal partial class Module1
     {
         if (*(long*)handle != 0L)
         {
-            hmq(*(long*)handle);
+            IncrementRefCounter(*(long*)handle);
         }
     }
 
     internal static unsafe yg* Assign(yg* target, yg* theOther)
     {
-        yg* result = hfk(target, theOther);
+        yg* result = AssignArray(target, theOther);
         return result;
     }
 
@@ -527,7 +527,7 @@ internal partial class Module1
     {
         if (*(long*)handle != 0L)
         {
-            hmq(*(long*)handle);
+            IncrementRefCounter(*(long*)handle);
         }
     }
 
@@ -535,7 +535,7 @@ internal partial class Module1
     {
         if (*(long*)handle != 0L)
         {
-            hmq(*(long*)handle);
+            IncrementRefCounter(*(long*)handle);
         }
     }
 
@@ -543,7 +543,7 @@ internal partial class Module1
     {
         if (*(long*)handle != 0L)
         {
-            hmq(*(long*)handle);
+            IncrementRefCounter(*(long*)handle);
         }
     }
 
@@ -551,7 +551,7 @@ internal partial class Module1
     {
         if (*(long*)handle != 0L)
         {
-            hmq(*(long*)handle);
+            IncrementRefCounter(*(long*)handle);
         }
     }
 
@@ -559,7 +559,7 @@ internal partial class Module1
     {
         if (*(long*)handle != 0L)
         {
-            hmq(*(long*)handle);
+            IncrementRefCounter(*(long*)handle);
         }
     }
 
@@ -567,7 +567,7 @@ internal partial class Module1
     {
         if (*(long*)handle != 0L)
         {
-            hmq(*(long*)handle);
+            IncrementRefCounter(*(long*)handle);
         }
     }
 
@@ -575,7 +575,7 @@ internal partial class Module1
     {
         if (*(long*)handle != 0L)
         {
-            hmq(*(long*)handle);
+            IncrementRefCounter(*(long*)handle);
         }
     }
 
@@ -583,7 +583,7 @@ internal partial class Module1
     {
         if (*(long*)handle != 0L)
         {
-            hmq(*(long*)handle);
+            IncrementRefCounter(*(long*)handle);
         }
     }
 
@@ -597,24 +597,24 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Unlike CopyHandle, this passes the raw pointer from theHandle to hgs and lets hgs update
+    /// Unlike CopyHandle, this passes the raw pointer from theHandle to AssignAddress and lets AssignAddress update
     /// target, then returns target.
     /// </summary>
     internal static unsafe opencascade.yo* AssignHandle(opencascade.yo* target, opencascade.yo* theHandle)
     {
-        hgs(target, *(long*)theHandle);
+        AssignAddress(target, *(long*)theHandle);
         opencascade.yo* result = target;
         return result;
     }
 
     /// <summary>
-    /// Runs hgf, then releases storage only when both bit 0 and bit 2 of flags are set, through
+    /// Runs Destruct, then releases storage only when both bit 0 and bit 2 of flags are set, through
     /// delete with 24 bytes. With bit 0 alone, nothing is freed here, unlike the vertex and wire
     /// overloads.
     /// </summary>
     internal static unsafe void* ScalarDelete(yn.Node* node, uint flags)
     {
-        hgf(node);
+        Destruct(node);
         if ((flags & 1U) != 0U)
         {
             if ((flags & 4U) != 0U)
@@ -626,12 +626,12 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same pattern as the vertex overload, with hgg first and a 624-byte delete size; if bit 2 is
+    /// Same pattern as the vertex overload, with Destruct first and a 624-byte delete size; if bit 2 is
     /// clear, FreeMemory3 is used.
     /// </summary>
     internal static unsafe void* ScalarDelete(BRepFill_OffsetWire* offsetWire, uint flags)
     {
-        hgg(offsetWire);
+        Destruct(offsetWire);
         if ((flags & 1U) != 0U)
         {
             if ((flags & 4U) != 0U)
@@ -647,11 +647,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs hgh, then deletes 88 bytes only when bits 0 and 2 are both set.
+    /// Runs Destruct, then deletes 88 bytes only when bits 0 and 2 are both set.
     /// </summary>
     internal static unsafe void* ScalarDelete(yz.IndexedDataMapNode* node, uint flags)
     {
-        hgh(node);
+        Destruct(node);
         if ((flags & 1U) != 0U)
         {
             if ((flags & 4U) != 0U)
@@ -663,11 +663,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs hgi, then deletes 40 bytes only when bits 0 and 2 are both set.
+    /// Runs Destruct, then deletes 40 bytes only when bits 0 and 2 are both set.
     /// </summary>
     internal static unsafe void* ScalarDelete(yr.DataMapNode* node, uint flags)
     {
-        hgi(node);
+        Destruct(node);
         if ((flags & 1U) != 0U)
         {
             if ((flags & 4U) != 0U)
@@ -679,11 +679,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs hgj, then deletes 80 bytes only when bits 0 and 2 are both set.
+    /// Runs Destruct, then deletes 80 bytes only when bits 0 and 2 are both set.
     /// </summary>
     internal static unsafe void* ScalarDelete(ys.DataMapNode* node, uint flags)
     {
-        hgj(node);
+        Destruct(node);
         if ((flags & 1U) != 0U)
         {
             if ((flags & 4U) != 0U)
@@ -695,7 +695,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The cleanup step goes through Destroy, which casts the node before calling hgo. Storage is
+    /// The cleanup step goes through Destroy, which casts the node before calling Destruct. Storage is
     /// deleted only when bits 0 and 2 are both set.
     /// </summary>
     internal static unsafe void* ScalarDelete(yy.DataMapNode* node, uint flags)
@@ -713,7 +713,7 @@ internal partial class Module1
 
     internal static unsafe void Destroy(yy.DataMapNode* node)
     {
-        hgo((zn*)node);
+        Destruct((zn*)node);
     }
 
     internal static unsafe void Destroy(Bisector_Bisec* bisector)
@@ -729,22 +729,22 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.zp* handle)
     {
-        hgy(handle);
+        EndScope(handle);
     }
 
     internal static unsafe void Destroy(opencascade.zq* handle)
     {
-        hgz(handle);
+        EndScope(handle);
     }
 
     internal static unsafe void Destroy(opencascade.si* handle)
     {
-        hha(handle);
+        EndScope(handle);
     }
 
     internal static unsafe void* ScalarDelete(zj.Node* node, uint flags)
     {
-        hhc(node);
+        Destruct(node);
         if ((flags & 1U) != 0U)
         {
             if ((flags & 4U) != 0U)
@@ -781,20 +781,20 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same store-then-call steps as the hu overload, with foa as the follow-up call; the rm
-    /// overload uses fob.
+    /// Same store-then-call steps as the hu overload, with BeginScope as the follow-up call; the rm
+    /// overload uses BeginScope.
     /// </summary>
     internal static unsafe opencascade.rl* InitHandle(opencascade.rl* handle, Geom_Circle* thePtr)
     {
         *(long*)handle = (long)thePtr;
-        foa(handle);
+        BeginScope(handle);
         return handle;
     }
 
     internal static unsafe opencascade.rm* InitHandle(opencascade.rm* handle, Geom_Conic* thePtr)
     {
         *(long*)handle = (long)thePtr;
-        fob(handle);
+        BeginScope(handle);
         return handle;
     }
 
@@ -805,14 +805,14 @@ internal partial class Module1
     internal static unsafe bool IsShapeTypeMismatch5(TopoDS_Shape* shape, TopAbs_ShapeEnum type)
     {
         bool result;
-        if (ejj(shape))
+        if (IsNull(shape))
         {
             result = false;
         }
         else
         {
             bool result2;
-            if (ejq(shape) != type)
+            if (ShapeType(shape) != type)
             {
                 result2 = true;
             }

@@ -1,7 +1,7 @@
 internal partial class Module1
 {
     /// <summary>
-    /// Reads the object pointer kept in the handle's first eight bytes and hands it to hmq only
+    /// Reads the object pointer kept in the handle's first eight bytes and hands it to IncrementRefCounter only
     /// when that pointer is non-zero. For an empty handle the method does nothing, so it is
     /// harmless on a handle that was never assigned.
     /// </summary>
@@ -9,17 +9,17 @@ internal partial class Module1
     {
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe td* Assign(td* e, td* theOther)
     {
-        // Forwards both operands to ggg and returns whatever pointer ggg yields, keeping e and
+        // Forwards both operands to AssignArray and returns whatever pointer AssignArray yields, keeping e and
         // theOther in the same argument positions.
         td* f;
-        f = ggg(e, theOther);
+        f = AssignArray(e, theOther);
         return f;
     }
 
@@ -33,22 +33,22 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same zero-guarded call to hmq as AddReference, applied to the tf handle kind.
+    /// Same zero-guarded call to IncrementRefCounter as AddReference, applied to the tf handle kind.
     /// </summary>
     internal static unsafe void AddReference(opencascade.tf* e)
     {
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe tg* Assign(tg* e, tg* theOther)
     {
-        // Delegates to ggh and returns its pointer unchanged.
+        // Delegates to AssignArray and returns its pointer unchanged.
         tg* f;
-        f = ggh(e, theOther);
+        f = AssignArray(e, theOther);
         return f;
     }
 
@@ -62,80 +62,80 @@ internal partial class Module1
 
     internal static unsafe void AddReference(opencascade.th* e)
     {
-        // An empty handle reads as zero here and skips hmq.
+        // An empty handle reads as zero here and skips IncrementRefCounter.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.ti* e)
     {
-        // Same zero test before hmq, for the ti handle.
+        // Same zero test before IncrementRefCounter, for the ti handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.tj* e)
     {
-        // Same guard for the tj handle; only a stored non-zero pointer reaches hmq.
+        // Same guard for the tj handle; only a stored non-zero pointer reaches IncrementRefCounter.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.tk* e)
     {
-        // Zero-guarded hmq call for the tk handle.
+        // Zero-guarded IncrementRefCounter call for the tk handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.tl* e)
     {
-        // Zero-guarded hmq call for the tl handle.
+        // Zero-guarded IncrementRefCounter call for the tl handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.tn* e)
     {
-        // Zero-guarded hmq call for the tn handle.
+        // Zero-guarded IncrementRefCounter call for the tn handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.to* e)
     {
-        // Zero-guarded hmq call for the to handle.
+        // Zero-guarded IncrementRefCounter call for the to handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.tp* e)
     {
-        // Zero-guarded hmq call for the tp handle.
+        // Zero-guarded IncrementRefCounter call for the tp handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -143,8 +143,8 @@ internal partial class Module1
     internal static unsafe tq* Assign(tq* e, tq* theOther)
     {
         tq* f;
-        // Delegates to ggj and returns the pointer it gives back.
-        f = ggj(e, theOther);
+        // Delegates to AssignArray and returns the pointer it gives back.
+        f = AssignArray(e, theOther);
         return f;
     }
 
@@ -158,86 +158,86 @@ internal partial class Module1
 
     internal static unsafe opencascade.su* AssignHandle(opencascade.su* e, opencascade.su* theHandle)
     {
-        // Gives ggk the raw pointer taken out of theHandle rather than the handle itself, then
+        // Gives AssignAddress the raw pointer taken out of theHandle rather than the handle itself, then
         // returns e, so the call can be chained like an assignment.
-        ggk(e, *(long*)theHandle);
+        AssignAddress(e, *(long*)theHandle);
         opencascade.su* f = e;
         return f;
     }
 
     internal static unsafe opencascade.qy* AssignHandle(opencascade.qy* e, opencascade.qy* theHandle)
     {
-        // Same pattern through ggl: the raw pointer from theHandle is passed on, and e is
+        // Same pattern through AssignAddress: the raw pointer from theHandle is passed on, and e is
         // returned.
-        ggl(e, *(long*)theHandle);
+        AssignAddress(e, *(long*)theHandle);
         opencascade.qy* f = e;
         return f;
     }
 
     internal static unsafe void AddReference(opencascade.tr* e)
     {
-        // Zero-guarded hmq call for the tr handle.
+        // Zero-guarded IncrementRefCounter call for the tr handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.ts* e)
     {
-        // Zero-guarded hmq call for the ts handle.
+        // Zero-guarded IncrementRefCounter call for the ts handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.tt* e)
     {
-        // Zero-guarded hmq call for the tt handle.
+        // Zero-guarded IncrementRefCounter call for the tt handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe opencascade.qz* AssignHandle(opencascade.qz* e, opencascade.qz* theHandle)
     {
-        // Same pattern through ggm; only the word stored in theHandle is passed on.
-        ggm(e, *(long*)theHandle);
+        // Same pattern through AssignAddress; only the word stored in theHandle is passed on.
+        AssignAddress(e, *(long*)theHandle);
         opencascade.qz* f = e;
         return f;
     }
 
     internal static unsafe void AddReference(opencascade.tu* e)
     {
-        // Zero-guarded hmq call for the tu handle.
+        // Zero-guarded IncrementRefCounter call for the tu handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.tv* e)
     {
-        // Zero-guarded hmq call for the tv handle.
+        // Zero-guarded IncrementRefCounter call for the tv handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe void AddReference(opencascade.tx* e)
     {
-        // Zero-guarded hmq call for the tx handle.
+        // Zero-guarded IncrementRefCounter call for the tx handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -245,8 +245,8 @@ internal partial class Module1
     internal static unsafe ty* Assign(ty* e, ty* theOther)
     {
         ty* f;
-        // Delegates to ggn and returns its pointer.
-        f = ggn(e, theOther);
+        // Delegates to AssignArray and returns its pointer.
+        f = AssignArray(e, theOther);
         return f;
     }
 
@@ -261,26 +261,26 @@ internal partial class Module1
     internal static unsafe int ArraySize(tg* e)
     {
         int result;
-        // Multiplies the two counts from ggq and ggp, so values of 3 and 4 give 12. A zero from
+        // Multiplies the two counts from RowCount and ColumnCount, so values of 3 and 4 give 12. A zero from
         // either call makes the result zero.
-        result = ggq(e) * ggp(e);
+        result = RowCount(e) * ColumnCount(e);
         return result;
     }
 
     internal static unsafe int ArraySize(ty* e)
     {
         int result;
-        // Same product for ty, from ggt and ggs.
-        result = ggt(e) * ggs(e);
+        // Same product for ty, from RowCount and ColumnCount.
+        result = RowCount(e) * ColumnCount(e);
         return result;
     }
 
     internal static unsafe void AddReference(opencascade.su* e)
     {
-        // Zero-guarded hmq call for the su handle.
+        // Zero-guarded IncrementRefCounter call for the su handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -289,7 +289,7 @@ internal partial class Module1
     {
         opencascade.bv* f;
         // Reinterprets the th handle as a bv handle at the same address. There is no copy and no
-        // call to hmq, so the result aliases e and is only valid while e is.
+        // call to IncrementRefCounter, so the result aliases e and is only valid while e is.
         f = (opencascade.bv*)e;
         return f;
     }
@@ -346,24 +346,24 @@ internal partial class Module1
     internal static unsafe bool IsShapeTypeMismatch6(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
         bool f;
-        // When ejj reports true for S, the answer is false immediately, so ejq is only reached for
-        // shapes past that test. Otherwise the result is true exactly when ejq's kind differs from
-        // T; if ejq returns T itself, the result is false.
-        if (ejj(S))
+        // When IsNull reports true for S, the answer is false immediately, so ShapeType is only reached for
+        // shapes past that test. Otherwise the result is true exactly when ShapeType's kind differs from
+        // T; if ShapeType returns T itself, the result is false.
+        if (IsNull(S))
         {
             f = false;
             return f;
         }
-        bool result = ejq(S) != T;
+        bool result = ShapeType(S) != T;
         return result;
     }
 
     internal static unsafe TopoDS_Shape* IteratorValue(hp* e)
     {
         TopoDS_Shape* f;
-        // Hands eyb the word stored at the start of the iterator and returns the shape pointer eyb
+        // Hands NodeValue the word stored at the start of the iterator and returns the shape pointer NodeValue
         // produces.
-        f = eyb(*(long*)e);
+        f = NodeValue(*(long*)e);
         return f;
     }
 
@@ -436,64 +436,64 @@ internal partial class Module1
 
     internal static unsafe gp_Vec2d* InitVector(gp_Vec2d* e, double Xv, double Yv)
     {
-        // Sets both coordinates through ehp on the gp_XY at the start of the vector, then returns
+        // Sets both coordinates through SetCoord on the gp_XY at the start of the vector, then returns
         // e.
-        ehp((gp_XY*)e, Xv, Yv);
+        SetCoord((gp_XY*)e, Xv, Yv);
         return e;
     }
 
     internal static unsafe gp_Vec2d* VectorNormal(gp_Vec2d* e, gp_Vec2d* f)
     {
-        // Fills f from e, with fqf(e) as the first value and fqe(e) negated as the second. If fqe
-        // gives 2 and fqf gives 5, f becomes (5, -2). e is only read, and f is the pointer
+        // Fills f from e, with Y(e) as the first value and X(e) negated as the second. If X
+        // gives 2 and Y gives 5, f becomes (5, -2). e is only read, and f is the pointer
         // returned.
-        InitVector(f, fqf(e), -1d * fqe(e));
+        InitVector(f, Y(e), -1d * X(e));
         gp_Vec2d* result = f;
         return result;
     }
 
     internal static unsafe void* AllocateMemory4(ulong theSize)
     {
-        // Allocates through hlr. The block must later be released through hls, as FreeMemory5 does, and
+        // Allocates through AllocateBlock. The block must later be released through FreeBlock, as FreeMemory5 does, and
         // not through another allocator.
-        void* result = hlr(theSize);
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory5(void* theAddress)
     {
-        // Releases a block obtained through hlr, such as one from AllocateMemory4.
-        hls(theAddress);
+        // Releases a block obtained through AllocateBlock, such as one from AllocateMemory4.
+        FreeBlock(theAddress);
         return;
     }
 
     internal static unsafe bool IsShapeTypeMismatch7(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
-        // Same shape-kind test as IsShapeTypeMismatch6: false when ejj holds for S, otherwise true when the kind
+        // Same shape-kind test as IsShapeTypeMismatch6: false when IsNull holds for S, otherwise true when the kind
         // differs from T.
         bool f;
-        if (ejj(S))
+        if (IsNull(S))
         {
             f = false;
             return f;
         }
-        bool result = ejq(S) != T;
+        bool result = ShapeType(S) != T;
         return result;
     }
 
     internal static unsafe gp_Lin2d* InitLine(gp_Lin2d* e, gp_Pnt2d* P, gp_Dir2d* V)
     {
-        // Runs fqb on the gp_Ax2d at the start of the line, so P and V set its axis; the same
+        // Runs InitAxis on the gp_Ax2d at the start of the line, so P and V set its axis; the same
         // address is returned as the line.
-        fqb((gp_Ax2d*)e, P, V);
+        InitAxis((gp_Ax2d*)e, P, V);
         gp_Lin2d* result = e;
         return result;
     }
 
     internal static unsafe void Destroy(BRepPrimAPI_MakeSweep* e)
     {
-        // Forwards to enn on the BRepBuilderAPI_MakeShape view of the same address.
-        enn((BRepBuilderAPI_MakeShape*)e);
+        // Forwards to Destruct on the BRepBuilderAPI_MakeShape view of the same address.
+        Destruct((BRepBuilderAPI_MakeShape*)e);
         return;
     }
 
@@ -508,17 +508,17 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.sf* e)
     {
-        // Forwards to gki.
-        gki(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe opencascade.sf* InitHandle(opencascade.sf* e, StdFail_NotDone* thePtr)
     {
         *(long*)e = (long)thePtr;
-        // The raw pointer is written first so that fsv sees the new value in e; reversing the two
-        // steps would make fsv work on the old contents.
-        fsv(e);
+        // The raw pointer is written first so that BeginScope sees the new value in e; reversing the two
+        // steps would make BeginScope work on the old contents.
+        BeginScope(e);
         opencascade.sf* result = e;
         return result;
     }
@@ -535,7 +535,7 @@ internal partial class Module1
     {
         *(long*)e = *(long*)theHandle;
         // The word is copied from theHandle into e before AddReference runs, so AddReference passes the newly shared
-        // pointer to hmq when it is non-zero.
+        // pointer to IncrementRefCounter when it is non-zero.
         AddReference(e);
         opencascade.vb* result = e;
         return result;
@@ -543,22 +543,22 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.vc* e)
     {
-        // Forwards to gkk.
-        gkk(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe void Destroy(opencascade.ve* e)
     {
-        // Forwards to gkm.
-        gkm(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe opencascade.ve* CopyHandle(opencascade.ve* e, opencascade.ve* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // Copy-then-guard pattern: e takes theHandle's word first, then AddReference calls hmq on it if it
+        // Copy-then-guard pattern: e takes theHandle's word first, then AddReference calls IncrementRefCounter on it if it
         // is non-zero.
         AddReference(e);
         opencascade.ve* result = e;
@@ -631,18 +631,18 @@ internal partial class Module1
     internal static unsafe sbyte* CString(std.ee* e)
     {
         sbyte* f;
-        // Views the object as std.km and returns the character pointer that ezg gives.
-        f = ezg((std.km*)e);
+        // Views the object as std.km and returns the character pointer that Characters gives.
+        f = Characters((std.km*)e);
         sbyte* result = f;
         return result;
     }
 
     internal static unsafe void AddReference(opencascade.vb* e)
     {
-        // Zero-guarded hmq call, used by CopyHandle after the word is copied in.
+        // Zero-guarded IncrementRefCounter call, used by CopyHandle after the word is copied in.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -651,7 +651,7 @@ internal partial class Module1
     {
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -659,8 +659,8 @@ internal partial class Module1
     internal static unsafe vf* Assign(vf* e, vf* theOther)
     {
         vf* f;
-        // Delegates to gli and returns its pointer.
-        f = gli(e, theOther);
+        // Delegates to AssignArray and returns its pointer.
+        f = AssignArray(e, theOther);
         return f;
     }
 
@@ -676,7 +676,7 @@ internal partial class Module1
     {
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -685,7 +685,7 @@ internal partial class Module1
     {
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -694,7 +694,7 @@ internal partial class Module1
     {
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -703,7 +703,7 @@ internal partial class Module1
     {
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -712,7 +712,7 @@ internal partial class Module1
     {
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -721,7 +721,7 @@ internal partial class Module1
     {
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -730,30 +730,30 @@ internal partial class Module1
     {
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
 
     internal static unsafe ulong StringSize(std.ee* e)
     {
-        // Reads the 64-bit value at the address ezd returns and gives it back as unsigned.
-        ulong result = (ulong)(*(long*)ezd((std.km*)e));
+        // Reads the 64-bit value at the address SizeAddress returns and gives it back as unsigned.
+        ulong result = (ulong)(*(long*)SizeAddress((std.km*)e));
         return result;
     }
 
     internal static unsafe int ArraySize(vf* e)
     {
         int result;
-        // Product of glu and glt, computed the same way as ArraySize.
-        result = glu(e) * glt(e);
+        // Product of RowCount and ColumnCount, computed the same way as ArraySize.
+        result = RowCount(e) * ColumnCount(e);
         return result;
     }
 
     internal static unsafe void Destroy(wp* e)
     {
-        // Forwards to glv.
-        glv(e);
+        // Forwards to Destruct.
+        Destruct(e);
         return;
     }
 
@@ -791,10 +791,10 @@ internal partial class Module1
 
     internal static unsafe void* ScalarDelete(vd.DataMapNode* e, uint A_0)
     {
-        // Always runs glr first. Memory is freed only when bits 1 and 4 of A_0 are both set, with
+        // Always runs Destruct first. Memory is freed only when bits 1 and 4 of A_0 are both set, with
         // a size of 40: A_0 = 5 deletes the node, while A_0 = 1 frees nothing here. The returned
         // pointer is e even after delete, so it must not be dereferenced then.
-        glr(e);
+        Destruct(e);
         if ((A_0 & 1) != 0)
         {
             if ((A_0 & 4) != 0)
@@ -808,18 +808,18 @@ internal partial class Module1
 
     internal static unsafe std.kr* InitStringPair(std.kr* e, std._Zero_then_variadic_args_t A_0)
     {
-        // Runs InitAllocator, then ffv, both on the same address and in that order, and returns e.
+        // Runs InitAllocator, then ClearString, both on the same address and in that order, and returns e.
         InitAllocator((std.kj*)e);
-        ffv((std.kv*)e);
+        ClearString((std.kv*)e);
         std.kr* result = e;
         return result;
     }
 
     internal static unsafe void FreeAndClear(int** thePtr)
     {
-        // Frees through hls, then clears the caller's slot, so a repeat call passes null rather
+        // Frees through FreeBlock, then clears the caller's slot, so a repeat call passes null rather
         // than the old address.
-        hls(*thePtr);
+        FreeBlock(*thePtr);
         *thePtr = null;
         return;
     }
@@ -827,8 +827,8 @@ internal partial class Module1
     internal static unsafe opencascade.sb* InitHandle(opencascade.sb* e, Geom2d_Line* thePtr)
     {
         *(long*)e = (long)thePtr;
-        // Stores the raw pointer, then runs fsr on the updated handle.
-        fsr(e);
+        // Stores the raw pointer, then runs BeginScope on the updated handle.
+        BeginScope(e);
         opencascade.sb* result = e;
         return result;
     }
@@ -851,25 +851,25 @@ internal partial class Module1
 
     internal static unsafe void MoveString(std.ee* e, std.ee* _Right)
     {
-        // Moves _Right into e. When the value read through fbh on _Right is below 16, ees copies
-        // the bytes directly, using the value through jqp plus one as the count; a count of 5
+        // Moves _Right into e. When the value read through CapacityAddress on _Right is below 16, CopyChars copies
+        // the bytes directly, using the value through SizeAddress plus one as the count; a count of 5
         // copies 6 bytes.
-        if ((ulong)(*(long*)fbh((std.km*)_Right)) < 16UL)
+        if ((ulong)(*(long*)CapacityAddress((std.km*)_Right)) < 16UL)
         {
-            ees((sbyte*)fbi((std.km*)e), (sbyte*)fbi((std.km*)_Right), (ulong)(*(long*)jqp((std.km*)_Right) + 1L));
+            CopyChars((sbyte*)BufferAddress((std.km*)e), (sbyte*)BufferAddress((std.km*)_Right), (ulong)(*(long*)SizeAddress((std.km*)_Right) + 1L));
         }
         else
         {
-            // Otherwise the pointer held at _Right's fbi slot is passed over through ffj and that
+            // Otherwise the pointer held at _Right's BufferAddress slot is passed over through ConstructPointer and that
             // slot is zeroed, so afterwards only e refers to it.
-            ffj(jqq((std.km*)e), ffg((sbyte**)fbi((std.km*)e)), (sbyte**)fbi((std.km*)_Right));
-            *(long*)fbi((std.km*)_Right) = 0L;
+            ConstructPointer(Allocator((std.km*)e), AddressOf((sbyte**)BufferAddress((std.km*)e)), (sbyte**)BufferAddress((std.km*)_Right));
+            *(long*)BufferAddress((std.km*)_Right) = 0L;
         }
-        *(long*)jqp((std.km*)e) = *(long*)jqp((std.km*)_Right);
-        *(long*)fbh((std.km*)e) = *(long*)fbh((std.km*)_Right);
-        // ezj resets _Right with false and 0. It runs last because the two copies above still read
+        *(long*)SizeAddress((std.km*)e) = *(long*)SizeAddress((std.km*)_Right);
+        *(long*)CapacityAddress((std.km*)e) = *(long*)CapacityAddress((std.km*)_Right);
+        // ResetToSmall resets _Right with false and 0. It runs last because the two copies above still read
         // _Right's fields.
-        ezj(_Right, false, 0UL);
+        ResetToSmall(_Right, false, 0UL);
         return;
     }
 
@@ -882,15 +882,15 @@ internal partial class Module1
 
     internal static unsafe void* AllocateMemory5(ulong theSize)
     {
-        // Allocation that pairs with FreeMemory6; both go through hlr and hls.
-        void* result = hlr(theSize);
+        // Allocation that pairs with FreeMemory6; both go through AllocateBlock and FreeBlock.
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory6(void* theAddress)
     {
-        // Releases memory from hlr.
-        hls(theAddress);
+        // Releases memory from AllocateBlock.
+        FreeBlock(theAddress);
         return;
     }
 
@@ -898,71 +898,71 @@ internal partial class Module1
     {
         // Same shape-kind test as IsShapeTypeMismatch6.
         bool f;
-        if (ejj(S))
+        if (IsNull(S))
         {
             f = false;
             return f;
         }
-        bool result = ejq(S) != T;
+        bool result = ShapeType(S) != T;
         return result;
     }
 
     internal static unsafe void* AllocateMemory6(ulong theSize)
     {
-        // hlr allocation that pairs with FreeMemory7.
-        void* result = hlr(theSize);
+        // AllocateBlock allocation that pairs with FreeMemory7.
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory7(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
         return;
     }
 
     internal static unsafe void* AllocateMemory7(ulong theSize)
     {
-        // hlr allocation that pairs with FreeMemory8.
-        void* result = hlr(theSize);
+        // AllocateBlock allocation that pairs with FreeMemory8.
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory8(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
         return;
     }
 
     internal static unsafe void* AllocateMemory8(ulong theSize)
     {
-        // hlr allocation that pairs with FreeMemory9.
-        void* result = hlr(theSize);
+        // AllocateBlock allocation that pairs with FreeMemory9.
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory9(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
         return;
     }
 
     internal static unsafe void* AllocateMemory9(ulong theSize)
     {
-        // hlr allocation that pairs with FreeMemory10.
-        void* result = hlr(theSize);
+        // AllocateBlock allocation that pairs with FreeMemory10.
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory10(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
         return;
     }
 
     internal static unsafe TopoDS_Compound* AssignCompound(TopoDS_Compound* e, TopoDS_Compound* A_0)
     {
-        // Runs jqb on the shape views of e and A_0, then returns e.
-        jqb((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
+        // Runs AssignShape on the shape views of e and A_0, then returns e.
+        AssignShape((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
         TopoDS_Compound* result = e;
         return result;
     }
@@ -977,16 +977,16 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.xs* e)
     {
-        // Forwards to gol.
-        gol(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe opencascade.xs* InitHandle(opencascade.xs* e, XbimProgressIndicator* thePtr)
     {
         *(long*)e = (long)thePtr;
-        // Stores the raw pointer, then AddReference passes it to hmq. A null thePtr is stored as zero and
-        // hmq is not called.
+        // Stores the raw pointer, then AddReference passes it to IncrementRefCounter. A null thePtr is stored as zero and
+        // IncrementRefCounter is not called.
         AddReference(e);
         opencascade.xs* result = e;
         return result;
@@ -995,19 +995,19 @@ internal partial class Module1
     internal static unsafe Bnd_Box* ElementAt(qu* e, int theIndex)
     {
         Bnd_Box* f;
-        // Passes theIndex straight to gon; there is no range check here, so the index must already
-        // be valid for gon.
-        f = gon(e, theIndex);
+        // Passes theIndex straight to Value; there is no range check here, so the index must already
+        // be valid for Value.
+        f = Value(e, theIndex);
         Bnd_Box* result = f;
         return result;
     }
 
     internal static unsafe void AddReference(opencascade.xs* e)
     {
-        // Zero-guarded hmq call, used by InitHandle after the store.
+        // Zero-guarded IncrementRefCounter call, used by InitHandle after the store.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -1022,43 +1022,43 @@ internal partial class Module1
 
     internal static unsafe void SetVectorX(gp_Vec2d* e, double X)
     {
-        // Sets the first coordinate of the vector through fpu on its gp_XY.
-        fpu((gp_XY*)e, X);
+        // Sets the first coordinate of the vector through SetX on its gp_XY.
+        SetX((gp_XY*)e, X);
         return;
     }
 
     internal static unsafe void SetVectorY(gp_Vec2d* e, double Y)
     {
-        // Sets the second coordinate through fpv.
-        fpv((gp_XY*)e, Y);
+        // Sets the second coordinate through SetY.
+        SetY((gp_XY*)e, Y);
         return;
     }
 
     internal static unsafe void SetVectorX(gp_Vec* e, double X)
     {
-        // Sets X of the 3D vector through fid on its gp_XYZ.
-        fid((gp_XYZ*)e, X);
+        // Sets X of the 3D vector through SetX on its gp_XYZ.
+        SetX((gp_XYZ*)e, X);
         return;
     }
 
     internal static unsafe void SetVectorY(gp_Vec* e, double Y)
     {
-        // Sets Y through fie.
-        fie((gp_XYZ*)e, Y);
+        // Sets Y through SetY.
+        SetY((gp_XYZ*)e, Y);
         return;
     }
 
     internal static unsafe void SetVectorZ(gp_Vec* e, double Z)
     {
-        // Sets Z through fif.
-        fif((gp_XYZ*)e, Z);
+        // Sets Z through SetZ.
+        SetZ((gp_XYZ*)e, Z);
         return;
     }
 
     internal static unsafe gp_Vec* CrossedVector(gp_Vec* e, gp_Vec* f, gp_Vec* Other)
     {
-        // gpv writes its result into f, which is returned; e and Other are inputs.
-        gpv(e, f, Other);
+        // Crossed writes its result into f, which is returned; e and Other are inputs.
+        Crossed(e, f, Other);
         gp_Vec* result = f;
         return result;
     }
@@ -1075,19 +1075,19 @@ internal partial class Module1
     {
         // Same shape-kind test as IsShapeTypeMismatch6.
         bool f;
-        if (ejj(S))
+        if (IsNull(S))
         {
             f = false;
             return f;
         }
-        bool result = ejq(S) != T;
+        bool result = ShapeType(S) != T;
         return result;
     }
 
     internal static unsafe void Destroy(OSD_Timer* e)
     {
-        // Forwards to hvf on the OSD_Chronometer view of the timer.
-        hvf((OSD_Chronometer*)e);
+        // Forwards to Destruct on the OSD_Chronometer view of the timer.
+        Destruct((OSD_Chronometer*)e);
         return;
     }
 
@@ -1109,23 +1109,23 @@ internal partial class Module1
     internal static unsafe Poly_Triangle* ElementAt(xt* e, int theIndex)
     {
         Poly_Triangle* f;
-        // Passes theIndex to gqr unchecked and returns the triangle pointer.
-        f = gqr(e, theIndex);
+        // Passes theIndex to Value unchecked and returns the triangle pointer.
+        f = Value(e, theIndex);
         Poly_Triangle* result = f;
         return result;
     }
 
     internal static unsafe void Destroy(opencascade.eq* e)
     {
-        // Forwards to gqt.
-        gqt(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe void* ScalarDelete(hj.Node* e, uint A_0)
     {
         // Same flag handling as ScalarDelete, but the node size passed to delete is 72.
-        gqw(e);
+        Destruct(e);
         if ((A_0 & 1) != 0)
         {
             if ((A_0 & 4) != 0)
@@ -1148,63 +1148,63 @@ internal partial class Module1
     {
         // Same shape-kind test as IsShapeTypeMismatch6.
         bool f;
-        if (ejj(S))
+        if (IsNull(S))
         {
             f = false;
             return f;
         }
-        bool result = ejq(S) != T;
+        bool result = ShapeType(S) != T;
         return result;
     }
 
     internal static unsafe void* AllocateMemory10(ulong theSize)
     {
-        // hlr allocation that pairs with FreeMemory11.
-        void* result = hlr(theSize);
+        // AllocateBlock allocation that pairs with FreeMemory11.
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory11(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
         return;
     }
 
     internal static unsafe void Destroy(BRepClass3d_SClassifier* e)
     {
-        emx((TopoDS_Face*)e);
+        Destruct((TopoDS_Face*)e);
         return;
     }
 
     internal static unsafe void* AllocateMemory11(ulong theSize)
     {
-        void* result = hlr(theSize);
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory12(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
         return;
     }
 
     internal static unsafe void FreeMemory13(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
         return;
     }
 
     internal static unsafe void Append(TopTools_HSequenceOfShape* e, TopoDS_Shape* theItem)
     {
-        // Passes theItem to fxq with the sequence viewed as fy.
-        fxq((fy*)e, theItem);
+        // Passes theItem to Append with the sequence viewed as fy.
+        Append((fy*)e, theItem);
         return;
     }
 
     internal static unsafe opencascade.eo* TypeDescriptor()
     {
         opencascade.eo* result;
-        // Delegates through the chain TypeInstance, then gud.
+        // Delegates through the chain TypeInstance, then ShapeSequenceType.
         result = TypeInstance();
         return result;
     }
@@ -1220,10 +1220,10 @@ internal partial class Module1
 
     internal static unsafe void* ScalarDelete(TopoDS_Shell* e, uint A_0)
     {
-        // Runs enz first. When bit 1 of A_0 is set, bit 4 chooses how to release: clear frees
-        // through FreeMemory11 and hls, set deletes with size 24. So A_0 = 1 uses FreeMemory11, 5 uses delete, and 0
+        // Runs Destruct first. When bit 1 of A_0 is set, bit 4 chooses how to release: clear frees
+        // through FreeMemory11 and FreeBlock, set deletes with size 24. So A_0 = 1 uses FreeMemory11, 5 uses delete, and 0
         // frees nothing.
-        enz(e);
+        Destruct(e);
         if ((A_0 & 1) != 0)
         {
             if ((A_0 & 4) == 0)
@@ -1241,15 +1241,15 @@ internal partial class Module1
 
     internal static unsafe TopoDS_Shell* AssignShell(TopoDS_Shell* e, TopoDS_Shell* A_0)
     {
-        // Runs enq on the shape views of e and A_0, then returns e.
-        enq((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
+        // Runs AssignShape on the shape views of e and A_0, then returns e.
+        AssignShape((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
         TopoDS_Shell* result = e;
         return result;
     }
 
     internal static unsafe void Destroy(BRepSweep_Prism* e)
     {
-        // Goes through Destroy to gti, so the prism and translation paths reach the same
+        // Goes through Destroy to Destruct, so the prism and translation paths reach the same
         // BRepSweep_Trsf routine.
         Destroy((BRepSweep_Translation*)e);
         return;
@@ -1257,7 +1257,7 @@ internal partial class Module1
 
     internal static unsafe void Destroy(BRepSweep_Translation* e)
     {
-        gti((BRepSweep_Trsf*)e);
+        Destruct((BRepSweep_Trsf*)e);
         return;
     }
 
@@ -1280,15 +1280,15 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.ff* e)
     {
-        // Forwards to gtt.
-        gtt(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe opencascade.xx* CopyHandle(opencascade.xx* e, opencascade.xx* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // e takes theHandle's word, then AddReference calls hmq on it if it is non-zero.
+        // e takes theHandle's word, then AddReference calls IncrementRefCounter on it if it is non-zero.
         AddReference(e);
         opencascade.xx* result = e;
         return result;
@@ -1296,10 +1296,10 @@ internal partial class Module1
 
     internal static unsafe void AddReference(opencascade.xx* e)
     {
-        // Zero-guarded hmq call for the xx handle.
+        // Zero-guarded IncrementRefCounter call for the xx handle.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }
@@ -1307,7 +1307,7 @@ internal partial class Module1
     internal static unsafe void* ScalarDelete(fb.DataMapNode* e, uint A_0)
     {
         // Same flag handling as ScalarDelete, with a node size of 72.
-        gua(e);
+        Destruct(e);
         if ((A_0 & 1) != 0)
         {
             if ((A_0 & 4) != 0)
@@ -1322,8 +1322,8 @@ internal partial class Module1
     internal static unsafe opencascade.eo* TypeInstance()
     {
         opencascade.eo* result;
-        // Returns whatever gud yields.
-        result = gud();
+        // Returns whatever ShapeSequenceType yields.
+        result = ShapeSequenceType();
         return result;
     }
 
@@ -1331,27 +1331,27 @@ internal partial class Module1
     {
         // Same shape-kind test as IsShapeTypeMismatch6.
         bool f;
-        if (ejj(S))
+        if (IsNull(S))
         {
             f = false;
             return f;
         }
-        bool result = ejq(S) != T;
+        bool result = ShapeType(S) != T;
         return result;
     }
 
     internal static unsafe gp_Trsf* MultipliedTransformation(gp_Trsf* e, gp_Trsf* f, gp_Trsf* T)
     {
-        // gvo writes into f, which is returned; e and T are read.
-        gvo(e, f, T);
+        // Multiplied writes into f, which is returned; e and T are read.
+        Multiplied(e, f, T);
         gp_Trsf* result = f;
         return result;
     }
 
     internal static unsafe gp_Dir* ReversedDirection(gp_Dir* e, gp_Dir* f)
     {
-        // gvm writes into f, which is returned.
-        gvm(e, f);
+        // Reversed writes into f, which is returned.
+        Reversed(e, f);
         gp_Dir* result = f;
         return result;
     }
@@ -1359,32 +1359,32 @@ internal partial class Module1
     internal static unsafe bool IsShapeTypeMismatch12(TopoDS_Shape* S, TopAbs_ShapeEnum T)
     {
         bool f;
-        if (ejj(S))
+        if (IsNull(S))
         {
             f = false;
             return f;
         }
-        bool result = ejq(S) != T;
+        bool result = ShapeType(S) != T;
         return result;
     }
 
     internal static unsafe void* AllocateMemory12(ulong theSize)
     {
-        // hlr allocation that pairs with FreeMemory14, which ScalarDelete also uses.
-        void* result = hlr(theSize);
+        // AllocateBlock allocation that pairs with FreeMemory14, which ScalarDelete also uses.
+        void* result = AllocateBlock(theSize);
         return result;
     }
 
     internal static unsafe void FreeMemory14(void* theAddress)
     {
-        hls(theAddress);
+        FreeBlock(theAddress);
         return;
     }
 
     internal static unsafe TopoDS_Solid* InitSolid(TopoDS_Solid* e)
     {
-        // Runs eji on the shape view of the solid, then returns it.
-        eji((TopoDS_Shape*)e);
+        // Runs Nullify on the shape view of the solid, then returns it.
+        Nullify((TopoDS_Shape*)e);
         TopoDS_Solid* result = e;
         return result;
     }
@@ -1400,8 +1400,8 @@ internal partial class Module1
     internal static unsafe gp_Pnt* Location(gp_Ax3* e)
     {
         gp_Pnt* f;
-        // Applies fjn to that leading gp_Ax1 and returns its point pointer.
-        f = fjn((gp_Ax1*)e);
+        // Applies Location to that leading gp_Ax1 and returns its point pointer.
+        f = Location((gp_Ax1*)e);
         gp_Pnt* result = f;
         return result;
     }
@@ -1427,8 +1427,8 @@ internal partial class Module1
 
     internal static unsafe void Destroy(TopoDS_TSolid* e)
     {
-        // Forwards to ejf on the TShape view.
-        ejf((TopoDS_TShape*)e);
+        // Forwards to Destruct on the TShape view.
+        Destruct((TopoDS_TShape*)e);
         return;
     }
 
@@ -1454,126 +1454,126 @@ internal partial class Module1
 
     internal static unsafe void Destroy(TopoDS_Solid* e)
     {
-        // Forwards to ejm on the shape view.
-        ejm((TopoDS_Shape*)e);
+        // Forwards to Destruct on the shape view.
+        Destruct((TopoDS_Shape*)e);
         return;
     }
 
     internal static unsafe TopoDS_Solid* AssignSolid(TopoDS_Solid* e, TopoDS_Solid* A_0)
     {
-        // Runs enq on the shape views of e and A_0, as AssignShell does for shells.
-        enq((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
+        // Runs AssignShape on the shape views of e and A_0, as AssignShell does for shells.
+        AssignShape((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
         TopoDS_Solid* result = e;
         return result;
     }
 
     internal static unsafe void Destroy(xy* e)
     {
-        // Leads through Destroy to gyc.
+        // Leads through Destroy to EndScope.
         Destroy((opencascade.wf*)e);
         return;
     }
 
     internal static unsafe void Destroy(math_FunctionSetWithDerivatives* e)
     {
-        // Forwards to hwl on the math_FunctionSet view.
-        hwl((math_FunctionSet*)e);
+        // Forwards to Destruct on the math_FunctionSet view.
+        Destruct((math_FunctionSet*)e);
         return;
     }
 
     internal static unsafe void Destroy(BRepSweep_Revol* e)
     {
-        // Goes through Destroy to the same gti that the prism path reaches.
+        // Goes through Destroy to the same Destruct that the prism path reaches.
         Destroy((BRepSweep_Rotation*)e);
         return;
     }
 
     internal static unsafe void Destroy(BRepSweep_Rotation* e)
     {
-        gti((BRepSweep_Trsf*)e);
+        Destruct((BRepSweep_Trsf*)e);
         return;
     }
 
     internal static unsafe void Destroy(BRepPrim_Wedge* e)
     {
-        // Forwards to gws on the BRepPrim_GWedge view.
-        gws((BRepPrim_GWedge*)e);
+        // Forwards to Destruct on the BRepPrim_GWedge view.
+        Destruct((BRepPrim_GWedge*)e);
         return;
     }
 
     internal static unsafe void Destroy(BRepPrimAPI_MakeOneAxis* e)
     {
-        // Same enn call that Destroy makes.
-        enn((BRepBuilderAPI_MakeShape*)e);
+        // Same Destruct call that Destroy makes.
+        Destruct((BRepBuilderAPI_MakeShape*)e);
         return;
     }
 
     internal static unsafe void Destroy(BRepPrim_Sphere* e)
     {
-        // Sphere, cylinder and cone all forward to gwx on their BRepPrim_Revolution view.
-        gwx((BRepPrim_Revolution*)e);
+        // Sphere, cylinder and cone all forward to Destruct on their BRepPrim_Revolution view.
+        Destruct((BRepPrim_Revolution*)e);
         return;
     }
 
     internal static unsafe void Destroy(BRepPrim_Cylinder* e)
     {
-        gwx((BRepPrim_Revolution*)e);
+        Destruct((BRepPrim_Revolution*)e);
         return;
     }
 
     internal static unsafe void Destroy(BRepPrim_Cone* e)
     {
-        gwx((BRepPrim_Revolution*)e);
+        Destruct((BRepPrim_Revolution*)e);
         return;
     }
 
     internal static unsafe TopoDS_Solid* AssignSolid2(TopoDS_Solid* e, TopoDS_Solid* A_0)
     {
-        // Runs jqk on the shape views of e and A_0, then returns e.
-        jqk((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
+        // Runs AssignShape on the shape views of e and A_0, then returns e.
+        AssignShape((TopoDS_Shape*)e, (TopoDS_Shape*)A_0);
         TopoDS_Solid* result = e;
         return result;
     }
 
     internal static unsafe void Destroy(opencascade.tp* e)
     {
-        // Forwards to gxr.
-        gxr(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe void Destroy(opencascade.xz* e)
     {
-        // Forwards to gxs.
-        gxs(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe void Destroy(opencascade.ya* e)
     {
-        // Forwards to gxt.
-        gxt(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe void Destroy(opencascade.tc* e)
     {
-        // Forwards to gxv.
-        gxv(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe void Destroy(opencascade.tf* e)
     {
-        // Forwards to gxw.
-        gxw(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe opencascade.yb* CopyHandle(opencascade.yb* e, opencascade.yb* theHandle)
     {
         *(long*)e = *(long*)theHandle;
-        // e takes theHandle's word, then AddReference calls hmq on it if it is non-zero.
+        // e takes theHandle's word, then AddReference calls IncrementRefCounter on it if it is non-zero.
         AddReference(e);
         opencascade.yb* result = e;
         return result;
@@ -1581,63 +1581,63 @@ internal partial class Module1
 
     internal static unsafe void Destroy(opencascade.es* e)
     {
-        // Forwards to gxy.
-        gxy(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe void Destroy(opencascade.yc* e)
     {
-        // Forwards to gxz.
-        gxz(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe void Destroy(opencascade.gj* e)
     {
-        // Forwards to gya.
-        gya(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe opencascade.gj* InitHandle(opencascade.gj* e, TopoDS_TSolid* thePtr)
     {
         *(long*)e = (long)thePtr;
-        // Stores the raw TopoDS_TSolid pointer, then runs evz on the updated handle.
-        evz(e);
+        // Stores the raw TopoDS_TSolid pointer, then runs BeginScope on the updated handle.
+        BeginScope(e);
         opencascade.gj* result = e;
         return result;
     }
 
     internal static unsafe void Destroy(opencascade.gs* e)
     {
-        // Forwards to gyb.
-        gyb(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe opencascade.bv* InitHandle(opencascade.bv* e, Geom_Surface* thePtr)
     {
         *(long*)e = (long)thePtr;
-        // Stores the raw Geom_Surface pointer, then runs exo on the updated handle.
-        exo(e);
+        // Stores the raw Geom_Surface pointer, then runs BeginScope on the updated handle.
+        BeginScope(e);
         opencascade.bv* result = e;
         return result;
     }
 
     internal static unsafe void Destroy(opencascade.wf* e)
     {
-        // Forwards to gyc.
-        gyc(e);
+        // Forwards to EndScope.
+        EndScope(e);
         return;
     }
 
     internal static unsafe void AddReference(opencascade.yb* e)
     {
-        // Zero-guarded hmq call, used by CopyHandle after the copy.
+        // Zero-guarded IncrementRefCounter call, used by CopyHandle after the copy.
         if (*(long*)e != 0L)
         {
-            hmq(*(long*)e);
+            IncrementRefCounter(*(long*)e);
         }
         return;
     }

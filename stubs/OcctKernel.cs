@@ -14,7 +14,7 @@ internal partial class Module1
     /// <summary>
     /// Standard::Allocate: a zeroed block from the native heap.
     /// </summary>
-    internal static unsafe void* hlr(ulong size)
+    internal static unsafe void* AllocateBlock(ulong size)
     {
         void* result = NativeMemory.AllocZeroed((nuint)size);
         return result;
@@ -23,7 +23,7 @@ internal partial class Module1
     /// <summary>
     /// Standard::Free.
     /// </summary>
-    internal static unsafe void hls(void* address)
+    internal static unsafe void FreeBlock(void* address)
     {
         NativeMemory.Free(address);
     }
@@ -31,7 +31,7 @@ internal partial class Module1
     /// <summary>
     /// Adds one count to the counted object at that address.
     /// </summary>
-    internal static unsafe void hmq(long address)
+    internal static unsafe void IncrementRefCounter(long address)
     {
         (*(int*)address)++;
     }
@@ -47,7 +47,7 @@ internal partial class Module1
         {
             if (--*(int*)address == 0)
             {
-                hls((void*)(address - countOffset));
+                FreeBlock((void*)(address - countOffset));
             }
             *(long*)handle = 0L;
         }
@@ -65,7 +65,7 @@ internal partial class Module1
             *(long*)handle = address;
             if (address != 0L)
             {
-                hmq(address);
+                IncrementRefCounter(address);
             }
         }
     }
@@ -77,76 +77,76 @@ internal partial class Module1
     {
         if (*(long*)handle != 0L)
         {
-            hmq(*(long*)handle);
+            IncrementRefCounter(*(long*)handle);
         }
     }
 
-    internal static unsafe void hel(opencascade.yo* handle)
+    internal static unsafe void EndScope(opencascade.yo* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void heq(opencascade.yu* handle)
+    internal static unsafe void EndScope(opencascade.yu* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void hey(opencascade.vb* handle)
+    internal static unsafe void EndScope(opencascade.vb* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void hfe(opencascade.rm* handle)
+    internal static unsafe void EndScope(opencascade.rm* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void hff(opencascade.ev* handle)
+    internal static unsafe void EndScope(opencascade.ev* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void hfi(opencascade.hu* handle)
+    internal static unsafe void EndScope(opencascade.hu* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void hgy(opencascade.zp* handle)
+    internal static unsafe void EndScope(opencascade.zp* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void hgz(opencascade.zq* handle)
+    internal static unsafe void EndScope(opencascade.zq* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void hha(opencascade.si* handle)
+    internal static unsafe void EndScope(opencascade.si* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gki(opencascade.sf* handle)
+    internal static unsafe void EndScope(opencascade.sf* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gkk(opencascade.vc* handle)
+    internal static unsafe void EndScope(opencascade.vc* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gkm(opencascade.ve* handle)
+    internal static unsafe void EndScope(opencascade.ve* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gol(opencascade.xs* handle)
+    internal static unsafe void EndScope(opencascade.xs* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gqt(opencascade.eq* handle)
+    internal static unsafe void EndScope(opencascade.eq* handle)
     {
         ReleaseHandle(handle, 0L);
     }
@@ -154,205 +154,205 @@ internal partial class Module1
     /// <summary>
     /// The handle of a shape sequence holds its counted part, 48 bytes into the object.
     /// </summary>
-    internal static unsafe void gtt(opencascade.ff* handle)
+    internal static unsafe void EndScope(opencascade.ff* handle)
     {
         ReleaseHandle(handle, 48L);
     }
 
-    internal static unsafe void gxr(opencascade.tp* handle)
+    internal static unsafe void EndScope(opencascade.tp* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gxs(opencascade.xz* handle)
+    internal static unsafe void EndScope(opencascade.xz* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gxt(opencascade.ya* handle)
+    internal static unsafe void EndScope(opencascade.ya* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gxv(opencascade.tc* handle)
+    internal static unsafe void EndScope(opencascade.tc* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gxw(opencascade.tf* handle)
+    internal static unsafe void EndScope(opencascade.tf* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gxy(opencascade.es* handle)
+    internal static unsafe void EndScope(opencascade.es* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gxz(opencascade.yc* handle)
+    internal static unsafe void EndScope(opencascade.yc* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gya(opencascade.gj* handle)
+    internal static unsafe void EndScope(opencascade.gj* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gyb(opencascade.gs* handle)
+    internal static unsafe void EndScope(opencascade.gs* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void gyc(opencascade.wf* handle)
+    internal static unsafe void EndScope(opencascade.wf* handle)
     {
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void eyo(opencascade.hu* handle)
+    internal static unsafe void BeginScope(opencascade.hu* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void foa(opencascade.rl* handle)
+    internal static unsafe void BeginScope(opencascade.rl* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void fob(opencascade.rm* handle)
+    internal static unsafe void BeginScope(opencascade.rm* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void fsv(opencascade.sf* handle)
+    internal static unsafe void BeginScope(opencascade.sf* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void fsr(opencascade.sb* handle)
+    internal static unsafe void BeginScope(opencascade.sb* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void exo(opencascade.bv* handle)
+    internal static unsafe void BeginScope(opencascade.bv* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void evz(opencascade.gj* handle)
+    internal static unsafe void BeginScope(opencascade.gj* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void hgs(opencascade.yo* handle, long address)
+    internal static unsafe void AssignAddress(opencascade.yo* handle, long address)
     {
         AssignHandleAddress(handle, address);
     }
 
-    internal static unsafe void ggk(opencascade.su* handle, long address)
+    internal static unsafe void AssignAddress(opencascade.su* handle, long address)
     {
         AssignHandleAddress(handle, address);
     }
 
-    internal static unsafe void ggl(opencascade.qy* handle, long address)
+    internal static unsafe void AssignAddress(opencascade.qy* handle, long address)
     {
         AssignHandleAddress(handle, address);
     }
 
-    internal static unsafe void ggm(opencascade.qz* handle, long address)
+    internal static unsafe void AssignAddress(opencascade.qz* handle, long address)
     {
         AssignHandleAddress(handle, address);
     }
 
-    internal static unsafe void hgf(yn.Node* node)
+    internal static unsafe void Destruct(yn.Node* node)
     {
         ReleaseHandle(node, 0L);
     }
 
-    internal static unsafe void hgg(BRepFill_OffsetWire* offsetWire)
+    internal static unsafe void Destruct(BRepFill_OffsetWire* offsetWire)
     {
         ReleaseHandle(offsetWire, 0L);
     }
 
-    internal static unsafe void hgh(yz.IndexedDataMapNode* node)
+    internal static unsafe void Destruct(yz.IndexedDataMapNode* node)
     {
         ReleaseHandle(node, 0L);
     }
 
-    internal static unsafe void hgi(yr.DataMapNode* node)
+    internal static unsafe void Destruct(yr.DataMapNode* node)
     {
         ReleaseHandle(node, 0L);
     }
 
-    internal static unsafe void hgj(ys.DataMapNode* node)
+    internal static unsafe void Destruct(ys.DataMapNode* node)
     {
         ReleaseHandle(node, 0L);
     }
 
-    internal static unsafe void hgo(zn* node)
+    internal static unsafe void Destruct(zn* node)
     {
         ReleaseHandle(node, 0L);
     }
 
-    internal static unsafe void hhc(zj.Node* node)
+    internal static unsafe void Destruct(zj.Node* node)
     {
         ReleaseHandle(node, 0L);
     }
 
-    internal static unsafe void glr(vd.DataMapNode* node)
+    internal static unsafe void Destruct(vd.DataMapNode* node)
     {
         ReleaseHandle(node, 0L);
     }
 
-    internal static unsafe void gqw(hj.Node* node)
+    internal static unsafe void Destruct(hj.Node* node)
     {
         ReleaseHandle(node, 0L);
     }
 
-    internal static unsafe void gua(fb.DataMapNode* node)
+    internal static unsafe void Destruct(fb.DataMapNode* node)
     {
         ReleaseHandle(node, 0L);
     }
 
-    internal static unsafe void gti(BRepSweep_Trsf* sweep)
+    internal static unsafe void Destruct(BRepSweep_Trsf* sweep)
     {
         ReleaseHandle(sweep, 0L);
     }
 
-    internal static unsafe void gwx(BRepPrim_Revolution* revolution)
+    internal static unsafe void Destruct(BRepPrim_Revolution* revolution)
     {
         ReleaseHandle(revolution, 0L);
     }
 
-    internal static unsafe void gws(BRepPrim_GWedge* wedge)
+    internal static unsafe void Destruct(BRepPrim_GWedge* wedge)
     {
         ReleaseHandle(wedge, 0L);
     }
 
-    internal static unsafe void enn(BRepBuilderAPI_MakeShape* maker)
+    internal static unsafe void Destruct(BRepBuilderAPI_MakeShape* maker)
     {
         ReleaseHandle(maker, 0L);
     }
 
-    internal static unsafe void hwl(math_FunctionSet* functionSet)
+    internal static unsafe void Destruct(math_FunctionSet* functionSet)
     {
         ReleaseHandle(functionSet, 0L);
     }
 
-    internal static unsafe void hvf(OSD_Chronometer* chronometer)
+    internal static unsafe void Destruct(OSD_Chronometer* chronometer)
     {
         ReleaseHandle(chronometer, 0L);
     }
 
-    internal static unsafe void glv(wp* e)
+    internal static unsafe void Destruct(wp* engineObject)
     {
-        ReleaseHandle(e, 0L);
+        ReleaseHandle(engineObject, 0L);
     }
 
     /// <summary>
     /// IsNull: the shape has no TShape.
     /// </summary>
-    internal static unsafe bool ejj(TopoDS_Shape* shape)
+    internal static unsafe bool IsNull(TopoDS_Shape* shape)
     {
         bool result = *(long*)shape == 0L;
         return result;
@@ -361,7 +361,7 @@ internal partial class Module1
     /// <summary>
     /// The kind kept at offset 4 of the shape's TShape.
     /// </summary>
-    internal static unsafe TopAbs_ShapeEnum ejq(TopoDS_Shape* shape)
+    internal static unsafe TopAbs_ShapeEnum ShapeType(TopoDS_Shape* shape)
     {
         TopAbs_ShapeEnum result = (TopAbs_ShapeEnum)(*(int*)(*(long*)shape + 4L));
         return result;
@@ -370,7 +370,7 @@ internal partial class Module1
     /// <summary>
     /// Makes a null shape.
     /// </summary>
-    internal static unsafe void eji(TopoDS_Shape* shape)
+    internal static unsafe void Nullify(TopoDS_Shape* shape)
     {
         NativeMemory.Clear(shape, 24);
     }
@@ -378,43 +378,43 @@ internal partial class Module1
     /// <summary>
     /// Shape destructor: releases the TShape and Location handles.
     /// </summary>
-    internal static unsafe void ejm(TopoDS_Shape* shape)
+    internal static unsafe void Destruct(TopoDS_Shape* shape)
     {
         ReleaseHandle(shape, 0L);
         ReleaseHandle((long*)shape + 1, 0L);
     }
 
-    internal static unsafe void emw(TopoDS_Vertex* vertex)
+    internal static unsafe void Destruct(TopoDS_Vertex* vertex)
     {
-        ejm((TopoDS_Shape*)vertex);
+        Destruct((TopoDS_Shape*)vertex);
     }
 
-    internal static unsafe void emy(TopoDS_Wire* wire)
+    internal static unsafe void Destruct(TopoDS_Wire* wire)
     {
-        ejm((TopoDS_Shape*)wire);
+        Destruct((TopoDS_Shape*)wire);
     }
 
-    internal static unsafe void enz(TopoDS_Shell* shell)
+    internal static unsafe void Destruct(TopoDS_Shell* shell)
     {
-        ejm((TopoDS_Shape*)shell);
+        Destruct((TopoDS_Shape*)shell);
     }
 
-    internal static unsafe void emx(TopoDS_Face* face)
+    internal static unsafe void Destruct(TopoDS_Face* face)
     {
-        ejm((TopoDS_Shape*)face);
+        Destruct((TopoDS_Shape*)face);
     }
 
     /// <summary>
     /// TShape destructor: releases each sub-shape and frees its node, leaving the list empty.
     /// </summary>
-    internal static unsafe void ejf(TopoDS_TShape* tshape)
+    internal static unsafe void Destruct(TopoDS_TShape* tshape)
     {
         long node = *(long*)((byte*)tshape + 8);
         while (node != 0L)
         {
             long next = *(long*)node;
-            ejm(eyb(node));
-            hls((void*)node);
+            Destruct(NodeValue(node));
+            FreeBlock((void*)node);
             node = next;
         }
         *(long*)((byte*)tshape + 8) = 0L;
@@ -424,27 +424,17 @@ internal partial class Module1
     /// Shape assignment: both handles take the source's objects with their counts, and the
     /// orientation is copied.
     /// </summary>
-    internal static unsafe void jqk(TopoDS_Shape* target, TopoDS_Shape* source)
+    internal static unsafe void AssignShape(TopoDS_Shape* target, TopoDS_Shape* source)
     {
         AssignHandleAddress(target, *(long*)source);
         AssignHandleAddress((long*)target + 1, *((long*)source + 1));
         *(int*)((long*)target + 2) = *(int*)((long*)source + 2);
     }
 
-    internal static unsafe void enq(TopoDS_Shape* target, TopoDS_Shape* source)
-    {
-        jqk(target, source);
-    }
-
-    internal static unsafe void jqb(TopoDS_Shape* target, TopoDS_Shape* source)
-    {
-        jqk(target, source);
-    }
-
     /// <summary>
     /// IsSame: the same TShape and the same Location.
     /// </summary>
-    internal static unsafe bool fum(TopoDS_Shape* shape1, TopoDS_Shape* shape2)
+    internal static unsafe bool IsSame(TopoDS_Shape* shape1, TopoDS_Shape* shape2)
     {
         bool result = *(long*)shape1 == *(long*)shape2 && *((long*)shape1 + 1) == *((long*)shape2 + 1);
         return result;
@@ -453,69 +443,69 @@ internal partial class Module1
     /// <summary>
     /// A hash of the TShape and Location addresses in 1..upper.
     /// </summary>
-    internal static unsafe int hqs(TopoDS_Shape* shape, int upper)
+    internal static unsafe int HashCode(TopoDS_Shape* shape, int upper)
     {
         ulong hash = (ulong)*(long*)shape * 31UL + (ulong)*((long*)shape + 1);
         int result = (int)(hash % (ulong)upper) + 1;
         return result;
     }
 
-    internal static unsafe void fid(gp_XYZ* coord, double x)
+    internal static unsafe void SetX(gp_XYZ* coord, double x)
     {
         ((double*)coord)[0] = x;
     }
 
-    internal static unsafe void fie(gp_XYZ* coord, double y)
+    internal static unsafe void SetY(gp_XYZ* coord, double y)
     {
         ((double*)coord)[1] = y;
     }
 
-    internal static unsafe void fif(gp_XYZ* coord, double z)
+    internal static unsafe void SetZ(gp_XYZ* coord, double z)
     {
         ((double*)coord)[2] = z;
     }
 
-    internal static unsafe double fig(gp_XYZ* coord)
+    internal static unsafe double X(gp_XYZ* coord)
     {
         double result = ((double*)coord)[0];
         return result;
     }
 
-    internal static unsafe double fih(gp_XYZ* coord)
+    internal static unsafe double Y(gp_XYZ* coord)
     {
         double result = ((double*)coord)[1];
         return result;
     }
 
-    internal static unsafe double fii(gp_XYZ* coord)
+    internal static unsafe double Z(gp_XYZ* coord)
     {
         double result = ((double*)coord)[2];
         return result;
     }
 
-    internal static unsafe void fpu(gp_XY* coord, double x)
+    internal static unsafe void SetX(gp_XY* coord, double x)
     {
         ((double*)coord)[0] = x;
     }
 
-    internal static unsafe void fpv(gp_XY* coord, double y)
+    internal static unsafe void SetY(gp_XY* coord, double y)
     {
         ((double*)coord)[1] = y;
     }
 
-    internal static unsafe void ehp(gp_XY* coord, double x, double y)
+    internal static unsafe void SetCoord(gp_XY* coord, double x, double y)
     {
-        fpu(coord, x);
-        fpv(coord, y);
+        SetX(coord, x);
+        SetY(coord, y);
     }
 
-    internal static unsafe double fqe(gp_Vec2d* vector)
+    internal static unsafe double X(gp_Vec2d* vector)
     {
         double result = ((double*)vector)[0];
         return result;
     }
 
-    internal static unsafe double fqf(gp_Vec2d* vector)
+    internal static unsafe double Y(gp_Vec2d* vector)
     {
         double result = ((double*)vector)[1];
         return result;
@@ -524,7 +514,7 @@ internal partial class Module1
     /// <summary>
     /// The axis takes the location, then the direction.
     /// </summary>
-    internal static unsafe void fqb(gp_Ax2d* axis, gp_Pnt2d* location, gp_Dir2d* direction)
+    internal static unsafe void InitAxis(gp_Ax2d* axis, gp_Pnt2d* location, gp_Dir2d* direction)
     {
         *(gp_Pnt2d*)axis = *location;
         *(gp_Dir2d*)((byte*)axis + 16) = *direction;
@@ -533,7 +523,7 @@ internal partial class Module1
     /// <summary>
     /// The axis's location, its first member.
     /// </summary>
-    internal static unsafe gp_Pnt* fjn(gp_Ax1* axis)
+    internal static unsafe gp_Pnt* Location(gp_Ax1* axis)
     {
         gp_Pnt* result = (gp_Pnt*)axis;
         return result;
@@ -542,7 +532,7 @@ internal partial class Module1
     /// <summary>
     /// Reversed: result is the vector with each coordinate negated.
     /// </summary>
-    internal static unsafe void hav(gp_Vec* vector, gp_Vec* result)
+    internal static unsafe void Reversed(gp_Vec* vector, gp_Vec* result)
     {
         for (int i = 0; i < 3; i++)
         {
@@ -550,15 +540,15 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void gvm(gp_Dir* direction, gp_Dir* result)
+    internal static unsafe void Reversed(gp_Dir* direction, gp_Dir* result)
     {
-        hav((gp_Vec*)direction, (gp_Vec*)result);
+        Reversed((gp_Vec*)direction, (gp_Vec*)result);
     }
 
     /// <summary>
     /// Crossed: result is the vector crossed with other.
     /// </summary>
-    internal static unsafe void gpv(gp_Vec* vector, gp_Vec* result, gp_Vec* other)
+    internal static unsafe void Crossed(gp_Vec* vector, gp_Vec* result, gp_Vec* other)
     {
         double* a = (double*)vector;
         double* b = (double*)other;
@@ -574,7 +564,7 @@ internal partial class Module1
     /// Multiplied: result is the transformation composed with T, T applied first. A
     /// transformation is its 3x3 matrix row by row, then its translation.
     /// </summary>
-    internal static unsafe void gvo(gp_Trsf* transformation, gp_Trsf* result, gp_Trsf* T)
+    internal static unsafe void Multiplied(gp_Trsf* transformation, gp_Trsf* result, gp_Trsf* T)
     {
         double* a = (double*)transformation;
         double* b = (double*)T;
@@ -593,7 +583,7 @@ internal partial class Module1
     /// <summary>
     /// The iterator starts at the list's first node, with no previous node.
     /// </summary>
-    internal static unsafe void haw(NCollection_BaseList.Iterator* iterator, NCollection_BaseList* theList)
+    internal static unsafe void Init(NCollection_BaseList.Iterator* iterator, NCollection_BaseList* theList)
     {
         *(long*)iterator = *(long*)theList;
         *((long*)iterator + 1) = 0L;
@@ -602,7 +592,7 @@ internal partial class Module1
     /// <summary>
     /// The shape that follows the node's next pointer.
     /// </summary>
-    internal static unsafe TopoDS_Shape* eyb(long node)
+    internal static unsafe TopoDS_Shape* NodeValue(long node)
     {
         TopoDS_Shape* result = (TopoDS_Shape*)(node + 8L);
         return result;
@@ -611,7 +601,7 @@ internal partial class Module1
     /// <summary>
     /// The key at that index of an indexed map; index 1 is the first.
     /// </summary>
-    internal static unsafe TopoDS_Shape* hfc(zd* map, int index)
+    internal static unsafe TopoDS_Shape* FindKey(zd* map, int index)
     {
         TopoDS_Shape* result = (TopoDS_Shape*)(*(long*)map) + (index - 1);
         return result;
@@ -620,7 +610,7 @@ internal partial class Module1
     /// <summary>
     /// The item at that index of a sequence; index 1 is the first.
     /// </summary>
-    internal static unsafe TopoDS_Shape* hfg(fy* sequence, int index)
+    internal static unsafe TopoDS_Shape* Value(fy* sequence, int index)
     {
         TopoDS_Shape* result = (TopoDS_Shape*)(*(long*)sequence) + (index - 1);
         return result;
@@ -630,7 +620,7 @@ internal partial class Module1
     /// Appends a copy of the shape, whose handles gain a count; a full items block is replaced
     /// by one twice as large. The copy is taken first, as the shape may lie in the old block.
     /// </summary>
-    internal static unsafe void fxq(fy* sequence, TopoDS_Shape* item)
+    internal static unsafe void Append(fy* sequence, TopoDS_Shape* item)
     {
         TopoDS_Shape value = *item;
         int* length = (int*)((long*)sequence + 1);
@@ -638,14 +628,14 @@ internal partial class Module1
         if (*length == *capacity)
         {
             int larger = *capacity == 0 ? 4 : *capacity * 2;
-            void* items = hlr((ulong)larger * 24UL);
+            void* items = AllocateBlock((ulong)larger * 24UL);
             Buffer.MemoryCopy(*(void**)sequence, items, larger * 24L, *length * 24L);
-            hls(*(void**)sequence);
+            FreeBlock(*(void**)sequence);
             *(long*)sequence = (long)items;
             *capacity = larger;
         }
         (*length)++;
-        TopoDS_Shape* slot = hfg(sequence, *length);
+        TopoDS_Shape* slot = Value(sequence, *length);
         *slot = value;
         BeginHandle(slot);
         BeginHandle((long*)slot + 1);
@@ -654,7 +644,7 @@ internal partial class Module1
     /// <summary>
     /// The address of the vector's last slot.
     /// </summary>
-    internal static unsafe void* hdz(std.ze* vector)
+    internal static unsafe void* LastSlot(std.ze* vector)
     {
         void* result = (long*)vector + 1;
         return result;
@@ -663,7 +653,7 @@ internal partial class Module1
     /// <summary>
     /// The address of the vector's first slot.
     /// </summary>
-    internal static unsafe void* hea(std.ze* vector)
+    internal static unsafe void* FirstSlot(std.ze* vector)
     {
         void* result = vector;
         return result;
@@ -672,13 +662,13 @@ internal partial class Module1
     /// <summary>
     /// The element at that index, counted from the array's lower bound.
     /// </summary>
-    internal static unsafe Bnd_Box* gon(qu* array, int index)
+    internal static unsafe Bnd_Box* Value(qu* array, int index)
     {
         Bnd_Box* result = (Bnd_Box*)(*((long*)array + 1)) + (index - *(int*)array);
         return result;
     }
 
-    internal static unsafe Poly_Triangle* gqr(xt* array, int index)
+    internal static unsafe Poly_Triangle* Value(xt* array, int index)
     {
         Poly_Triangle* result = (Poly_Triangle*)(*((long*)array + 1)) + (index - *(int*)array);
         return result;
@@ -687,37 +677,37 @@ internal partial class Module1
     /// <summary>
     /// Array assignment: the target takes the other's bounds and data.
     /// </summary>
-    internal static unsafe td* ggg(td* target, td* other)
+    internal static unsafe td* AssignArray(td* target, td* other)
     {
         *target = *other;
         return target;
     }
 
-    internal static unsafe tq* ggj(tq* target, tq* other)
+    internal static unsafe tq* AssignArray(tq* target, tq* other)
     {
         *target = *other;
         return target;
     }
 
-    internal static unsafe yg* hfk(yg* target, yg* other)
+    internal static unsafe yg* AssignArray(yg* target, yg* other)
     {
         *target = *other;
         return target;
     }
 
-    internal static unsafe tg* ggh(tg* target, tg* other)
+    internal static unsafe tg* AssignArray(tg* target, tg* other)
     {
         *target = *other;
         return target;
     }
 
-    internal static unsafe ty* ggn(ty* target, ty* other)
+    internal static unsafe ty* AssignArray(ty* target, ty* other)
     {
         *target = *other;
         return target;
     }
 
-    internal static unsafe vf* gli(vf* target, vf* other)
+    internal static unsafe vf* AssignArray(vf* target, vf* other)
     {
         *target = *other;
         return target;
@@ -732,37 +722,37 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe int ggq(tg* array)
+    internal static unsafe int RowCount(tg* array)
     {
         int result = BoundsCount(array, 0);
         return result;
     }
 
-    internal static unsafe int ggp(tg* array)
+    internal static unsafe int ColumnCount(tg* array)
     {
         int result = BoundsCount(array, 2);
         return result;
     }
 
-    internal static unsafe int ggt(ty* array)
+    internal static unsafe int RowCount(ty* array)
     {
         int result = BoundsCount(array, 0);
         return result;
     }
 
-    internal static unsafe int ggs(ty* array)
+    internal static unsafe int ColumnCount(ty* array)
     {
         int result = BoundsCount(array, 2);
         return result;
     }
 
-    internal static unsafe int glu(vf* array)
+    internal static unsafe int RowCount(vf* array)
     {
         int result = BoundsCount(array, 0);
         return result;
     }
 
-    internal static unsafe int glt(vf* array)
+    internal static unsafe int ColumnCount(vf* array)
     {
         int result = BoundsCount(array, 2);
         return result;
@@ -777,13 +767,13 @@ internal partial class Module1
     /// The type descriptor handle of shape sequences, made on first use; the handle holds one
     /// count for as long as the process runs.
     /// </summary>
-    internal static unsafe opencascade.eo* gud()
+    internal static unsafe opencascade.eo* ShapeSequenceType()
     {
         if (sequenceType == null)
         {
-            opencascade.eo* handle = (opencascade.eo*)hlr(8UL);
-            *(long*)handle = (long)hlr(8UL);
-            hmq(*(long*)handle);
+            opencascade.eo* handle = (opencascade.eo*)AllocateBlock(8UL);
+            *(long*)handle = (long)AllocateBlock(8UL);
+            IncrementRefCounter(*(long*)handle);
             sequenceType = handle;
         }
         opencascade.eo* result = sequenceType;
@@ -793,13 +783,13 @@ internal partial class Module1
     /// <summary>
     /// The maker's result handle, its first member.
     /// </summary>
-    internal static unsafe opencascade.rk* hon(GC_MakeEllipse* maker)
+    internal static unsafe opencascade.rk* Value(GC_MakeEllipse* maker)
     {
         opencascade.rk* result = (opencascade.rk*)maker;
         return result;
     }
 
-    internal static unsafe opencascade.ri* hxn(GC_MakeSegment* maker)
+    internal static unsafe opencascade.ri* Value(GC_MakeSegment* maker)
     {
         opencascade.ri* result = (opencascade.ri*)maker;
         return result;
@@ -808,7 +798,7 @@ internal partial class Module1
     /// <summary>
     /// The address of the string's buffer, which holds the heap pointer once it is large.
     /// </summary>
-    internal static unsafe void* fbi(std.km* value)
+    internal static unsafe void* BufferAddress(std.km* value)
     {
         void* result = value;
         return result;
@@ -817,7 +807,7 @@ internal partial class Module1
     /// <summary>
     /// The address of the string's size.
     /// </summary>
-    internal static unsafe void* jqp(std.km* value)
+    internal static unsafe void* SizeAddress(std.km* value)
     {
         void* result = (byte*)value + 16;
         return result;
@@ -826,15 +816,9 @@ internal partial class Module1
     /// <summary>
     /// The address of the string's capacity.
     /// </summary>
-    internal static unsafe void* fbh(std.km* value)
+    internal static unsafe void* CapacityAddress(std.km* value)
     {
         void* result = (byte*)value + 24;
-        return result;
-    }
-
-    internal static unsafe void* ezd(std.km* value)
-    {
-        void* result = jqp(value);
         return result;
     }
 
@@ -842,13 +826,13 @@ internal partial class Module1
     /// The characters: the buffer while the string is small (capacity under 16), else the heap
     /// block.
     /// </summary>
-    internal static unsafe sbyte* ezg(std.km* value)
+    internal static unsafe sbyte* Characters(std.km* value)
     {
-        sbyte* result = *(ulong*)fbh(value) < 16UL ? (sbyte*)value : *(sbyte**)value;
+        sbyte* result = *(ulong*)CapacityAddress(value) < 16UL ? (sbyte*)value : *(sbyte**)value;
         return result;
     }
 
-    internal static unsafe void ees(sbyte* destination, sbyte* source, ulong count)
+    internal static unsafe void CopyChars(sbyte* destination, sbyte* source, ulong count)
     {
         Buffer.MemoryCopy(source, destination, count, count);
     }
@@ -856,18 +840,18 @@ internal partial class Module1
     /// <summary>
     /// The string's allocator, which keeps no state: its address is the string's.
     /// </summary>
-    internal static unsafe void* jqq(std.km* value)
+    internal static unsafe void* Allocator(std.km* value)
     {
         void* result = value;
         return result;
     }
 
-    internal static unsafe sbyte** ffg(sbyte** pointer)
+    internal static unsafe sbyte** AddressOf(sbyte** pointer)
     {
         return pointer;
     }
 
-    internal static unsafe void ffj(void* allocator, sbyte** destination, sbyte** source)
+    internal static unsafe void ConstructPointer(void* allocator, sbyte** destination, sbyte** source)
     {
         *destination = *source;
     }
@@ -876,22 +860,22 @@ internal partial class Module1
     /// Makes the string small again: when built and large, its heap block is freed first; then
     /// capacity 15, size newSize and the terminator.
     /// </summary>
-    internal static unsafe void ezj(std.ee* value, bool built, ulong newSize)
+    internal static unsafe void ResetToSmall(std.ee* value, bool built, ulong newSize)
     {
         std.km* view = (std.km*)value;
-        if (built && *(ulong*)fbh(view) >= 16UL)
+        if (built && *(ulong*)CapacityAddress(view) >= 16UL)
         {
-            delete(*(void**)value, *(ulong*)fbh(view) + 1UL);
+            delete(*(void**)value, *(ulong*)CapacityAddress(view) + 1UL);
         }
-        *(ulong*)fbh(view) = 15UL;
-        *(ulong*)jqp(view) = newSize;
+        *(ulong*)CapacityAddress(view) = 15UL;
+        *(ulong*)SizeAddress(view) = newSize;
         ((sbyte*)value)[newSize] = 0;
     }
 
     /// <summary>
     /// The string value zeroed.
     /// </summary>
-    internal static unsafe void ffv(std.kv* value)
+    internal static unsafe void ClearString(std.kv* value)
     {
         NativeMemory.Clear(value, 32);
     }
