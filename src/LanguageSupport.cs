@@ -7,18 +7,18 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// Holds the raw value of the GCHandle whose target is the stage message, read as *(long*).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 8)]
-    internal struct aah
+    internal struct gcroot
     {
     }
 
     /// <summary>
-    /// Begins with its aah root, so Module1 casts a LanguageSupport* to aah*.
+    /// Begins with its gcroot root, so Module1 casts a LanguageSupport* to gcroot*.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct LanguageSupport

@@ -3,7 +3,7 @@
  * allocate and free raw memory through AllocateBlock and FreeBlock, and copy reference-counted handles. Per-type
  * destructors run a cleanup call and then release storage according to flag bits. The second half
  * runs module startup and shutdown. A GCHandle-backed root string records which startup stage is
- * running, so a failure message can name it, and the counter eao tracks live module instances. A
+ * running, so a failure message can name it, and the counter instanceCount tracks live module instances. A
  * reference-counted lock object is taken before the exit lists are set up.
  * ConstructLanguageSupport must run before InitializeLanguageSupport and any root-string call, and
  * DestroyLanguageSupport must run last.
@@ -16,7 +16,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using System.Security.Permissions;
 using System.Threading;
-using b;
+using CrtImplementationDetails;
 
 internal partial class Module1
 {
@@ -881,75 +881,75 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// True when hiq() holds and ean is still false, or when hir() holds, eat is false and the
-    /// native startup state is 0. UninitializeDefaultDomain clears ean and eat, so after it runs
+    /// True when HasNativeState() holds and nativeInitialized is still false, or when HasPerProcessState() holds, perProcessInitialized is false and the
+    /// native startup state is 0. UninitializeDefaultDomain clears nativeInitialized and perProcessInitialized, so after it runs
     /// this can report true again.
     /// </summary>
     [SecuritySafeCritical]
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNativeInitializationNeeded()
     {
-        return hiq() && !ean || hir() && !eat && (int)__scrt_current_native_startup_state == 0;
+        return HasNativeState() && !nativeInitialized || HasPerProcessState() && !perProcessInitialized && (int)__scrt_current_native_startup_state == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsInitialized()
     {
-        bool result = eal;
+        bool result = startupFinished;
         return result;
     }
 
     /// <summary>
-    /// Clearing eap makes OnDomainUnload skip all of its work.
+    /// Clearing initializedFlag makes OnDomainUnload skip all of its work.
     /// </summary>
     internal static void ResetInitializedFlag()
     {
-        eap = 0;
+        initializedFlag = 0;
     }
 
     /// <summary>
-    /// Clearing eag lets the next OnDomainUnload pass its Interlocked.Exchange gate again, because
-    /// that gate opens only when eag was 0.
+    /// Clearing uninitializedFlag lets the next OnDomainUnload pass its Interlocked.Exchange gate again, because
+    /// that gate opens only when uninitializedFlag was 0.
     /// </summary>
     internal static void ResetUninitializedFlag()
     {
-        eag = 0;
+        uninitializedFlag = 0;
     }
 
     internal static void ResetStartupFlag()
     {
-        ear = false;
+        startupFlag = false;
     }
 
     internal static void ResetFirstProgress()
     {
-        eas = 0;
+        firstProgress = 0;
     }
 
     internal static void ResetSecondProgress()
     {
-        eai = 0;
+        secondProgress = 0;
     }
 
     internal static void ResetThirdProgress()
     {
-        eau = 0;
+        thirdProgress = 0;
     }
 
     internal static void ResetFourthProgress()
     {
-        eak = 0;
+        fourthProgress = 0;
     }
 
     /// <summary>
-    /// The root string is set before hiu runs, so if hiu throws, a handler that reads
+    /// The root string is set before InitializeNative runs, so if InitializeNative throws, a handler that reads
     /// GetRootString, as InitializeLanguageSupport does, reports this stage's message.
     /// </summary>
     [SecuritySafeCritical]
     internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* languageSupport)
     {
-        SetRootString((aah*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        hiu();
+        SetRootString((gcroot*)languageSupport, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        InitializeNative();
     }
 
     /// <summary>
@@ -961,7 +961,7 @@ internal partial class Module1
     internal unsafe static void InitializeUninitializer(LanguageSupport* languageSupport)
     {
         EventHandler eventHandler = null;
-        SetRootString((aah*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
+        SetRootString((gcroot*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
         eventHandler = OnDomainUnload;
         RegisterUninitializeHandler(eventHandler);
     }
@@ -973,51 +973,51 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Runs _exit_callback and clears ean. Only when eaq is set does it also run _cexit, reset the
-    /// native startup state to 0 and clear eaq, so that part runs at most once until eaq is set
-    /// again. eat is cleared last. A debug-build assertion requires the default domain.
+    /// Runs _exit_callback and clears nativeInitialized. Only when cexitOwed is set does it also run _cexit, reset the
+    /// native startup state to 0 and clear cexitOwed, so that part runs at most once until cexitOwed is set
+    /// again. perProcessInitialized is cleared last. A debug-build assertion requires the default domain.
     /// </summary>
     [SecurityCritical]
     internal unsafe static int UninitializeDefaultDomain(void* cookie)
     {
         Debug.Assert(AppDomain.CurrentDomain.IsDefaultAppDomain(), "This function must be called in the default domain");
         _exit_callback();
-        ean = false;
-        if (eaq)
+        nativeInitialized = false;
+        if (cexitOwed)
         {
             _cexit();
             __scrt_current_native_startup_state = 0;
-            eaq = false;
+            cexitOwed = false;
         }
-        eat = false;
+        perProcessInitialized = false;
         return 0;
     }
 
     /// <summary>
-    /// Works only when eap is nonzero. The Interlocked.Exchange on eag lets exactly one call
-    /// through until ResetUninitializedFlag clears it. That call takes one count off eao before the
-    /// app exit callback runs, so the zero test reflects its own decrement. hjl runs only when the
-    /// count reached zero: with eao at 1 the decrement gives 0 and hjl runs, while at 2 it gives 1
-    /// and hjl is skipped.
+    /// Works only when initializedFlag is nonzero. The Interlocked.Exchange on uninitializedFlag lets exactly one call
+    /// through until ResetUninitializedFlag clears it. That call takes one count off instanceCount before the
+    /// app exit callback runs, so the zero test reflects its own decrement. UninitializeInDefaultDomain runs only when the
+    /// count reached zero: with instanceCount at 1 the decrement gives 0 and UninitializeInDefaultDomain runs, while at 2 it gives 1
+    /// and UninitializeInDefaultDomain is skipped.
     /// </summary>
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [PrePrepareMethod]
     [SecurityCritical]
     internal static void OnDomainUnload(object sender, EventArgs args)
     {
-        if (!(eap == 0) && Interlocked.Exchange(ref eag, 1) == 0)
+        if (!(initializedFlag == 0) && Interlocked.Exchange(ref uninitializedFlag, 1) == 0)
         {
-            bool flag = Interlocked.Decrement(ref eao) == 0;
+            bool flag = Interlocked.Decrement(ref instanceCount) == 0;
             RunAppExitCallback();
             if (flag)
             {
-                hjl();
+                UninitializeInDefaultDomain();
             }
         }
     }
 
     /// <summary>
-    /// Repeats OnDomainUnload's counting without the eap and eag gate, undoing the eao increment
+    /// Repeats OnDomainUnload's counting without the initializedFlag and uninitializedFlag gate, undoing the instanceCount increment
     /// that InitializeLanguageSupport made. A failure during cleanup is rethrown as
     /// ModuleLoadExceptionHandlerException carrying both the original and the cleanup exception.
     /// </summary>
@@ -1029,11 +1029,11 @@ internal partial class Module1
         Exception ex = null;
         try
         {
-            bool flag = Interlocked.Decrement(ref eao) == 0;
+            bool flag = Interlocked.Decrement(ref instanceCount) == 0;
             RunAppExitCallback();
             if (flag)
             {
-                hjl();
+                UninitializeInDefaultDomain();
             }
         }
         catch (Exception ex3)
@@ -1054,18 +1054,18 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* languageSupport)
     {
-        AllocateRoot((aah*)languageSupport);
+        AllocateRoot((gcroot*)languageSupport);
         return languageSupport;
     }
 
     [SecurityCritical]
     internal unsafe static void DestroyLanguageSupport(LanguageSupport* languageSupport)
     {
-        FreeRoot((aah*)languageSupport);
+        FreeRoot((gcroot*)languageSupport);
     }
 
     /// <summary>
-    /// Sets the generic failure message, counts this instance in eao, then runs hji. On any throw,
+    /// Sets the generic failure message, counts this instance in instanceCount, then runs RunStartupStages. On any throw,
     /// cleanup runs only if the increment happened. A ModuleLoadException is then raised with
     /// whatever message the root holds at that moment, which later stages may have replaced with a
     /// more specific one.
@@ -1081,20 +1081,20 @@ internal partial class Module1
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetRootString((aah*)languageSupport, "The C++ module failed to load.\n");
+            SetRootString((gcroot*)languageSupport, "The C++ module failed to load.\n");
             // The increment and the flag assignment sit in the finally block of an empty try
             // inside a constrained region, so they complete together. The flag then tells the
-            // catch blocks whether eao has to be decremented.
+            // catch blocks whether instanceCount has to be decremented.
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
             }
             finally
             {
-                Interlocked.Increment(ref eao);
+                Interlocked.Increment(ref instanceCount);
                 flag = true;
             }
-            hji(languageSupport);
+            RunStartupStages(languageSupport);
         }
         catch (Exception ex3)
         {
@@ -1103,7 +1103,7 @@ internal partial class Module1
             {
                 CleanupAfterFailure(languageSupport, ex);
             }
-            ThrowModuleLoadException(GetRootString((aah*)languageSupport), ex);
+            ThrowModuleLoadException(GetRootString((gcroot*)languageSupport), ex);
         }
         catch
         {
@@ -1111,7 +1111,7 @@ internal partial class Module1
             {
                 CleanupAfterFailure(languageSupport, null);
             }
-            ThrowModuleLoadException(GetRootString((aah*)languageSupport), null);
+            ThrowModuleLoadException(GetRootString((gcroot*)languageSupport), null);
         }
     }
 
@@ -1120,7 +1120,7 @@ internal partial class Module1
     /// Target yields the stored string, or null if nothing has been set since AllocateRoot.
     /// </summary>
     [SecuritySafeCritical]
-    internal unsafe static string GetRootString(aah* root)
+    internal unsafe static string GetRootString(gcroot* root)
     {
         IntPtr intPtr = new IntPtr((void*)(*(long*)root));
         GCHandle gchandle = (GCHandle)intPtr;
@@ -1133,7 +1133,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static aah* SetRootString(aah* root, string value)
+    internal unsafe static gcroot* SetRootString(gcroot* root, string value)
     {
         IntPtr intPtr = new IntPtr((void*)(*(long*)root));
         GCHandle gchandle = (GCHandle)intPtr;
@@ -1148,7 +1148,7 @@ internal partial class Module1
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void FreeRoot(aah* root)
+    internal unsafe static void FreeRoot(gcroot* root)
     {
         IntPtr intPtr = new IntPtr((void*)(*(long*)root));
         GCHandle gchandle = (GCHandle)intPtr;
@@ -1162,7 +1162,7 @@ internal partial class Module1
     /// </summary>
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal unsafe static aah* AllocateRoot(aah* root)
+    internal unsafe static gcroot* AllocateRoot(gcroot* root)
     {
         IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
         *(long*)root = (long)intPtr.ToPointer();
@@ -1197,7 +1197,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// ecz holds a GCHandle as a raw value. When it is nonzero, it is converted back and returned
+    /// lockHandle holds a GCHandle as a raw value. When it is nonzero, it is converted back and returned
     /// boxed; when it is zero, null is returned.
     /// </summary>
     [SecurityCritical]
@@ -1205,9 +1205,9 @@ internal partial class Module1
     internal unsafe static ValueType GetLockHandle()
     {
         ValueType result;
-        if (ecz != 0L)
+        if (lockHandle != 0L)
         {
-            IntPtr intPtr = new IntPtr((void*)ecz);
+            IntPtr intPtr = new IntPtr((void*)lockHandle);
             result = (ValueType)GCHandle.FromIntPtr(intPtr);
         }
         else
@@ -1218,14 +1218,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// ecz is zeroed before hjy receives the new object.
+    /// lockHandle is zeroed before SetLockHandle receives the new object.
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
     internal unsafe static void SetLockObject(object value)
     {
-        ecz = 0L;
-        hjy(value);
+        lockHandle = 0L;
+        SetLockHandle(value);
     }
 
     [DebuggerStepThrough]
@@ -1233,14 +1233,14 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsLockInitialized()
     {
-        bool result = hjz() != null;
+        bool result = GetLockObject() != null;
         return result;
     }
 
     /// <summary>
-    /// The first caller creates the lock object and resets the count eda to 0 before the increment,
-    /// so eda is at least 1 after any call. For example, three calls starting with no lock leave
-    /// eda at 3.
+    /// The first caller creates the lock object and resets the count lockReferenceCount to 0 before the increment,
+    /// so lockReferenceCount is at least 1 after any call. For example, three calls starting with no lock leave
+    /// lockReferenceCount at 3.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
@@ -1249,44 +1249,44 @@ internal partial class Module1
         if (!IsLockInitialized())
         {
             SetLockObject(new object());
-            eda = 0;
+            lockReferenceCount = 0;
         }
-        eda++;
+        lockReferenceCount++;
     }
 
     /// <summary>
-    /// Each call undoes one AddLockReference. When eda falls to 0, hka runs. Debug builds assert
+    /// Each call undoes one AddLockReference. When lockReferenceCount falls to 0, FreeLockHandle runs. Debug builds assert
     /// that the count was positive and that the lock existed.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void RemoveLockReference()
     {
-        Debug.Assert(eda > 0, "Reference count must be greater than zero");
-        eda--;
-        if (eda == 0)
+        Debug.Assert(lockReferenceCount > 0, "Reference count must be greater than zero");
+        lockReferenceCount--;
+        if (lockReferenceCount == 0)
         {
             Debug.Assert(IsLockInitialized(), "Lock must be initialized");
-            hka();
+            FreeLockHandle();
         }
     }
 
     /// <summary>
-    /// Monitor.Enter on the object from hjz. Each call must be matched by ExitLock on the same
+    /// Monitor.Enter on the object from GetLockObject. Each call must be matched by ExitLock on the same
     /// thread. The lock must already exist; TryEnterLock checks this first.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void EnterLock()
     {
-        Monitor.Enter(hjz());
+        Monitor.Enter(GetLockObject());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitLock()
     {
-        Monitor.Exit(hjz());
+        Monitor.Exit(GetLockObject());
     }
 
     [SecurityCritical]
@@ -1318,7 +1318,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Adds one to eda and reports whether the lock now exists. Only ReleaseLock takes that
+    /// Adds one to lockReferenceCount and reports whether the lock now exists. Only ReleaseLock takes that
     /// reference back.
     /// </summary>
     [DebuggerStepThrough]
@@ -1340,7 +1340,7 @@ internal partial class Module1
 
     /// <summary>
     /// After a lock reference is taken, allocates 256 bytes and stores the same encoded pointer in
-    /// ecx and edb, giving an empty range. It records 32 entries as the capacity: 256 bytes divided
+    /// __onexitbegin_m and __onexitend_m, giving an empty range. It records 32 entries as the capacity: 256 bytes divided
     /// by 8-byte function pointers. Returns 1 on success and 0 if the lock could not be set up.
     /// </summary>
     [DebuggerStepThrough]
@@ -1353,9 +1353,9 @@ internal partial class Module1
         if (InitializeLock() == flag)
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
-            ecx = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-            edb = ecx;
-            ecy = 32UL;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32UL;
             result = 1;
         }
         return result;
@@ -1410,48 +1410,48 @@ internal partial class Module1
     }
 
     /// <summary>Live module instances: InitializeLanguageSupport adds one, an unload takes it back.</summary>
-    internal static int eao;
+    internal static int instanceCount;
 
     /// <summary>Nonzero once OnDomainUnload has run, until ResetUninitializedFlag.</summary>
-    internal static int eag;
+    internal static int uninitializedFlag;
 
-    /// <summary>Set to 1 by hji when start-up finished; OnDomainUnload works only while it is set.</summary>
-    internal static int eap;
+    /// <summary>Set to 1 by RunStartupStages when start-up finished; OnDomainUnload works only while it is set.</summary>
+    internal static int initializedFlag;
 
     /// <summary>True once start-up finished.</summary>
-    internal static bool eal;
+    internal static bool startupFinished;
 
     /// <summary>True while the process exit list is set up.</summary>
-    internal static bool ean;
+    internal static bool nativeInitialized;
 
     /// <summary>True while the per-process start-up is done.</summary>
-    internal static bool eat;
+    internal static bool perProcessInitialized;
 
-    /// <summary>True when hiu moved the native start-up state from 0, so _cexit is owed.</summary>
-    internal static bool eaq;
+    /// <summary>True when InitializeNative moved the native start-up state from 0, so _cexit is owed.</summary>
+    internal static bool cexitOwed;
 
-    internal static bool ear;
+    internal static bool startupFlag;
 
-    internal static int eas;
+    internal static int firstProgress;
 
-    internal static int eai;
+    internal static int secondProgress;
 
-    internal static int eau;
+    internal static int thirdProgress;
 
-    internal static int eak;
+    internal static int fourthProgress;
 
     /// <summary>References to the exit-list lock.</summary>
-    internal static int eda;
+    internal static int lockReferenceCount;
 
     /// <summary>Raw GCHandle value of the lock object; 0 when there is no lock.</summary>
-    internal static long ecz;
+    internal static long lockHandle;
 
     /// <summary>Encoded begin and end of the process exit list, and its capacity in entries.</summary>
-    internal static unsafe delegate*<void>* ecx;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
 
-    internal static unsafe delegate*<void>* edb;
+    internal static unsafe delegate*<void>* __onexitend_m;
 
-    internal static ulong ecy;
+    internal static ulong __exit_list_size;
 
     /// <summary>Encoded begin and end of the app-domain exit list, and its capacity in entries.</summary>
     internal static unsafe delegate*<void>* __onexitbegin_app_domain;
@@ -1488,10 +1488,10 @@ internal partial class Module1
     /// <summary>
     /// The start-up stages in order: the default domain's native start-up when it is needed, the
     /// app-domain exit list, the unload handler. Each stage that sets a message leaves it in the
-    /// root for InitializeLanguageSupport's handlers. eap and eal are set only when all ran.
+    /// root for InitializeLanguageSupport's handlers. initializedFlag and startupFinished are set only when all ran.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe void hji(LanguageSupport* languageSupport)
+    internal static unsafe void RunStartupStages(LanguageSupport* languageSupport)
     {
         if (IsNativeInitializationNeeded())
         {
@@ -1499,15 +1499,15 @@ internal partial class Module1
         }
         _initatexit_app_domain();
         InitializeUninitializer(languageSupport);
-        eap = 1;
-        eal = true;
+        initializedFlag = 1;
+        startupFinished = true;
     }
 
     /// <summary>
     /// This module has native state to set up in the default domain: its process exit list.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool hiq()
+    internal static bool HasNativeState()
     {
         bool result = true;
         return result;
@@ -1517,7 +1517,7 @@ internal partial class Module1
     /// This module has per-process state to set up: the same exit list.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool hir()
+    internal static bool HasPerProcessState()
     {
         bool result = true;
         return result;
@@ -1529,15 +1529,15 @@ internal partial class Module1
     /// UninitializeDefaultDomain owe a _cexit.
     /// </summary>
     [SecurityCritical]
-    internal static void hiu()
+    internal static void InitializeNative()
     {
         _initatexit_m();
-        ean = true;
-        eat = true;
+        nativeInitialized = true;
+        perProcessInitialized = true;
         if (__scrt_current_native_startup_state == 0)
         {
             __scrt_current_native_startup_state = 2;
-            eaq = true;
+            cexitOwed = true;
         }
     }
 
@@ -1545,25 +1545,25 @@ internal partial class Module1
     /// The default domain's uninitialization; this process has the one domain.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe void hjl()
+    internal static unsafe void UninitializeInDefaultDomain()
     {
         UninitializeDefaultDomain(null);
     }
 
     /// <summary>
-    /// Allocates a GCHandle for the lock object and stores its raw value in ecz.
+    /// Allocates a GCHandle for the lock object and stores its raw value in lockHandle.
     /// </summary>
     [SecurityCritical]
-    internal static void hjy(object value)
+    internal static void SetLockHandle(object value)
     {
-        ecz = (long)GCHandle.ToIntPtr(GCHandle.Alloc(value));
+        lockHandle = (long)GCHandle.ToIntPtr(GCHandle.Alloc(value));
     }
 
     /// <summary>
-    /// The lock object, or null when ecz holds no handle.
+    /// The lock object, or null when lockHandle holds no handle.
     /// </summary>
     [SecurityCritical]
-    internal static object hjz()
+    internal static object GetLockObject()
     {
         object result = null;
         ValueType handle = GetLockHandle();
@@ -1575,13 +1575,13 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Frees the lock object's handle and zeroes ecz.
+    /// Frees the lock object's handle and zeroes lockHandle.
     /// </summary>
     [SecurityCritical]
-    internal static void hka()
+    internal static void FreeLockHandle()
     {
         ((GCHandle)GetLockHandle()).Free();
-        ecz = 0L;
+        lockHandle = 0L;
     }
 
     /// <summary>
@@ -1590,7 +1590,7 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void _exit_callback()
     {
-        RunExitList(ref ecx, ref edb, ref ecy);
+        RunExitList(ref __onexitbegin_m, ref __onexitend_m, ref __exit_list_size);
     }
 
     /// <summary>

@@ -6,7 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
-using b;
+using CrtImplementationDetails;
 using Xunit;
 
 public unsafe class ModuleStartTests
@@ -39,9 +39,9 @@ public unsafe class ModuleStartTests
         try
         {
             Module1.InitializeDefaultAppDomain(&languageSupport);
-            Assert.Equal("The C++ module failed to load while attempting to initialize the default appdomain.\n", Module1.GetRootString((aah*)&languageSupport));
+            Assert.Equal("The C++ module failed to load while attempting to initialize the default appdomain.\n", Module1.GetRootString((gcroot*)&languageSupport));
             Module1.InitializeLanguageSupport(&languageSupport);
-            Assert.Equal("The C++ module failed to load during registration for the unload events.\n", Module1.GetRootString((aah*)&languageSupport));
+            Assert.Equal("The C++ module failed to load during registration for the unload events.\n", Module1.GetRootString((gcroot*)&languageSupport));
         }
         finally
         {
@@ -71,7 +71,7 @@ public unsafe class ModuleStartTests
         Module1.OnDomainUnload(null, EventArgs.Empty);
         AssertUnloaded();
         Module1.OnDomainUnload(null, EventArgs.Empty);
-        Assert.Equal(0, Module1.eao);
+        Assert.Equal(0, Module1.instanceCount);
         Restart();
     }
 
@@ -81,18 +81,18 @@ public unsafe class ModuleStartTests
         Module1.ResetInitializedFlag();
         Module1.OnDomainUnload(null, EventArgs.Empty);
         AssertStarted();
-        Module1.eap = 1;
+        Module1.initializedFlag = 1;
     }
 
     [Fact]
     public void UnloadOfOneOfTwoInstancesKeepsTheDefaultDomain()
     {
-        Module1.eao = 2;
+        Module1.instanceCount = 2;
         Module1.OnDomainUnload(null, EventArgs.Empty);
-        Assert.Equal(1, Module1.eao);
+        Assert.Equal(1, Module1.instanceCount);
         Assert.True(Module1.__onexitbegin_app_domain == null);
-        Assert.True(Module1.ecx != null);
-        Assert.Equal(1, Module1.eda);
+        Assert.True(Module1.__onexitbegin_m != null);
+        Assert.Equal(1, Module1.lockReferenceCount);
         Assert.False(Module1.IsNativeInitializationNeeded());
 
         Module1.ResetUninitializedFlag();
@@ -118,21 +118,21 @@ public unsafe class ModuleStartTests
         Assert.False(Module1.TryEnterLock());
         Assert.False(Module1.TryExitLock());
 
-        Module1.eda = 5;
+        Module1.lockReferenceCount = 5;
         Module1.AddLockReference();
-        Assert.Equal(1, Module1.eda);
+        Assert.Equal(1, Module1.lockReferenceCount);
         Assert.True(Module1.InitializeLock());
-        Assert.Equal(2, Module1.eda);
+        Assert.Equal(2, Module1.lockReferenceCount);
         Assert.True(Module1.TryEnterLock());
-        Assert.True(Monitor.IsEntered(Module1.hjz()));
+        Assert.True(Monitor.IsEntered(Module1.GetLockObject()));
         Assert.True(Module1.TryExitLock());
-        Assert.False(Monitor.IsEntered(Module1.hjz()));
+        Assert.False(Monitor.IsEntered(Module1.GetLockObject()));
 
         Module1.ReleaseLock();
         Assert.True(Module1.IsLockInitialized());
         Module1.RemoveLockReference();
-        Assert.Equal(0, Module1.eda);
-        Assert.Equal(0L, Module1.ecz);
+        Assert.Equal(0, Module1.lockReferenceCount);
+        Assert.Equal(0L, Module1.lockHandle);
         Restart();
     }
 
@@ -209,9 +209,9 @@ public unsafe class ModuleStartTests
 
     private static void AssertStarted()
     {
-        Assert.Equal(1, Module1.eao);
-        Assert.Equal(2, Module1.eda);
-        Assert.True(Module1.ecx != null);
+        Assert.Equal(1, Module1.instanceCount);
+        Assert.Equal(2, Module1.lockReferenceCount);
+        Assert.True(Module1.__onexitbegin_m != null);
         Assert.True(Module1.__onexitbegin_app_domain != null);
         Assert.True(Module1.IsInitialized());
         Assert.False(Module1.IsNativeInitializationNeeded());
@@ -219,11 +219,11 @@ public unsafe class ModuleStartTests
 
     private static void AssertUnloaded()
     {
-        Assert.Equal(0, Module1.eao);
-        Assert.True(Module1.ecx == null);
+        Assert.Equal(0, Module1.instanceCount);
+        Assert.True(Module1.__onexitbegin_m == null);
         Assert.True(Module1.__onexitbegin_app_domain == null);
-        Assert.Equal(0, Module1.eda);
-        Assert.Equal(0L, Module1.ecz);
+        Assert.Equal(0, Module1.lockReferenceCount);
+        Assert.Equal(0L, Module1.lockHandle);
         Assert.True(Module1.IsNativeInitializationNeeded());
     }
 }
