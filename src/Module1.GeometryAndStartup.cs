@@ -424,7 +424,7 @@ internal partial class Module1
         return target;
     }
 
-    internal static unsafe TopoDS_Shape* ShapeAt(zd* map, int theIndex)
+    internal static unsafe TopoDS_Shape* ShapeAt(TopTools_IndexedMapOfShape* map, int theIndex)
     {
         TopoDS_Shape* result = FindKey(map, theIndex);
         return result;
@@ -434,19 +434,19 @@ internal partial class Module1
     /// Reads the handle's first 8 bytes as the object address and casts it. An empty handle yields
     /// a null pointer.
     /// </summary>
-    internal static unsafe Geom_Circle* HandlePointer(opencascade.rl* handle)
+    internal static unsafe Geom_Circle* HandlePointer(opencascade.handle<Geom_Circle>* handle)
     {
         Geom_Circle* result = (Geom_Circle*)(*(long*)handle);
         return result;
     }
 
-    internal static unsafe Geom_Conic* HandlePointer(opencascade.rm* handle)
+    internal static unsafe Geom_Conic* HandlePointer(opencascade.handle<Geom_Conic>* handle)
     {
         Geom_Conic* result = (Geom_Conic*)(*(long*)handle);
         return result;
     }
 
-    internal static unsafe void Destroy(opencascade.rm* handle)
+    internal static unsafe void Destroy(opencascade.handle<Geom_Conic>* handle)
     {
         EndScope(handle);
     }
@@ -456,7 +456,7 @@ internal partial class Module1
         EndScope(handle);
     }
 
-    internal static unsafe TopoDS_Shape* ShapeAt(fy* sequence, int theIndex)
+    internal static unsafe TopoDS_Shape* ShapeAt(TopTools_SequenceOfShape* sequence, int theIndex)
     {
         TopoDS_Shape* result = Value(sequence, theIndex);
         return result;
@@ -473,13 +473,13 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe gp_VectorWithNullMagnitude* HandlePointer(opencascade.hu* handle)
+    internal static unsafe gp_VectorWithNullMagnitude* HandlePointer(opencascade.handle<gp_VectorWithNullMagnitude>* handle)
     {
         gp_VectorWithNullMagnitude* result = (gp_VectorWithNullMagnitude*)(*(long*)handle);
         return result;
     }
 
-    internal static unsafe void Destroy(opencascade.hu* handle)
+    internal static unsafe void Destroy(opencascade.handle<gp_VectorWithNullMagnitude>* handle)
     {
         EndScope(handle);
     }
@@ -488,7 +488,7 @@ internal partial class Module1
     /// Stores the raw pointer in the handle's first 8 bytes and then hands the handle to BeginScope. The
     /// pointer is stored even when it is null.
     /// </summary>
-    internal static unsafe opencascade.hu* InitHandle(opencascade.hu* handle, gp_VectorWithNullMagnitude* thePtr)
+    internal static unsafe opencascade.handle<gp_VectorWithNullMagnitude>* InitHandle(opencascade.handle<gp_VectorWithNullMagnitude>* handle, gp_VectorWithNullMagnitude* thePtr)
     {
         *(long*)handle = (long)thePtr;
         BeginScope(handle);
@@ -760,7 +760,7 @@ internal partial class Module1
     /// are not compared directly.
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool HandlesEqual(opencascade.eo* handle, opencascade.eo* theHandle)
+    internal static unsafe bool HandlesEqual(opencascade.handle<Standard_Type>* handle, opencascade.handle<Standard_Type>* theHandle)
     {
         bool result;
         if (HandlePointer(handle) == HandlePointer(theHandle))
@@ -784,14 +784,14 @@ internal partial class Module1
     /// Same store-then-call steps as the hu overload, with BeginScope as the follow-up call; the rm
     /// overload uses BeginScope.
     /// </summary>
-    internal static unsafe opencascade.rl* InitHandle(opencascade.rl* handle, Geom_Circle* thePtr)
+    internal static unsafe opencascade.handle<Geom_Circle>* InitHandle(opencascade.handle<Geom_Circle>* handle, Geom_Circle* thePtr)
     {
         *(long*)handle = (long)thePtr;
         BeginScope(handle);
         return handle;
     }
 
-    internal static unsafe opencascade.rm* InitHandle(opencascade.rm* handle, Geom_Conic* thePtr)
+    internal static unsafe opencascade.handle<Geom_Conic>* InitHandle(opencascade.handle<Geom_Conic>* handle, Geom_Conic* thePtr)
     {
         *(long*)handle = (long)thePtr;
         BeginScope(handle);

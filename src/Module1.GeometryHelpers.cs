@@ -285,48 +285,48 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe opencascade.bv* AsBaseHandle(opencascade.th* e)
+    internal static unsafe opencascade.handle<Geom_Surface>* AsBaseHandle(opencascade.th* e)
     {
-        opencascade.bv* f;
+        opencascade.handle<Geom_Surface>* f;
         // Reinterprets the th handle as a bv handle at the same address. There is no copy and no
         // call to IncrementRefCounter, so the result aliases e and is only valid while e is.
-        f = (opencascade.bv*)e;
+        f = (opencascade.handle<Geom_Surface>*)e;
         return f;
     }
 
-    internal static unsafe opencascade.bv* AsBaseHandle(opencascade.tv* e)
+    internal static unsafe opencascade.handle<Geom_Surface>* AsBaseHandle(opencascade.tv* e)
     {
-        opencascade.bv* f;
+        opencascade.handle<Geom_Surface>* f;
         // Same address reinterpretation, from tv to bv.
-        f = (opencascade.bv*)e;
+        f = (opencascade.handle<Geom_Surface>*)e;
         return f;
     }
 
-    internal static unsafe opencascade.bv* AsBaseHandle(opencascade.tn* e)
+    internal static unsafe opencascade.handle<Geom_Surface>* AsBaseHandle(opencascade.tn* e)
     {
-        opencascade.bv* f;
+        opencascade.handle<Geom_Surface>* f;
         // Same address reinterpretation, from tn to bv.
-        f = (opencascade.bv*)e;
+        f = (opencascade.handle<Geom_Surface>*)e;
         return f;
     }
 
-    internal static unsafe opencascade.bv* AsBaseHandle(opencascade.tk* e)
+    internal static unsafe opencascade.handle<Geom_Surface>* AsBaseHandle(opencascade.tk* e)
     {
-        opencascade.bv* f;
+        opencascade.handle<Geom_Surface>* f;
         // Same address reinterpretation, from tk to bv.
-        f = (opencascade.bv*)e;
+        f = (opencascade.handle<Geom_Surface>*)e;
         return f;
     }
 
-    internal static unsafe opencascade.bv* AsBaseHandle(opencascade.tr* e)
+    internal static unsafe opencascade.handle<Geom_Surface>* AsBaseHandle(opencascade.tr* e)
     {
-        opencascade.bv* f;
+        opencascade.handle<Geom_Surface>* f;
         // Same address reinterpretation, from tr to bv.
-        f = (opencascade.bv*)e;
+        f = (opencascade.handle<Geom_Surface>*)e;
         return f;
     }
 
-    internal static unsafe bool HandlesDiffer(opencascade.eo* e, opencascade.eo* theHandle)
+    internal static unsafe bool HandlesDiffer(opencascade.handle<Standard_Type>* e, opencascade.handle<Standard_Type>* theHandle)
     {
         // True when the two handles yield different type pointers through HandlePointer. Two empty handles
         // both read as zero and so count as equal, which gives false.
@@ -334,7 +334,7 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe Standard_Type* HandlePointer(opencascade.eo* e)
+    internal static unsafe Standard_Type* HandlePointer(opencascade.handle<Standard_Type>* e)
     {
         Standard_Type* result;
         // Takes the first eight bytes of the handle as the Standard_Type pointer. Nothing is
@@ -358,7 +358,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe TopoDS_Shape* IteratorValue(hp* e)
+    internal static unsafe TopoDS_Shape* IteratorValue(TopTools_ListIteratorOfListOfShape* e)
     {
         TopoDS_Shape* f;
         // Hands NodeValue the word stored at the start of the iterator and returns the shape pointer NodeValue
@@ -367,14 +367,14 @@ internal partial class Module1
         return f;
     }
 
-    internal static unsafe bool IteratorMore(hp* e)
+    internal static unsafe bool IteratorMore(TopTools_ListIteratorOfListOfShape* e)
     {
         // True while the iterator's first word is non-zero; a zero word gives false.
         bool result = *(long*)e != 0L;
         return result;
     }
 
-    internal static unsafe hp* InitIterator(hp* e, NCollection_BaseList* theList)
+    internal static unsafe TopTools_ListIteratorOfListOfShape* InitIterator(TopTools_ListIteratorOfListOfShape* e, NCollection_BaseList* theList)
     {
         // Runs InitIterator on the same memory viewed as an NCollection_BaseList.Iterator over
         // theList, then returns e for chaining.
@@ -497,7 +497,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe StdFail_NotDone* HandlePointer(opencascade.sf* e)
+    internal static unsafe StdFail_NotDone* HandlePointer(opencascade.handle<StdFail_NotDone>* e)
     {
         StdFail_NotDone* result;
         // Returns the raw pointer held in the handle, typed as StdFail_NotDone, with no count
@@ -506,24 +506,24 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void Destroy(opencascade.sf* e)
+    internal static unsafe void Destroy(opencascade.handle<StdFail_NotDone>* e)
     {
         // Forwards to EndScope.
         EndScope(e);
         return;
     }
 
-    internal static unsafe opencascade.sf* InitHandle(opencascade.sf* e, StdFail_NotDone* thePtr)
+    internal static unsafe opencascade.handle<StdFail_NotDone>* InitHandle(opencascade.handle<StdFail_NotDone>* e, StdFail_NotDone* thePtr)
     {
         *(long*)e = (long)thePtr;
         // The raw pointer is written first so that BeginScope sees the new value in e; reversing the two
         // steps would make BeginScope work on the old contents.
         BeginScope(e);
-        opencascade.sf* result = e;
+        opencascade.handle<StdFail_NotDone>* result = e;
         return result;
     }
 
-    internal static unsafe Geom2d_Line* HandlePointer(opencascade.sb* e)
+    internal static unsafe Geom2d_Line* HandlePointer(opencascade.handle<Geom2d_Line>* e)
     {
         Geom2d_Line* result;
         // Returns the stored word typed as a Geom2d_Line pointer.
@@ -628,7 +628,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe sbyte* CString(std.ee* e)
+    internal static unsafe sbyte* CString(std.basic_string* e)
     {
         sbyte* f;
         // Views the object as std.km and returns the character pointer that Characters gives.
@@ -735,7 +735,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe ulong StringSize(std.ee* e)
+    internal static unsafe ulong StringSize(std.basic_string* e)
     {
         // Reads the 64-bit value at the address SizeAddress returns and gives it back as unsigned.
         ulong result = (ulong)(*(long*)SizeAddress((std.km*)e));
@@ -824,16 +824,16 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe opencascade.sb* InitHandle(opencascade.sb* e, Geom2d_Line* thePtr)
+    internal static unsafe opencascade.handle<Geom2d_Line>* InitHandle(opencascade.handle<Geom2d_Line>* e, Geom2d_Line* thePtr)
     {
         *(long*)e = (long)thePtr;
         // Stores the raw pointer, then runs BeginScope on the updated handle.
         BeginScope(e);
-        opencascade.sb* result = e;
+        opencascade.handle<Geom2d_Line>* result = e;
         return result;
     }
 
-    internal static unsafe Geom2d_Curve* HandlePointer(opencascade.bt* e)
+    internal static unsafe Geom2d_Curve* HandlePointer(opencascade.handle<Geom2d_Curve>* e)
     {
         Geom2d_Curve* result;
         // Returns the stored word typed as a Geom2d_Curve pointer.
@@ -849,7 +849,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void MoveString(std.ee* e, std.ee* _Right)
+    internal static unsafe void MoveString(std.basic_string* e, std.basic_string* _Right)
     {
         // Moves _Right into e. When the value read through CapacityAddress on _Right is below 16, CopyChars copies
         // the bytes directly, using the value through SizeAddress plus one as the count; a count of 5
@@ -873,10 +873,10 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe std.ee* Move(std.ee* _Arg)
+    internal static unsafe std.basic_string* Move(std.basic_string* _Arg)
     {
         // Returns _Arg unchanged.
-        std.ee* result = _Arg;
+        std.basic_string* result = _Arg;
         return result;
     }
 
@@ -967,7 +967,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe XbimProgressIndicator* HandlePointer(opencascade.xs* e)
+    internal static unsafe XbimProgressIndicator* HandlePointer(opencascade.handle<XbimProgressIndicator>* e)
     {
         XbimProgressIndicator* result;
         // Returns the stored word typed as XbimProgressIndicator, with no count change.
@@ -975,24 +975,24 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void Destroy(opencascade.xs* e)
+    internal static unsafe void Destroy(opencascade.handle<XbimProgressIndicator>* e)
     {
         // Forwards to EndScope.
         EndScope(e);
         return;
     }
 
-    internal static unsafe opencascade.xs* InitHandle(opencascade.xs* e, XbimProgressIndicator* thePtr)
+    internal static unsafe opencascade.handle<XbimProgressIndicator>* InitHandle(opencascade.handle<XbimProgressIndicator>* e, XbimProgressIndicator* thePtr)
     {
         *(long*)e = (long)thePtr;
         // Stores the raw pointer, then AddReference passes it to IncrementRefCounter. A null thePtr is stored as zero and
         // IncrementRefCounter is not called.
         AddReference(e);
-        opencascade.xs* result = e;
+        opencascade.handle<XbimProgressIndicator>* result = e;
         return result;
     }
 
-    internal static unsafe Bnd_Box* ElementAt(qu* e, int theIndex)
+    internal static unsafe Bnd_Box* ElementAt(Bnd_Array1OfBox* e, int theIndex)
     {
         Bnd_Box* f;
         // Passes theIndex straight to Value; there is no range check here, so the index must already
@@ -1002,7 +1002,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void AddReference(opencascade.xs* e)
+    internal static unsafe void AddReference(opencascade.handle<XbimProgressIndicator>* e)
     {
         // Zero-guarded IncrementRefCounter call, used by InitHandle after the store.
         if (*(long*)e != 0L)
@@ -1012,7 +1012,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe opencascade.hi* AsBaseHandle(opencascade.xs* e)
+    internal static unsafe opencascade.hi* AsBaseHandle(opencascade.handle<XbimProgressIndicator>* e)
     {
         opencascade.hi* result;
         // Reinterprets the xs handle as hi at the same address.
@@ -1091,7 +1091,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe Poly_Triangulation* HandlePointer(opencascade.gu* e)
+    internal static unsafe Poly_Triangulation* HandlePointer(opencascade.handle<Poly_Triangulation>* e)
     {
         Poly_Triangulation* result;
         // Returns the stored word typed as Poly_Triangulation.
@@ -1099,14 +1099,14 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe bool IsNull(opencascade.gu* e)
+    internal static unsafe bool IsNull(opencascade.handle<Poly_Triangulation>* e)
     {
         // True only when no object is stored, the opposite sense to IteratorMore.
         bool result = *(long*)e == 0L;
         return result;
     }
 
-    internal static unsafe Poly_Triangle* ElementAt(xt* e, int theIndex)
+    internal static unsafe Poly_Triangle* ElementAt(Poly_Array1OfTriangle* e, int theIndex)
     {
         Poly_Triangle* f;
         // Passes theIndex to Value unchecked and returns the triangle pointer.
@@ -1196,25 +1196,25 @@ internal partial class Module1
 
     internal static unsafe void Append(TopTools_HSequenceOfShape* e, TopoDS_Shape* theItem)
     {
-        // Passes theItem to Append with the sequence viewed as fy.
-        Append((fy*)e, theItem);
+        // Passes theItem to Append with the sequence viewed as TopTools_SequenceOfShape.
+        Append((TopTools_SequenceOfShape*)e, theItem);
         return;
     }
 
-    internal static unsafe opencascade.eo* TypeDescriptor()
+    internal static unsafe opencascade.handle<Standard_Type>* TypeDescriptor()
     {
-        opencascade.eo* result;
+        opencascade.handle<Standard_Type>* result;
         // Delegates through the chain TypeInstance, then ShapeSequenceType.
         result = TypeInstance();
         return result;
     }
 
-    internal static unsafe opencascade.eo* DynamicType(TopTools_HSequenceOfShape* e)
+    internal static unsafe opencascade.handle<Standard_Type>* DynamicType(TopTools_HSequenceOfShape* e)
     {
-        opencascade.eo* f;
+        opencascade.handle<Standard_Type>* f;
         // Ignores e and returns TypeDescriptor(), so every sequence gets the same value.
         f = TypeDescriptor();
-        opencascade.eo* result = f;
+        opencascade.handle<Standard_Type>* result = f;
         return result;
     }
 
@@ -1261,7 +1261,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe TopTools_HSequenceOfShape* HandlePointer(opencascade.ff* e)
+    internal static unsafe TopTools_HSequenceOfShape* HandlePointer(opencascade.handle<TopTools_HSequenceOfShape>* e)
     {
         long l;
         // Subtracts 48 from a non-zero stored pointer to reach the sequence address, so 0x1030
@@ -1278,7 +1278,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void Destroy(opencascade.ff* e)
+    internal static unsafe void Destroy(opencascade.handle<TopTools_HSequenceOfShape>* e)
     {
         // Forwards to EndScope.
         EndScope(e);
@@ -1319,9 +1319,9 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe opencascade.eo* TypeInstance()
+    internal static unsafe opencascade.handle<Standard_Type>* TypeInstance()
     {
-        opencascade.eo* result;
+        opencascade.handle<Standard_Type>* result;
         // Returns whatever ShapeSequenceType yields.
         result = ShapeSequenceType();
         return result;
@@ -1593,19 +1593,19 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe void Destroy(opencascade.gj* e)
+    internal static unsafe void Destroy(opencascade.handle<TopoDS_TSolid>* e)
     {
         // Forwards to EndScope.
         EndScope(e);
         return;
     }
 
-    internal static unsafe opencascade.gj* InitHandle(opencascade.gj* e, TopoDS_TSolid* thePtr)
+    internal static unsafe opencascade.handle<TopoDS_TSolid>* InitHandle(opencascade.handle<TopoDS_TSolid>* e, TopoDS_TSolid* thePtr)
     {
         *(long*)e = (long)thePtr;
         // Stores the raw TopoDS_TSolid pointer, then runs BeginScope on the updated handle.
         BeginScope(e);
-        opencascade.gj* result = e;
+        opencascade.handle<TopoDS_TSolid>* result = e;
         return result;
     }
 
@@ -1616,12 +1616,12 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe opencascade.bv* InitHandle(opencascade.bv* e, Geom_Surface* thePtr)
+    internal static unsafe opencascade.handle<Geom_Surface>* InitHandle(opencascade.handle<Geom_Surface>* e, Geom_Surface* thePtr)
     {
         *(long*)e = (long)thePtr;
         // Stores the raw Geom_Surface pointer, then runs BeginScope on the updated handle.
         BeginScope(e);
-        opencascade.bv* result = e;
+        opencascade.handle<Geom_Surface>* result = e;
         return result;
     }
 
@@ -1642,7 +1642,7 @@ internal partial class Module1
         return;
     }
 
-    internal static unsafe opencascade.ht* AsBaseHandle(opencascade.gj* e)
+    internal static unsafe opencascade.ht* AsBaseHandle(opencascade.handle<TopoDS_TSolid>* e)
     {
         opencascade.ht* result;
         // Reinterprets the gj handle as ht at the same address.

@@ -96,7 +96,7 @@ internal partial class Module1
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void EndScope(opencascade.rm* handle)
+    internal static unsafe void EndScope(opencascade.handle<Geom_Conic>* handle)
     {
         ReleaseHandle(handle, 0L);
     }
@@ -106,7 +106,7 @@ internal partial class Module1
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void EndScope(opencascade.hu* handle)
+    internal static unsafe void EndScope(opencascade.handle<gp_VectorWithNullMagnitude>* handle)
     {
         ReleaseHandle(handle, 0L);
     }
@@ -126,7 +126,7 @@ internal partial class Module1
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void EndScope(opencascade.sf* handle)
+    internal static unsafe void EndScope(opencascade.handle<StdFail_NotDone>* handle)
     {
         ReleaseHandle(handle, 0L);
     }
@@ -141,7 +141,7 @@ internal partial class Module1
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void EndScope(opencascade.xs* handle)
+    internal static unsafe void EndScope(opencascade.handle<XbimProgressIndicator>* handle)
     {
         ReleaseHandle(handle, 0L);
     }
@@ -154,7 +154,7 @@ internal partial class Module1
     /// <summary>
     /// The handle of a shape sequence holds its counted part, 48 bytes into the object.
     /// </summary>
-    internal static unsafe void EndScope(opencascade.ff* handle)
+    internal static unsafe void EndScope(opencascade.handle<TopTools_HSequenceOfShape>* handle)
     {
         ReleaseHandle(handle, 48L);
     }
@@ -194,7 +194,7 @@ internal partial class Module1
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void EndScope(opencascade.gj* handle)
+    internal static unsafe void EndScope(opencascade.handle<TopoDS_TSolid>* handle)
     {
         ReleaseHandle(handle, 0L);
     }
@@ -209,37 +209,37 @@ internal partial class Module1
         ReleaseHandle(handle, 0L);
     }
 
-    internal static unsafe void BeginScope(opencascade.hu* handle)
+    internal static unsafe void BeginScope(opencascade.handle<gp_VectorWithNullMagnitude>* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void BeginScope(opencascade.rl* handle)
+    internal static unsafe void BeginScope(opencascade.handle<Geom_Circle>* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void BeginScope(opencascade.rm* handle)
+    internal static unsafe void BeginScope(opencascade.handle<Geom_Conic>* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void BeginScope(opencascade.sf* handle)
+    internal static unsafe void BeginScope(opencascade.handle<StdFail_NotDone>* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void BeginScope(opencascade.sb* handle)
+    internal static unsafe void BeginScope(opencascade.handle<Geom2d_Line>* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void BeginScope(opencascade.bv* handle)
+    internal static unsafe void BeginScope(opencascade.handle<Geom_Surface>* handle)
     {
         BeginHandle(handle);
     }
 
-    internal static unsafe void BeginScope(opencascade.gj* handle)
+    internal static unsafe void BeginScope(opencascade.handle<TopoDS_TSolid>* handle)
     {
         BeginHandle(handle);
     }
@@ -601,7 +601,7 @@ internal partial class Module1
     /// <summary>
     /// The key at that index of an indexed map; index 1 is the first.
     /// </summary>
-    internal static unsafe TopoDS_Shape* FindKey(zd* map, int index)
+    internal static unsafe TopoDS_Shape* FindKey(TopTools_IndexedMapOfShape* map, int index)
     {
         TopoDS_Shape* result = (TopoDS_Shape*)(*(long*)map) + (index - 1);
         return result;
@@ -610,7 +610,7 @@ internal partial class Module1
     /// <summary>
     /// The item at that index of a sequence; index 1 is the first.
     /// </summary>
-    internal static unsafe TopoDS_Shape* Value(fy* sequence, int index)
+    internal static unsafe TopoDS_Shape* Value(TopTools_SequenceOfShape* sequence, int index)
     {
         TopoDS_Shape* result = (TopoDS_Shape*)(*(long*)sequence) + (index - 1);
         return result;
@@ -620,7 +620,7 @@ internal partial class Module1
     /// Appends a copy of the shape, whose handles gain a count; a full items block is replaced
     /// by one twice as large. The copy is taken first, as the shape may lie in the old block.
     /// </summary>
-    internal static unsafe void Append(fy* sequence, TopoDS_Shape* item)
+    internal static unsafe void Append(TopTools_SequenceOfShape* sequence, TopoDS_Shape* item)
     {
         TopoDS_Shape value = *item;
         int* length = (int*)((long*)sequence + 1);
@@ -662,13 +662,13 @@ internal partial class Module1
     /// <summary>
     /// The element at that index, counted from the array's lower bound.
     /// </summary>
-    internal static unsafe Bnd_Box* Value(qu* array, int index)
+    internal static unsafe Bnd_Box* Value(Bnd_Array1OfBox* array, int index)
     {
         Bnd_Box* result = (Bnd_Box*)(*((long*)array + 1)) + (index - *(int*)array);
         return result;
     }
 
-    internal static unsafe Poly_Triangle* Value(xt* array, int index)
+    internal static unsafe Poly_Triangle* Value(Poly_Array1OfTriangle* array, int index)
     {
         Poly_Triangle* result = (Poly_Triangle*)(*((long*)array + 1)) + (index - *(int*)array);
         return result;
@@ -761,22 +761,22 @@ internal partial class Module1
     /// <summary>
     /// The handle of the one type descriptor of shape sequences.
     /// </summary>
-    private static unsafe opencascade.eo* sequenceType;
+    private static unsafe opencascade.handle<Standard_Type>* sequenceType;
 
     /// <summary>
     /// The type descriptor handle of shape sequences, made on first use; the handle holds one
     /// count for as long as the process runs.
     /// </summary>
-    internal static unsafe opencascade.eo* ShapeSequenceType()
+    internal static unsafe opencascade.handle<Standard_Type>* ShapeSequenceType()
     {
         if (sequenceType == null)
         {
-            opencascade.eo* handle = (opencascade.eo*)AllocateBlock(8UL);
+            opencascade.handle<Standard_Type>* handle = (opencascade.handle<Standard_Type>*)AllocateBlock(8UL);
             *(long*)handle = (long)AllocateBlock(8UL);
             IncrementRefCounter(*(long*)handle);
             sequenceType = handle;
         }
-        opencascade.eo* result = sequenceType;
+        opencascade.handle<Standard_Type>* result = sequenceType;
         return result;
     }
 
@@ -860,7 +860,7 @@ internal partial class Module1
     /// Makes the string small again: when built and large, its heap block is freed first; then
     /// capacity 15, size newSize and the terminator.
     /// </summary>
-    internal static unsafe void ResetToSmall(std.ee* value, bool built, ulong newSize)
+    internal static unsafe void ResetToSmall(std.basic_string* value, bool built, ulong newSize)
     {
         std.km* view = (std.km*)value;
         if (built && *(ulong*)CapacityAddress(view) >= 16UL)

@@ -2,7 +2,8 @@
  * Stand-in for the types of the native geometry kernel (OCCT), which cannot be had here. It is not
  * the kernel: each type only has the layout that Module1 and the stand-in functions in OcctKernel.cs
  * read through raw offsets, and a type that is only pointed at stays empty.
- * - A handle (every opencascade.* type) is 8 bytes: the counted object's address, or 0.
+ * - A handle (every opencascade.* type; handle<T> where use shows its object's type) is 8 bytes:
+ *   the counted object's address, or 0.
  * - A counted object keeps its reference count as an int in its first 4 bytes.
  * - A shape is {TShape handle, Location handle, int orientation}; a TShape is {int count, int kind,
  *   first node of its sub-shape list}; a list node is {next node, shape}.
@@ -15,29 +16,19 @@ using System.Runtime.InteropServices;
 
 namespace opencascade
 {
+    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct handle<T> where T : unmanaged { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bs { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bt { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct bv { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eo { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct eq { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct es { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ev { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ff { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gj { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gs { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct gu { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hi { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ht { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct hu { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct qy { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct qz { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ri { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct rk { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct rl { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct rm { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct rv { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct sb { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct sf { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct si { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct su { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tc { }
@@ -67,7 +58,6 @@ namespace opencascade
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vp { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct wc { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct wf { }
-    [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xs { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xx { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xz { }
     [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ya { }
@@ -88,7 +78,7 @@ namespace opencascade
 namespace std
 {
     // Strings: the 16-byte buffer (or heap pointer), size, capacity.
-    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct ee { }
+    [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct basic_string { }
     [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct km { }
     [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct kv { }
     [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct kr { }
@@ -150,8 +140,8 @@ internal enum TopAbs_ShapeEnum
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct td { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct tq { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct yg { }
-[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct qu { }
-[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct xt { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct Bnd_Array1OfBox { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct Poly_Array1OfTriangle { }
 [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct Bnd_Box { }
 [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct Poly_Triangle { }
 
@@ -167,9 +157,9 @@ internal struct NCollection_BaseList
     [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct Iterator { }
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct hp { }
-[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct fy { }
-[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct zd { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct TopTools_ListIteratorOfListOfShape { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct TopTools_SequenceOfShape { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct TopTools_IndexedMapOfShape { }
 
 // The sequence at offset 0, its counted part at offset 48.
 [StructLayout(LayoutKind.Sequential, Size = 56)] internal struct TopTools_HSequenceOfShape { }

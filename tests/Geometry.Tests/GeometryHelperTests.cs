@@ -151,7 +151,7 @@ public unsafe class GeometryHelperTests
         Module1.CopyHandle(&emptyCopy, &empty);
         Assert.Equal(0L, *(long*)&emptyCopy);
 
-        opencascade.hu initialized;
+        opencascade.handle<gp_VectorWithNullMagnitude> initialized;
         Module1.InitHandle(&initialized, (gp_VectorWithNullMagnitude*)second);
         Assert.Equal(second, *(long*)&initialized);
         Assert.Equal(2, Count(second));
@@ -179,11 +179,11 @@ public unsafe class GeometryHelperTests
     public void HandleViewsReadTheStoredAddress()
     {
         long circle = Counted(1);
-        opencascade.rl handle;
+        opencascade.handle<Geom_Circle> handle;
         *(long*)&handle = circle;
         Assert.Equal(circle, (long)Module1.HandlePointer(&handle));
 
-        opencascade.eo type, sameType, noType;
+        opencascade.handle<Standard_Type> type, sameType, noType;
         *(long*)&type = circle;
         *(long*)&sameType = circle;
         *(long*)&noType = 0L;
@@ -192,13 +192,13 @@ public unsafe class GeometryHelperTests
         Assert.False(Module1.HandlesDiffer(&type, &sameType));
         Assert.True(Module1.HandlesDiffer(&type, &noType));
 
-        opencascade.gu triangulation;
+        opencascade.handle<Poly_Triangulation> triangulation;
         *(long*)&triangulation = 0L;
         Assert.True(Module1.IsNull(&triangulation));
         *(long*)&triangulation = circle;
         Assert.False(Module1.IsNull(&triangulation));
 
-        opencascade.ff sequence;
+        opencascade.handle<TopTools_HSequenceOfShape> sequence;
         *(long*)&sequence = 0x1030L;
         Assert.Equal(0x1000L, (long)Module1.HandlePointer(&sequence));
         *(long*)&sequence = 0L;
@@ -288,21 +288,21 @@ public unsafe class GeometryHelperTests
         long tshape = Counted(1);
         TopoDS_Shape item = Shape(tshape);
         Module1.Append(sequence, &item);
-        Assert.True(Module1.IsSameShape(Module1.ShapeAt((fy*)sequence, 1), &item));
+        Assert.True(Module1.IsSameShape(Module1.ShapeAt((TopTools_SequenceOfShape*)sequence, 1), &item));
         Assert.Equal(2, Count(tshape));
         Module1.Append(sequence, &item);
         Module1.Append(sequence, &item);
         Module1.Append(sequence, &item);
         // A full sequence grows while it appends one of its own items.
-        Module1.Append(sequence, Module1.ShapeAt((fy*)sequence, 1));
-        Assert.True(Module1.IsSameShape(Module1.ShapeAt((fy*)sequence, 5), &item));
+        Module1.Append(sequence, Module1.ShapeAt((TopTools_SequenceOfShape*)sequence, 1));
+        Assert.True(Module1.IsSameShape(Module1.ShapeAt((TopTools_SequenceOfShape*)sequence, 5), &item));
         Assert.Equal(6, Count(tshape));
         TopTools_HSequenceOfShape other;
         Assert.True(Module1.DynamicType(sequence) == Module1.DynamicType(&other));
 
         TopoDS_Shape* keys = stackalloc TopoDS_Shape[2];
         long* map = stackalloc long[] { (long)keys, 2L };
-        Assert.True(Module1.ShapeAt((zd*)map, 2) == keys + 1);
+        Assert.True(Module1.ShapeAt((TopTools_IndexedMapOfShape*)map, 2) == keys + 1);
 
         long* vector = stackalloc long[] { 0x1000L, 0x1048L, 0x1048L };
         Assert.Equal(3UL, Module1.VectorSize((std.qt*)vector));
@@ -311,14 +311,14 @@ public unsafe class GeometryHelperTests
         Poly_Triangle* triangles = stackalloc Poly_Triangle[3];
         long* boxArray = stackalloc long[] { 1L | (3L << 32), (long)boxes };
         long* triangleArray = stackalloc long[] { 1L | (3L << 32), (long)triangles };
-        Assert.True(Module1.ElementAt((qu*)boxArray, 2) == boxes + 1);
-        Assert.True(Module1.ElementAt((xt*)triangleArray, 3) == triangles + 2);
+        Assert.True(Module1.ElementAt((Bnd_Array1OfBox*)boxArray, 2) == boxes + 1);
+        Assert.True(Module1.ElementAt((Poly_Array1OfTriangle*)triangleArray, 3) == triangles + 2);
 
         long* node2 = stackalloc long[4];
         long* node1 = stackalloc long[] { (long)node2, 0L, 0L, 0L };
         NCollection_BaseList list;
         *(long*)&list = (long)node1;
-        hp iterator;
+        TopTools_ListIteratorOfListOfShape iterator;
         Assert.True(Module1.InitIterator(&iterator, &list) == &iterator);
         Assert.True(Module1.IteratorMore(&iterator));
         Assert.True(Module1.IteratorValue(&iterator) == node1 + 1);
@@ -361,7 +361,7 @@ public unsafe class GeometryHelperTests
     public void TheProgressIndicatorIsHeldAndReleased()
     {
         long indicator = Counted(1);
-        opencascade.xs handle;
+        opencascade.handle<XbimProgressIndicator> handle;
         Assert.True(Module1.InitHandle(&handle, (XbimProgressIndicator*)indicator) == &handle);
         Assert.Equal(2, Count(indicator));
         Assert.Equal(indicator, (long)Module1.HandlePointer(&handle));
@@ -399,19 +399,19 @@ public unsafe class GeometryHelperTests
         // {16-byte buffer or heap pointer, size, capacity}
         long* small = stackalloc long[] { 0x6968L, 0L, 2L, 15L };
         long* moved = stackalloc long[4];
-        Module1.MoveString((std.ee*)moved, (std.ee*)small);
-        Assert.Equal(2UL, Module1.StringSize((std.ee*)moved));
-        Assert.Equal("hi", new string(Module1.CString((std.ee*)moved)));
-        Assert.Equal(0UL, Module1.StringSize((std.ee*)small));
-        Assert.Equal(0, *Module1.CString((std.ee*)small));
+        Module1.MoveString((std.basic_string*)moved, (std.basic_string*)small);
+        Assert.Equal(2UL, Module1.StringSize((std.basic_string*)moved));
+        Assert.Equal("hi", new string(Module1.CString((std.basic_string*)moved)));
+        Assert.Equal(0UL, Module1.StringSize((std.basic_string*)small));
+        Assert.Equal(0, *Module1.CString((std.basic_string*)small));
 
         sbyte* heap = (sbyte*)Module1.AllocateMemory(32UL);
         "a string of twenty!!"u8.CopyTo(new Span<byte>(heap, 20));
         long* large = stackalloc long[] { (long)heap, 0L, 20L, 31L };
-        Module1.MoveString((std.ee*)moved, (std.ee*)large);
-        Assert.True(Module1.CString((std.ee*)moved) == heap);
-        Assert.Equal(20UL, Module1.StringSize((std.ee*)moved));
-        Assert.Equal(0UL, Module1.StringSize((std.ee*)large));
+        Module1.MoveString((std.basic_string*)moved, (std.basic_string*)large);
+        Assert.True(Module1.CString((std.basic_string*)moved) == heap);
+        Assert.Equal(20UL, Module1.StringSize((std.basic_string*)moved));
+        Assert.Equal(0UL, Module1.StringSize((std.basic_string*)large));
         Assert.Equal(0L, large[0]);
         Module1.FreeMemory(heap);
     }
