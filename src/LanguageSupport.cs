@@ -18,7 +18,7 @@ namespace CrtImplementationDetails
     }
 
     /// <summary>
-    /// Begins with its gcroot root, so Module1 casts a LanguageSupport* to gcroot*.
+    /// Begins with its gcroot, so Module1 casts a LanguageSupport* to gcroot*.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Size = 8)]
     internal struct LanguageSupport

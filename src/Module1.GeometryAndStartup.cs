@@ -781,8 +781,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same store-then-call steps as the hu overload, with BeginScope as the follow-up call; the rm
-    /// overload uses BeginScope.
+    /// Same store-then-call steps as the gp_VectorWithNullMagnitude overload.
     /// </summary>
     internal static unsafe opencascade.handle<Geom_Circle>* InitHandle(opencascade.handle<Geom_Circle>* handle, Geom_Circle* thePtr)
     {
@@ -876,7 +875,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal unsafe static int DoNothing(void* cookie)
     {
-        GC.KeepAlive(2147483647);
+        GC.KeepAlive(int.MaxValue);
         return 0;
     }
 
@@ -889,7 +888,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNativeInitializationNeeded()
     {
-        return HasNativeState() && !nativeInitialized || HasPerProcessState() && !perProcessInitialized && (int)__scrt_current_native_startup_state == 0;
+        return HasNativeState() && !nativeInitialized || HasPerProcessState() && !perProcessInitialized && __scrt_current_native_startup_state == 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -960,10 +959,8 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static void InitializeUninitializer(LanguageSupport* languageSupport)
     {
-        EventHandler eventHandler = null;
         SetRootString((gcroot*)languageSupport, "The C++ module failed to load during registration for the unload events.\n");
-        eventHandler = OnDomainUnload;
-        RegisterUninitializeHandler(eventHandler);
+        RegisterUninitializeHandler(OnDomainUnload);
     }
 
     [SecurityCritical]
@@ -1026,7 +1023,6 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static void CleanupAfterFailure(LanguageSupport* languageSupport, Exception innerException)
     {
-        Exception ex = null;
         try
         {
             bool flag = Interlocked.Decrement(ref instanceCount) == 0;
@@ -1036,9 +1032,8 @@ internal partial class Module1
                 UninitializeInDefaultDomain();
             }
         }
-        catch (Exception ex3)
+        catch (Exception ex)
         {
-            ex = ex3;
             ThrowNestedModuleLoadException(innerException, ex);
         }
         catch
@@ -1076,8 +1071,6 @@ internal partial class Module1
     internal unsafe static void InitializeLanguageSupport(LanguageSupport* languageSupport)
     {
         bool flag = false;
-        Exception ex = null;
-        flag = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -1096,9 +1089,8 @@ internal partial class Module1
             }
             RunStartupStages(languageSupport);
         }
-        catch (Exception ex3)
+        catch (Exception ex)
         {
-            ex = ex3;
             if (flag)
             {
                 CleanupAfterFailure(languageSupport, ex);
@@ -1347,10 +1339,9 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static int _initatexit_m()
     {
-        bool flag = true;
         Debug.Assert(AppDomain.CurrentDomain.IsDefaultAppDomain(), "This function must be called in the default domain");
         int result = 0;
-        if (InitializeLock() == flag)
+        if (InitializeLock())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
             __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
@@ -1369,9 +1360,8 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static int _initatexit_app_domain()
     {
-        bool flag = true;
         int result;
-        if (InitializeLock() == flag)
+        if (InitializeLock())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(256);
             __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());

@@ -288,7 +288,7 @@ internal partial class Module1
     internal static unsafe opencascade.handle<Geom_Surface>* AsBaseHandle(opencascade.th* e)
     {
         opencascade.handle<Geom_Surface>* f;
-        // Reinterprets the th handle as a bv handle at the same address. There is no copy and no
+        // Reinterprets the th handle as a Geom_Surface handle at the same address. There is no copy and no
         // call to IncrementRefCounter, so the result aliases e and is only valid while e is.
         f = (opencascade.handle<Geom_Surface>*)e;
         return f;
@@ -297,7 +297,7 @@ internal partial class Module1
     internal static unsafe opencascade.handle<Geom_Surface>* AsBaseHandle(opencascade.tv* e)
     {
         opencascade.handle<Geom_Surface>* f;
-        // Same address reinterpretation, from tv to bv.
+        // Same address reinterpretation, from tv to Geom_Surface.
         f = (opencascade.handle<Geom_Surface>*)e;
         return f;
     }
@@ -305,7 +305,7 @@ internal partial class Module1
     internal static unsafe opencascade.handle<Geom_Surface>* AsBaseHandle(opencascade.tn* e)
     {
         opencascade.handle<Geom_Surface>* f;
-        // Same address reinterpretation, from tn to bv.
+        // Same address reinterpretation, from tn to Geom_Surface.
         f = (opencascade.handle<Geom_Surface>*)e;
         return f;
     }
@@ -313,7 +313,7 @@ internal partial class Module1
     internal static unsafe opencascade.handle<Geom_Surface>* AsBaseHandle(opencascade.tk* e)
     {
         opencascade.handle<Geom_Surface>* f;
-        // Same address reinterpretation, from tk to bv.
+        // Same address reinterpretation, from tk to Geom_Surface.
         f = (opencascade.handle<Geom_Surface>*)e;
         return f;
     }
@@ -321,7 +321,7 @@ internal partial class Module1
     internal static unsafe opencascade.handle<Geom_Surface>* AsBaseHandle(opencascade.tr* e)
     {
         opencascade.handle<Geom_Surface>* f;
-        // Same address reinterpretation, from tr to bv.
+        // Same address reinterpretation, from tr to Geom_Surface.
         f = (opencascade.handle<Geom_Surface>*)e;
         return f;
     }
@@ -630,10 +630,8 @@ internal partial class Module1
 
     internal static unsafe sbyte* CString(std.basic_string* e)
     {
-        sbyte* f;
         // Views the object as std.km and returns the character pointer that Characters gives.
-        f = Characters((std.km*)e);
-        sbyte* result = f;
+        sbyte* result = Characters((std.km*)e);
         return result;
     }
 
@@ -994,11 +992,9 @@ internal partial class Module1
 
     internal static unsafe Bnd_Box* ElementAt(Bnd_Array1OfBox* e, int theIndex)
     {
-        Bnd_Box* f;
         // Passes theIndex straight to Value; there is no range check here, so the index must already
         // be valid for Value.
-        f = Value(e, theIndex);
-        Bnd_Box* result = f;
+        Bnd_Box* result = Value(e, theIndex);
         return result;
     }
 
@@ -1015,7 +1011,7 @@ internal partial class Module1
     internal static unsafe opencascade.hi* AsBaseHandle(opencascade.handle<XbimProgressIndicator>* e)
     {
         opencascade.hi* result;
-        // Reinterprets the xs handle as hi at the same address.
+        // Reinterprets the XbimProgressIndicator handle as hi at the same address.
         result = (opencascade.hi*)e;
         return result;
     }
@@ -1108,10 +1104,8 @@ internal partial class Module1
 
     internal static unsafe Poly_Triangle* ElementAt(Poly_Array1OfTriangle* e, int theIndex)
     {
-        Poly_Triangle* f;
         // Passes theIndex to Value unchecked and returns the triangle pointer.
-        f = Value(e, theIndex);
-        Poly_Triangle* result = f;
+        Poly_Triangle* result = Value(e, theIndex);
         return result;
     }
 
@@ -1211,10 +1205,8 @@ internal partial class Module1
 
     internal static unsafe opencascade.handle<Standard_Type>* DynamicType(TopTools_HSequenceOfShape* e)
     {
-        opencascade.handle<Standard_Type>* f;
         // Ignores e and returns TypeDescriptor(), so every sequence gets the same value.
-        f = TypeDescriptor();
-        opencascade.handle<Standard_Type>* result = f;
+        opencascade.handle<Standard_Type>* result = TypeDescriptor();
         return result;
     }
 
@@ -1399,29 +1391,23 @@ internal partial class Module1
 
     internal static unsafe gp_Pnt* Location(gp_Ax3* e)
     {
-        gp_Pnt* f;
         // Applies Location to that leading gp_Ax1 and returns its point pointer.
-        f = Location((gp_Ax1*)e);
-        gp_Pnt* result = f;
+        gp_Pnt* result = Location((gp_Ax1*)e);
         return result;
     }
 
     internal static unsafe gp_Ax1* Axis(gp_Pln* e)
     {
-        gp_Ax1* f;
         // Views the plane as a gp_Ax3 at the same address, then takes its leading axis through
         // Axis.
-        f = Axis((gp_Ax3*)e);
-        gp_Ax1* result = f;
+        gp_Ax1* result = Axis((gp_Ax3*)e);
         return result;
     }
 
     internal static unsafe gp_Pnt* Location(gp_Pln* e)
     {
-        gp_Pnt* f;
         // Reaches the point through Location on the plane's gp_Ax3 view.
-        f = Location((gp_Ax3*)e);
-        gp_Pnt* result = f;
+        gp_Pnt* result = Location((gp_Ax3*)e);
         return result;
     }
 
@@ -1645,7 +1631,7 @@ internal partial class Module1
     internal static unsafe opencascade.ht* AsBaseHandle(opencascade.handle<TopoDS_TSolid>* e)
     {
         opencascade.ht* result;
-        // Reinterprets the gj handle as ht at the same address.
+        // Reinterprets the TopoDS_TSolid handle as ht at the same address.
         result = (opencascade.ht*)e;
         return result;
     }

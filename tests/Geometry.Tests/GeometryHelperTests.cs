@@ -57,8 +57,9 @@ public unsafe class GeometryHelperTests
         delegate*<TopoDS_Shape*, TopAbs_ShapeEnum, bool>[] tests =
         {
             &Module1.IsShapeTypeMismatch, &Module1.IsShapeTypeMismatch2, &Module1.IsShapeTypeMismatch3,
-            &Module1.IsShapeTypeMismatch4, &Module1.IsShapeTypeMismatch5, &Module1.IsShapeTypeMismatch6, &Module1.IsShapeTypeMismatch7,
-            &Module1.IsShapeTypeMismatch8, &Module1.IsShapeTypeMismatch9, &Module1.IsShapeTypeMismatch10, &Module1.IsShapeTypeMismatch11, &Module1.IsShapeTypeMismatch12
+            &Module1.IsShapeTypeMismatch4, &Module1.IsShapeTypeMismatch5, &Module1.IsShapeTypeMismatch6,
+            &Module1.IsShapeTypeMismatch7, &Module1.IsShapeTypeMismatch8, &Module1.IsShapeTypeMismatch9,
+            &Module1.IsShapeTypeMismatch10, &Module1.IsShapeTypeMismatch11, &Module1.IsShapeTypeMismatch12
         };
         TopoDS_Shape none = Shape(0L);
         TopoDS_Shape vertex = Shape(Counted(1, TopAbs_VERTEX));
