@@ -33,7 +33,7 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// Same zero-guarded call to IncrementRefCounter as AddReference, applied to the tf handle kind.
+    /// Same zero-guarded call to IncrementRefCounter as the tc overload, applied to the tf handle kind.
     /// </summary>
     internal static unsafe void AddReference(opencascade.tf* e)
     {
