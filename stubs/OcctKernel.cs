@@ -57,7 +57,7 @@ internal partial class Module1
     /// Points the handle at that address: nothing when it already does; else the old object is
     /// released and the new one gains a count.
     /// </summary>
-    private static unsafe void AssignHandleAddress(void* handle, long address)
+    internal static unsafe void AssignAddress(void* handle, long address)
     {
         if (*(long*)handle != address)
         {
@@ -73,7 +73,7 @@ internal partial class Module1
     /// <summary>
     /// The count that a handle takes once its address is stored.
     /// </summary>
-    private static unsafe void BeginHandle(void* handle)
+    internal static unsafe void BeginScope(void* handle)
     {
         if (*(long*)handle != 0L)
         {
@@ -81,72 +81,10 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void EndScope(opencascade.yo* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.yu* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.vb* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.handle<Geom_Conic>* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.ev* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.handle<gp_VectorWithNullMagnitude>* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.zp* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.zq* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.si* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.handle<StdFail_NotDone>* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.vc* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.ve* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.handle<XbimProgressIndicator>* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.eq* handle)
+    /// <summary>
+    /// A handle's end of scope: its object is released.
+    /// </summary>
+    internal static unsafe void EndScope(void* handle)
     {
         ReleaseHandle(handle, 0L);
     }
@@ -159,192 +97,11 @@ internal partial class Module1
         ReleaseHandle(handle, 48L);
     }
 
-    internal static unsafe void EndScope(opencascade.tp* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.xz* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.ya* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.tc* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.tf* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.es* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.yc* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.handle<TopoDS_TSolid>* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.gs* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void EndScope(opencascade.wf* handle)
-    {
-        ReleaseHandle(handle, 0L);
-    }
-
-    internal static unsafe void BeginScope(opencascade.handle<gp_VectorWithNullMagnitude>* handle)
-    {
-        BeginHandle(handle);
-    }
-
-    internal static unsafe void BeginScope(opencascade.handle<Geom_Circle>* handle)
-    {
-        BeginHandle(handle);
-    }
-
-    internal static unsafe void BeginScope(opencascade.handle<Geom_Conic>* handle)
-    {
-        BeginHandle(handle);
-    }
-
-    internal static unsafe void BeginScope(opencascade.handle<StdFail_NotDone>* handle)
-    {
-        BeginHandle(handle);
-    }
-
-    internal static unsafe void BeginScope(opencascade.handle<Geom2d_Line>* handle)
-    {
-        BeginHandle(handle);
-    }
-
-    internal static unsafe void BeginScope(opencascade.handle<Geom_Surface>* handle)
-    {
-        BeginHandle(handle);
-    }
-
-    internal static unsafe void BeginScope(opencascade.handle<TopoDS_TSolid>* handle)
-    {
-        BeginHandle(handle);
-    }
-
-    internal static unsafe void AssignAddress(opencascade.yo* handle, long address)
-    {
-        AssignHandleAddress(handle, address);
-    }
-
-    internal static unsafe void AssignAddress(opencascade.su* handle, long address)
-    {
-        AssignHandleAddress(handle, address);
-    }
-
-    internal static unsafe void AssignAddress(opencascade.qy* handle, long address)
-    {
-        AssignHandleAddress(handle, address);
-    }
-
-    internal static unsafe void AssignAddress(opencascade.qz* handle, long address)
-    {
-        AssignHandleAddress(handle, address);
-    }
-
-    internal static unsafe void Destruct(yn.Node* node)
-    {
-        ReleaseHandle(node, 0L);
-    }
-
-    internal static unsafe void Destruct(BRepFill_OffsetWire* offsetWire)
-    {
-        ReleaseHandle(offsetWire, 0L);
-    }
-
-    internal static unsafe void Destruct(yz.IndexedDataMapNode* node)
-    {
-        ReleaseHandle(node, 0L);
-    }
-
-    internal static unsafe void Destruct(yr.DataMapNode* node)
-    {
-        ReleaseHandle(node, 0L);
-    }
-
-    internal static unsafe void Destruct(ys.DataMapNode* node)
-    {
-        ReleaseHandle(node, 0L);
-    }
-
-    internal static unsafe void Destruct(zn* node)
-    {
-        ReleaseHandle(node, 0L);
-    }
-
-    internal static unsafe void Destruct(zj.Node* node)
-    {
-        ReleaseHandle(node, 0L);
-    }
-
-    internal static unsafe void Destruct(vd.DataMapNode* node)
-    {
-        ReleaseHandle(node, 0L);
-    }
-
-    internal static unsafe void Destruct(hj.Node* node)
-    {
-        ReleaseHandle(node, 0L);
-    }
-
-    internal static unsafe void Destruct(fb.DataMapNode* node)
-    {
-        ReleaseHandle(node, 0L);
-    }
-
-    internal static unsafe void Destruct(BRepSweep_Trsf* sweep)
-    {
-        ReleaseHandle(sweep, 0L);
-    }
-
-    internal static unsafe void Destruct(BRepPrim_Revolution* revolution)
-    {
-        ReleaseHandle(revolution, 0L);
-    }
-
-    internal static unsafe void Destruct(BRepPrim_GWedge* wedge)
-    {
-        ReleaseHandle(wedge, 0L);
-    }
-
-    internal static unsafe void Destruct(BRepBuilderAPI_MakeShape* maker)
-    {
-        ReleaseHandle(maker, 0L);
-    }
-
-    internal static unsafe void Destruct(math_FunctionSet* functionSet)
-    {
-        ReleaseHandle(functionSet, 0L);
-    }
-
-    internal static unsafe void Destruct(OSD_Chronometer* chronometer)
-    {
-        ReleaseHandle(chronometer, 0L);
-    }
-
-    internal static unsafe void Destruct(wp* engineObject)
+    /// <summary>
+    /// The destructor of an engine object that the model does not detail: it releases the
+    /// counted reference in the object's first 8 bytes.
+    /// </summary>
+    internal static unsafe void Destruct(void* engineObject)
     {
         ReleaseHandle(engineObject, 0L);
     }
@@ -426,8 +183,8 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void AssignShape(TopoDS_Shape* target, TopoDS_Shape* source)
     {
-        AssignHandleAddress(target, *(long*)source);
-        AssignHandleAddress((long*)target + 1, *((long*)source + 1));
+        AssignAddress(target, *(long*)source);
+        AssignAddress((long*)target + 1, *((long*)source + 1));
         *(int*)((long*)target + 2) = *(int*)((long*)source + 2);
     }
 
@@ -637,8 +394,8 @@ internal partial class Module1
         (*length)++;
         TopoDS_Shape* slot = Value(sequence, *length);
         *slot = value;
-        BeginHandle(slot);
-        BeginHandle((long*)slot + 1);
+        BeginScope(slot);
+        BeginScope((long*)slot + 1);
     }
 
     /// <summary>
